@@ -171,7 +171,7 @@ namespace BrisaRo.view
         /// </summary>
         private void commonButton1_Click(object sender, EventArgs e)
         {
-            CoolLayerHeightForm f = new CoolLayerHeightForm(nozzle0_15.Checked);
+            LayerHeightForm f = new LayerHeightForm(nozzle0_15.Checked);
             f.SetParams(lprops);
             if (f.ShowDialog() == DialogResult.OK)
             {
@@ -394,7 +394,7 @@ namespace BrisaRo.view
                     // Passes the output path derived from slicefile, the progress window's
                     // start-after-slicing choice, and whether any warning was seen during this
                     // run.
-                    Main.main.Invoke(d, StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.wTrue : LoadGCodeStatus.wFalse);
+                    Main.main.Invoke(d, StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.isSli3rWarning : LoadGCodeStatus.isOk);
                 }
                 InfoDispose di = new InfoDispose(CloseInfoForm);
                 Main.main.Invoke(di);

@@ -161,7 +161,7 @@ namespace BrisaRo.view
         private CoolInfoForm info;
         /// <summary>
         /// Reset at each start and set by OutputDataHandler when the slicer reports a warning.
-        /// ConversionExited turns it into LoadGCodeStatus.SLICE_WARNING for the loaded job.
+        /// ConversionExited turns it into LoadGCodeStatus.isSli3rWarning for the loaded job.
         /// </summary>
         private bool SliceWarning = false;
         /// <summary>
@@ -1267,7 +1267,7 @@ namespace BrisaRo.view
                 if (exitCode == 0)
                 {
                     LoadGCodeInThreadDelegate cbLoadGCodeInThread = new LoadGCodeInThreadDelegate(Main.main.LoadGCodeInThread);
-                    Main.main.Invoke(cbLoadGCodeInThread, new object[] { StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.SLICE_WARNING : LoadGCodeStatus.NO_WARNING });
+                    Main.main.Invoke(cbLoadGCodeInThread, new object[] { StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.isSli3rWarning : LoadGCodeStatus.isOk });
                 }
                 InfoDispose cbCloseInfoForm = new InfoDispose(CloseInfoForm);
                 Main.main.Invoke(cbCloseInfoForm); 

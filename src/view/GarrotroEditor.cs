@@ -21,12 +21,6 @@ using BrisaRo.Properties;
 
 namespace BrisaRo.view
 {
-    /// <summary>
-    /// Parameterless callback raised when the shown content or the layer selection changes;
-    /// subscribers attach through contentChangedEvent.
-    /// </summary>
-    public delegate void ContentChangedEvent();
-
     public partial class GarrotroEditor : UserControl
     {
         /// <summary>
@@ -742,13 +736,12 @@ namespace BrisaRo.view
                                             switch (iType)
                                             {
                                             //PLA                                           
-                                            case (int)Filament.FilamentType.PLAplus: prsreal35 += prsreal33 * 1050F * prsreal34 / 1000000; break;
                                             // Cost adds price times a type factor times volume
                                             // over 1,000,000. Example: price 1000, PLA factor
                                             // 1050, volume 10.2 gives 1000 × 1050 × 10.2 / 1000000
                                             // = 10.71.
-                                            case (int)Filament.FilamentType.PLA: prsreal35 += prsreal33 * 1050F * prsreal34 / 1000000; break;
-                                            case (int)Filament.FilamentType.ABS: prsreal35 += prsreal33 * 1250F * prsreal34 / 1000000; break;
+                                            case (int)FilamentType.ftPLA: prsreal35 += prsreal33 * 1050F * prsreal34 / 1000000; break;
+                                            case (int)FilamentType.ftABS: prsreal35 += prsreal33 * 1250F * prsreal34 / 1000000; break;
                                             // Filament types outside the listed cases add nothing,
                                             // so their cost is left out of the total.
                                             default: prsreal35 += 0; break;

@@ -1,0 +1,197 @@
+/*
+ * The main window. It creates the program's parts once, at start, and keeps them in the fields the
+ * dialogs read through Main.main and the statics: the printer connection, the wait form, the job
+ * editor docked at the left and the 3D view stand-in filling the rest. Its menu opens each job:
+ * loading and saving job files, the language and the hint mode. Job files are read off the UI
+ * thread and handed back through SetContentThreadCallback.
+ */
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using BrisaRo.model;
+using BrisaRo.view;
+using BrisaRo.view.utils;
+
+namespace BrisaRo
+{
+    public class Main : Form
+    {
+        public static Main main;
+        public static PrinterConnection conn;
+        public static WaitForm wait;
+        public static bool IsMono = Type.GetType("Mono.Runtime") != null;
+        /// <summary>
+        /// The transformation CoolScaleForm last chose (0..4); the 3D view shows it.
+        /// </summary>
+        public static int Transformation = 0;
+        public event languageChangedEvent languageChanged;
+        public IFormatProvider provider = CultureInfo.InvariantCulture;
+        public GarrotroEditor editor;
+        public ThreeDView threedview;
+        public JobPreview jobPreview = new JobPreview();
+        public JobVisual jobVisual = new JobVisual();
+        public SaveFileDialog saveJobDialog = new SaveFileDialog();
+        public bool GCodeSaved = false;
+        /// <summary>
+        /// Handed on to FileWriteForm; the program gives it no further meaning.
+        /// </summary>
+        public int applIndex = 0;
+        public string basicTitle = "BrisaRo";
+        public RegistryKey garrotroKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Renvera 3D");
+        private ToolStripMenuItem lohModeItem;
+
+        public Main()
+        {
+            main = this;
+            conn = new PrinterConnection();
+            wait = new WaitForm();
+            Text = basicTitle;
+            Width = 1000;
+            Height = 700;
+            saveJobDialog.Filter = "G-code (*.gcode)|*.gcode|Все файлы (*.*)|*.*";
+            saveJobDialog.DefaultExt = "gcode";
+            threedview = new ThreeDView();
+            threedview.Dock = DockStyle.Fill;
+            Controls.Add(threedview);
+            editor = new GarrotroEditor();
+            editor.Dock = DockStyle.Left;
+            editor.Width = 372;
+            editor.contentChangedEvent += new ContentChangedEvent(editor_ContentChanged);
+            Controls.Add(editor);
+            MenuStrip menu = new MenuStrip();
+            ToolStripMenuItem file = new ToolStripMenuItem("Файл");
+            file.DropDownItems.Add("Открыть…", null, openFile_Click);
+            file.DropDownItems.Add("Сохранить задание…", null, (s, e) => ((Button)editor.Controls.Find("button1", true)[0]).PerformClick());
+            file.DropDownItems.Add("Выход", null, (s, e) => Close());
+            ToolStripMenuItem view = new ToolStripMenuItem("Вид");
+            view.DropDownItems.Add("Русский", null, (s, e) => SetLanguage("ru"));
+            view.DropDownItems.Add("English", null, (s, e) => SetLanguage("en"));
+            lohModeItem = new ToolStripMenuItem("Режим подсказок", null, (s, e) => isLohMode = !isLohMode);
+            lohModeItem.Checked = isLohMode;
+            view.DropDownItems.Add(lohModeItem);
+            menu.Items.AddRange(new ToolStripItem[] { file, view });
+            MainMenuStrip = menu;
+            Controls.Add(menu);
+        }
+
+        /// <summary>
+        /// The window title, basicTitle followed by " - " and the loaded job's name.
+        /// </summary>
+        public string Title
+        {
+            get { return Text; }
+        }
+
+        /// <summary>
+        /// Hint mode, kept in the registry under the program's key.
+        /// </summary>
+        public bool isLohMode
+        {
+            get { return (int)garrotroKey.GetValue("lohMode", 0) != 0; }
+            set
+            {
+                garrotroKey.SetValue("lohMode", value ? 1 : 0);
+                lohModeItem.Checked = value;
+            }
+        }
+
+        public void SetLanguage(string language)
+        {
+            Trans.language = language;
+            if (languageChanged != null) languageChanged();
+        }
+
+        private void openFile_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog d = new OpenFileDialog())
+            {
+                d.Filter = "G-code (*.gcode;*.plg;*.g;*.gco)|*.gcode;*.plg;*.g;*.gco";
+                if (d.ShowDialog() == DialogResult.OK) LoadGCodeOrSTL(d.FileName);
+            }
+        }
+
+        public void LoadGCodeOrSTL(string file)
+        {
+            string lf = file.ToLower();
+            if (lf.EndsWith(".gcode") || lf.EndsWith(".plg") || lf.EndsWith(".g") || lf.EndsWith(".gco"))
+                LoadGCodeInThread(file, false, LoadGCodeStatus.isOk);
+        }
+
+        /// <summary>
+        /// Reads the job's lines off the UI thread, every line kept, while the wait form shows, and
+        /// hands them to SetContent on the UI thread.
+        /// </summary>
+        public void LoadGCodeInThread(string file, bool need_start_print, LoadGCodeStatus warning)
+        {
+            editor.ShowMess("Загрузка задания…");
+            Thread t = new Thread(() =>
+            {
+                List<GCodeShort> lines = new List<GCodeShort>();
+                LoadGCodeStatus status = warning;
+                try
+                {
+                    foreach (string line in File.ReadLines(file, GCodeCompressed.enc))
+                        lines.Add(new GCodeShort(line));
+                }
+                catch (OutOfMemoryException)
+                {
+                    lines = null;
+                    status = LoadGCodeStatus.isOutOfMemory;
+                }
+                BeginInvoke(new SetContentThreadCallback((l, p, w) => SetContent(file, l, p, w)), lines, need_start_print, status);
+            });
+            t.IsBackground = true;
+            t.Start();
+        }
+
+        private void SetContent(string file, List<GCodeShort> lines, bool need_print, LoadGCodeStatus warning)
+        {
+            editor.CloseWaitForm();
+            if (warning == LoadGCodeStatus.isOutOfMemory)
+            {
+                MessageBox.Show("Недостаточно памяти для загрузки задания.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            if (warning == LoadGCodeStatus.isSli3rWarning)
+                MessageBox.Show("Slic3r сообщил о предупреждениях при нарезке модели. Проверьте задание перед печатью.", "Предупреждение", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            Text = basicTitle + " - " + Path.GetFileNameWithoutExtension(file);
+            GCodeSaved = false;
+            editor.SetLines(lines);
+            editor.MaxLayer = CountLayers(lines);
+            if (need_print) StartPrintJob();
+        }
+
+        /// <summary>
+        /// Counts the layers of a job: each move to a Z above every earlier one starts a layer.
+        /// </summary>
+        public static int CountLayers(List<GCodeShort> lines)
+        {
+            int layers = 0;
+            float top = float.MinValue;
+            foreach (GCodeShort line in lines)
+            {
+                GCode code = new GCode(GCodeCompressed.enc.GetString(line.text));
+                if ((code.Is('G', 0) || code.Is('G', 1)) && code.Z > top)
+                {
+                    top = code.Z.Value;
+                    layers++;
+                }
+            }
+            return layers;
+        }
+
+        private void editor_ContentChanged()
+        {
+            jobVisual.SetRange(editor.ShowMode, editor.ShowMinLayer, editor.ShowMaxLayer);
+            threedview.UpdateChanges();
+        }
+
+        public void StartPrintJob()
+        {
+        }
+    }
+}
