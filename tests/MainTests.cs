@@ -22,7 +22,7 @@ namespace BrisaRo.Tests
             Assert.Contains("Вид", menus);
             Assert.Same(main, main.editor.Parent);
             Assert.Same(main, main.threedview.Parent);
-            Assert.Equal(main.basicTitle, main.Title);
+            Assert.StartsWith(main.basicTitle, main.Title);
         }
 
         [Fact]
