@@ -23,6 +23,7 @@ namespace BrisaRo
         public static Main main;
         public static PrinterConnection conn;
         public static WaitForm wait;
+        public static CoolFormPrinterSettings printerSettings;
         public static bool IsMono = Type.GetType("Mono.Runtime") != null;
         /// <summary>
         /// The transformation CoolScaleForm last chose (0..4); the 3D view shows it.
@@ -43,6 +44,7 @@ namespace BrisaRo
         public string basicTitle = "BrisaRo";
         public RegistryKey garrotroKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Renvera 3D");
         private ToolStripMenuItem lohModeItem;
+        private ToolStripMenuItem connectItem;
 
         public Main()
         {
@@ -62,18 +64,26 @@ namespace BrisaRo
             editor.Width = 372;
             editor.contentChangedEvent += new ContentChangedEvent(editor_ContentChanged);
             Controls.Add(editor);
+            printerSettings = new CoolFormPrinterSettings();
+            printerSettings.eventPrinterChanged += new PrinterChanged(printerSettings_PrinterChanged);
+            conn.eventConnectionChange += (msg) => BeginInvoke(new MethodInvoker(UpdateConnections));
+            FormClosed += (s, e) => conn.Close();
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem("Файл");
             file.DropDownItems.Add("Открыть…", null, openFile_Click);
             file.DropDownItems.Add("Сохранить задание…", null, (s, e) => ((Button)editor.Controls.Find("button1", true)[0]).PerformClick());
             file.DropDownItems.Add("Выход", null, (s, e) => Close());
+            ToolStripMenuItem printer = new ToolStripMenuItem("Принтер");
+            printer.DropDownItems.Add("Настройки принтера…", null, (s, e) => printerSettings.Show(this));
+            connectItem = new ToolStripMenuItem("Подключить", null, connect_Click);
+            printer.DropDownItems.Add(connectItem);
             ToolStripMenuItem view = new ToolStripMenuItem("Вид");
             view.DropDownItems.Add("Русский", null, (s, e) => SetLanguage("ru"));
             view.DropDownItems.Add("English", null, (s, e) => SetLanguage("en"));
             lohModeItem = new ToolStripMenuItem("Режим подсказок", null, (s, e) => isLohMode = !isLohMode);
             lohModeItem.Checked = isLohMode;
             view.DropDownItems.Add(lohModeItem);
-            menu.Items.AddRange(new ToolStripItem[] { file, view });
+            menu.Items.AddRange(new ToolStripItem[] { file, printer, view });
             MainMenuStrip = menu;
             Controls.Add(menu);
         }
@@ -190,8 +200,43 @@ namespace BrisaRo
             threedview.UpdateChanges();
         }
 
+        /// <summary>
+        /// Prints the editor's job; a start that cannot begin turns the start button off.
+        /// </summary>
         public void StartPrintJob()
         {
+            conn.StartJob(editor.getContentArray());
+            editor.SetButtonState(conn.connected);
+        }
+
+        private void connect_Click(object sender, EventArgs e)
+        {
+            if (conn.connected)
+                conn.Close();
+            else if (!conn.Open())
+                MessageBox.Show("Не удалось подключиться к принтеру через порт «" + conn.port + "».", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Another printer profile disconnects the printer of the old one.
+        /// </summary>
+        private void printerSettings_PrinterChanged(RegistryKey printerKey, bool printerChanged)
+        {
+            if (printerChanged) conn.Close();
+        }
+
+        public void Update3D()
+        {
+            threedview.UpdateChanges();
+        }
+
+        /// <summary>
+        /// Makes the menu and the editor's start button follow the connection.
+        /// </summary>
+        public void UpdateConnections()
+        {
+            connectItem.Text = conn.connected ? "Отключить" : "Подключить";
+            editor.SetButtonState(conn.connected);
         }
     }
 }
