@@ -3,8 +3,7 @@
  * both centred on the same line, and the block placed inside the padded client area by
  * TextAndImageAlign. Under the block lie the back colour, the background image stretched to the
  * button, and a one-pixel frame in FlatAppearance.BorderColor. A disabled button draws a greyed
- * image and grey text. Active works as in CommonButton: a shared 200 ms timer steps a frame of
- * three orange tones while Active is true, and the pointer entering the button ends the pulse.
+ * image and grey text. While Active is true an orange frame marks the button.
  */
 using System;
 using System.Drawing;
@@ -14,47 +13,16 @@ namespace BrisaRo.view.utils
 {
     public class ButtonWithCustomAlignmentClass : Button
     {
-        static int[,] frameArray = new int[,] { { 251, 178, 12 }, { 251, 169, 22 }, { 247, 163, 11 } };
-        static int[] indexArray = { 0, 1, 2, 1 };
-        static Timer frameTimer = new Timer();
-
-        static ButtonWithCustomAlignmentClass()
-        {
-            frameTimer.Interval = 200;
-            frameTimer.Start();
-        }
-
         bool _active = false;
-        int _index = 0;
 
         public ContentAlignment TextAndImageAlign { get; set; } = ContentAlignment.MiddleCenter;
 
-        /// <summary>
-        /// Subscribes to the shared timer while true; the change check keeps it to one
-        /// subscription per button.
-        /// </summary>
         public bool Active
         {
             get { return _active; }
             set
             {
-                if (value != _active)
-                {
-                    _active = value;
-                    if (_active)
-                        frameTimer.Tick += new EventHandler(frameTimer_Tick);
-                    else
-                        frameTimer.Tick -= new EventHandler(frameTimer_Tick);
-                    Invalidate();
-                }
-            }
-        }
-
-        private void frameTimer_Tick(object sender, EventArgs e)
-        {
-            if (Enabled)
-            {
-                _index = (_index + 1) % indexArray.Length;
+                _active = value;
                 Invalidate();
             }
         }
@@ -71,8 +39,7 @@ namespace BrisaRo.view.utils
                 g.DrawImage(BackgroundImage, ClientRectangle);
             if (_active && Enabled)
             {
-                int i = indexArray[_index];
-                using (Pen p = new Pen(Color.FromArgb(frameArray[i, 0], frameArray[i, 1], frameArray[i, 2]), 3))
+                using (Pen p = new Pen(Color.FromArgb(251, 178, 12), 3))
                     g.DrawRectangle(p, 1, 1, Width - 3, Height - 3);
             }
             else if (FlatAppearance.BorderSize > 0 && !FlatAppearance.BorderColor.IsEmpty)
@@ -108,12 +75,6 @@ namespace BrisaRo.view.utils
             }
             TextRenderer.DrawText(g, Text, Font, new Point(x + iw, y + (h - ts.Height) / 2),
                 Enabled ? ForeColor : SystemColors.GrayText);
-        }
-
-        protected override void OnMouseEnter(EventArgs e)
-        {
-            Active = false;
-            base.OnMouseEnter(e);
         }
     }
 }
