@@ -23,6 +23,7 @@ namespace BrisaRo
         public static Main main;
         public static PrinterConnection conn;
         public static WaitForm wait;
+        public static CoolFormPrinterSettings printerSettings;
         public static bool IsMono = Type.GetType("Mono.Runtime") != null;
         /// <summary>
         /// The transformation CoolScaleForm last chose (0..4); the 3D view shows it.
@@ -32,6 +33,7 @@ namespace BrisaRo
         public IFormatProvider provider = CultureInfo.InvariantCulture;
         public GarrotroEditor editor;
         public ThreeDView threedview;
+        public STLComposer stlComposer1;
         public JobPreview jobPreview = new JobPreview();
         public JobVisual jobVisual = new JobVisual();
         public SaveFileDialog saveJobDialog = new SaveFileDialog();
@@ -49,6 +51,7 @@ namespace BrisaRo
             main = this;
             conn = new PrinterConnection();
             wait = new WaitForm();
+            printerSettings = new CoolFormPrinterSettings();
             Text = basicTitle;
             Width = 1000;
             Height = 700;
@@ -57,6 +60,10 @@ namespace BrisaRo
             threedview = new ThreeDView();
             threedview.Dock = DockStyle.Fill;
             Controls.Add(threedview);
+            stlComposer1 = new STLComposer();
+            stlComposer1.Dock = DockStyle.Right;
+            stlComposer1.Width = 220;
+            Controls.Add(stlComposer1);
             editor = new GarrotroEditor();
             editor.Dock = DockStyle.Left;
             editor.Width = 372;
@@ -67,13 +74,15 @@ namespace BrisaRo
             file.DropDownItems.Add("Открыть…", null, openFile_Click);
             file.DropDownItems.Add("Сохранить задание…", null, (s, e) => ((Button)editor.Controls.Find("button1", true)[0]).PerformClick());
             file.DropDownItems.Add("Выход", null, (s, e) => Close());
+            ToolStripMenuItem modelMenu = new ToolStripMenuItem("Модель");
+            modelMenu.DropDownItems.Add("Масштаб…", null, scale_Click);
             ToolStripMenuItem view = new ToolStripMenuItem("Вид");
             view.DropDownItems.Add("Русский", null, (s, e) => SetLanguage("ru"));
             view.DropDownItems.Add("English", null, (s, e) => SetLanguage("en"));
             lohModeItem = new ToolStripMenuItem("Режим подсказок", null, (s, e) => isLohMode = !isLohMode);
             lohModeItem.Checked = isLohMode;
             view.DropDownItems.Add(lohModeItem);
-            menu.Items.AddRange(new ToolStripItem[] { file, view });
+            menu.Items.AddRange(new ToolStripItem[] { file, modelMenu, view });
             MainMenuStrip = menu;
             Controls.Add(menu);
         }
@@ -109,7 +118,7 @@ namespace BrisaRo
         {
             using (OpenFileDialog d = new OpenFileDialog())
             {
-                d.Filter = "G-code (*.gcode;*.plg;*.g;*.gco)|*.gcode;*.plg;*.g;*.gco";
+                d.Filter = "Задания и модели (*.gcode;*.plg;*.g;*.gco;*.stl)|*.gcode;*.plg;*.g;*.gco;*.stl|G-code (*.gcode;*.plg;*.g;*.gco)|*.gcode;*.plg;*.g;*.gco|Модели STL (*.stl)|*.stl";
                 if (d.ShowDialog() == DialogResult.OK) LoadGCodeOrSTL(d.FileName);
             }
         }
@@ -119,6 +128,50 @@ namespace BrisaRo
             string lf = file.ToLower();
             if (lf.EndsWith(".gcode") || lf.EndsWith(".plg") || lf.EndsWith(".g") || lf.EndsWith(".gco"))
                 LoadGCodeInThread(file, false, LoadGCodeStatus.isOk);
+            else if (lf.EndsWith(".stl"))
+            {
+                try
+                {
+                    stlComposer1.AddSTL(file);
+                    Text = basicTitle + " - " + Path.GetFileNameWithoutExtension(file);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Не удалось прочитать модель: " + ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+        }
+
+        private void scale_Click(object sender, EventArgs e)
+        {
+            if (stlComposer1.selected == null)
+            {
+                MessageBox.Show("Сначала откройте модель (Файл → Открыть).", "Масштаб", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            using (CoolScaleForm f = new CoolScaleForm(stlComposer1.selected, stlComposer1.models.Count))
+            {
+                f.SetScaleValues();
+                f.ShowDialog(this);
+            }
+            Transformation = 0;
+            threedview.UpdateChanges();
+        }
+
+        /// <summary>
+        /// Redraws the 3D view, after the printer settings changed the print area.
+        /// </summary>
+        public void Update3D()
+        {
+            threedview.UpdateChanges();
+        }
+
+        /// <summary>
+        /// Called with Update3D when the printer settings are accepted; the connection already has
+        /// the chosen port from CoolFormPrinterSettings.formToCon.
+        /// </summary>
+        public void UpdateConnections()
+        {
         }
 
         /// <summary>

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the program's 3D renderer, which is not rebuilt here. ThreeDView keeps nothing of its
- * own and draws a plain top view on each UpdateChanges: the bed, the outlines of the models it is
- * given, and the job view's layer range as text. JobPreview keeps the models of the loaded job and
+ * own and draws a plain top view on each UpdateChanges: the bed of the printer settings, the outlines
+ * of the composer's models (the selected one blue, one outside the print area red), the job view's
+ * layer range and Main.Transformation as text. JobPreview keeps the models of the loaded job and
  * JobVisual the layer range the editor chose.
  */
 using System.Collections.Generic;
@@ -27,11 +28,28 @@ namespace BrisaRo.view
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            float scale = System.Math.Min(Width, Height) / 240f;
-            e.Graphics.DrawRectangle(Pens.Gray, 20, 20, 200 * scale, 200 * scale);
+            CoolFormPrinterSettings p = Main.printerSettings;
+            float scale = (System.Math.Min(Width, Height) - 60) / System.Math.Max(p.PrintAreaWidth, p.PrintAreaDepth);
+            // Bed millimetres to pixels, the bed's front edge at the bottom.
+            System.Func<float, float> px = x => 20 + (x - p.BedLeft) * scale;
+            System.Func<float, float> py = y => 40 + (p.BedFront + p.PrintAreaDepth - y) * scale;
+            e.Graphics.DrawRectangle(Pens.Gray, px(p.BedLeft), py(p.BedFront + p.PrintAreaDepth), p.PrintAreaWidth * scale, p.PrintAreaDepth * scale);
+            STLComposer composer = Main.main.stlComposer1;
+            foreach (STL stl in composer.models)
+            {
+                Pen pen = stl.outside ? Pens.Red : stl == composer.selected ? Pens.Blue : Pens.Black;
+                e.Graphics.DrawRectangle(pen, px(stl.xMin), py(stl.yMax), (stl.xMax - stl.xMin) * scale, (stl.yMax - stl.yMin) * scale);
+                e.Graphics.DrawString(stl.name, Font, pen.Brush, px(stl.xMin) + 2, py(stl.yMax) + 2);
+            }
             JobVisual job = Main.main.jobVisual;
             e.Graphics.DrawString(job.Text, Font, Brushes.Black, 20, 4);
+            e.Graphics.DrawString("Преобразование: " + transformations[Main.Transformation], Font, Brushes.Black, 20, 20);
         }
+
+        /// <summary>
+        /// What Main.Transformation 0..4 stands for: nothing, scaling along one axis or along all.
+        /// </summary>
+        static readonly string[] transformations = { "нет", "масштаб по X", "масштаб по Y", "масштаб по Z", "масштаб по всем осям" };
     }
 
     public class JobPreview
