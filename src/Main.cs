@@ -33,6 +33,7 @@ namespace BrisaRo
         public IFormatProvider provider = CultureInfo.InvariantCulture;
         public GarrotroEditor editor;
         public ThreeDView threedview;
+        public STLComposer stlComposer1;
         public JobPreview jobPreview = new JobPreview();
         public JobVisual jobVisual = new JobVisual();
         public SaveFileDialog saveJobDialog = new SaveFileDialog();
@@ -51,6 +52,7 @@ namespace BrisaRo
             main = this;
             conn = new PrinterConnection();
             wait = new WaitForm();
+            printerSettings = new CoolFormPrinterSettings();
             Text = basicTitle;
             Width = 1000;
             Height = 700;
@@ -59,12 +61,15 @@ namespace BrisaRo
             threedview = new ThreeDView();
             threedview.Dock = DockStyle.Fill;
             Controls.Add(threedview);
+            stlComposer1 = new STLComposer();
+            stlComposer1.Dock = DockStyle.Right;
+            stlComposer1.Width = 220;
+            Controls.Add(stlComposer1);
             editor = new GarrotroEditor();
             editor.Dock = DockStyle.Left;
             editor.Width = 372;
             editor.contentChangedEvent += new ContentChangedEvent(editor_ContentChanged);
             Controls.Add(editor);
-            printerSettings = new CoolFormPrinterSettings();
             printerSettings.eventPrinterChanged += new PrinterChanged(printerSettings_PrinterChanged);
             conn.eventConnectionChange += (msg) => BeginInvoke(new MethodInvoker(UpdateConnections));
             FormClosed += (s, e) => conn.Close();
@@ -77,13 +82,15 @@ namespace BrisaRo
             printer.DropDownItems.Add("Настройки принтера…", null, (s, e) => printerSettings.Show(this));
             connectItem = new ToolStripMenuItem("Подключить", null, connect_Click);
             printer.DropDownItems.Add(connectItem);
+            ToolStripMenuItem modelMenu = new ToolStripMenuItem("Модель");
+            modelMenu.DropDownItems.Add("Масштаб…", null, scale_Click);
             ToolStripMenuItem view = new ToolStripMenuItem("Вид");
             view.DropDownItems.Add("Русский", null, (s, e) => SetLanguage("ru"));
             view.DropDownItems.Add("English", null, (s, e) => SetLanguage("en"));
             lohModeItem = new ToolStripMenuItem("Режим подсказок", null, (s, e) => isLohMode = !isLohMode);
             lohModeItem.Checked = isLohMode;
             view.DropDownItems.Add(lohModeItem);
-            menu.Items.AddRange(new ToolStripItem[] { file, printer, view });
+            menu.Items.AddRange(new ToolStripItem[] { file, modelMenu, printer, view });
             MainMenuStrip = menu;
             Controls.Add(menu);
         }
@@ -119,7 +126,7 @@ namespace BrisaRo
         {
             using (OpenFileDialog d = new OpenFileDialog())
             {
-                d.Filter = "G-code (*.gcode;*.plg;*.g;*.gco)|*.gcode;*.plg;*.g;*.gco";
+                d.Filter = "Задания и модели (*.gcode;*.plg;*.g;*.gco;*.stl)|*.gcode;*.plg;*.g;*.gco;*.stl|G-code (*.gcode;*.plg;*.g;*.gco)|*.gcode;*.plg;*.g;*.gco|Модели STL (*.stl)|*.stl";
                 if (d.ShowDialog() == DialogResult.OK) LoadGCodeOrSTL(d.FileName);
             }
         }
@@ -129,6 +136,34 @@ namespace BrisaRo
             string lf = file.ToLower();
             if (lf.EndsWith(".gcode") || lf.EndsWith(".plg") || lf.EndsWith(".g") || lf.EndsWith(".gco"))
                 LoadGCodeInThread(file, false, LoadGCodeStatus.isOk);
+            else if (lf.EndsWith(".stl"))
+            {
+                try
+                {
+                    stlComposer1.AddSTL(file);
+                    Text = basicTitle + " - " + Path.GetFileNameWithoutExtension(file);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Не удалось прочитать модель: " + ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+        }
+
+        private void scale_Click(object sender, EventArgs e)
+        {
+            if (stlComposer1.selected == null)
+            {
+                MessageBox.Show("Сначала откройте модель (Файл → Открыть).", "Масштаб", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            using (CoolScaleForm f = new CoolScaleForm(stlComposer1.selected, stlComposer1.models.Count))
+            {
+                f.SetScaleValues();
+                f.ShowDialog(this);
+            }
+            Transformation = 0;
+            threedview.UpdateChanges();
         }
 
         /// <summary>
