@@ -37,6 +37,7 @@ namespace BrisaRo
         public JobPreview jobPreview = new JobPreview();
         public JobVisual jobVisual = new JobVisual();
         public SaveFileDialog saveJobDialog = new SaveFileDialog();
+        public FilamentList filament_list;
         public bool GCodeSaved = false;
         /// <summary>
         /// Handed on to FileWriteForm; the program gives it no further meaning.
@@ -53,6 +54,7 @@ namespace BrisaRo
             conn = new PrinterConnection();
             wait = new WaitForm();
             printerSettings = new CoolFormPrinterSettings();
+            filament_list = new FilamentList();
             Text = basicTitle;
             Width = 1000;
             Height = 700;
