@@ -1,9 +1,9 @@
 /*
  * The main window. It creates the program's parts once, at start, and keeps them in the fields the
- * dialogs read through Main.main and the statics: the printer connection, the wait form, the job
- * editor docked at the left and the 3D view stand-in filling the rest. Its menu opens each job:
- * loading and saving job files, the language and the hint mode. Job files are read off the UI
- * thread and handed back through SetContentThreadCallback.
+ * dialogs read through Main.main and the statics: the printer connection, the wait form, the
+ * plastics, the job editor docked at the left and the 3D view stand-in filling the rest. Its menu
+ * opens each job: loading and saving job files, slicing the models, the language and the hint
+ * mode. Job files are read off the UI thread and handed back through SetContentThreadCallback.
  */
 using System;
 using System.Collections.Generic;
@@ -86,6 +86,8 @@ namespace BrisaRo
             printer.DropDownItems.Add(connectItem);
             ToolStripMenuItem modelMenu = new ToolStripMenuItem("Модель");
             modelMenu.DropDownItems.Add("Масштаб…", null, scale_Click);
+            modelMenu.DropDownItems.Add("Нарезать…", null, (s, e) => SliceModels(false));
+            modelMenu.DropDownItems.Add("Нарезать для двух сопел…", null, (s, e) => SliceModels(true));
             ToolStripMenuItem view = new ToolStripMenuItem("Вид");
             view.DropDownItems.Add("Русский", null, (s, e) => SetLanguage("ru"));
             view.DropDownItems.Add("English", null, (s, e) => SetLanguage("en"));
@@ -274,6 +276,29 @@ namespace BrisaRo
         {
             connectItem.Text = conn.connected ? "Отключить" : "Подключить";
             editor.SetButtonState(conn.connected);
+        }
+
+        /// <summary>
+        /// Модель → Нарезать (one nozzle) or Нарезать для двух сопел (dual): the composer writes its
+        /// models to the composition file the dialog slices, composition.amf in the program's
+        /// folder for one nozzle and Temp/composition.amf for two. The dialog runs Slic3r and the
+        /// result comes back through LoadGCodeInThread.
+        /// </summary>
+        public void SliceModels(bool dual)
+        {
+            string file = Path.Combine(Application.StartupPath, dual ? Path.Combine("Temp", "composition.amf") : "composition.amf");
+            STLInfo info = stlComposer1.GetInfo(file);
+            if (info == null)
+            {
+                MessageBox.Show("Сначала откройте модель (Файл → Открыть).", "Нарезка", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            stlComposer1.SaveAMF(file);
+            // The dialogs start Slic3r/slic3r.pl by a path relative to the program's folder, which
+            // Mono looks up from the current folder.
+            Directory.SetCurrentDirectory(Application.StartupPath);
+            using (Form f = dual ? (Form)new CoolSTLSlicerDual(info) : new CoolSTLSlicer(file, info))
+                f.ShowDialog(this);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace BrisaRo.Tests
         /// Writes a box of sx by sy by sz with its low corner at x, y, z as a binary STL (whose
         /// header starts with "solid", as some writers do) or an ASCII one, and returns the path.
         /// </summary>
-        private static string Box(string name, float sx, float sy, float sz, bool binary, float x = 0, float y = 0, float z = 0)
+        internal static string Box(string name, float sx, float sy, float sz, bool binary, float x = 0, float y = 0, float z = 0)
         {
             int[] t = { 0, 1, 3, 0, 3, 2, 4, 6, 7, 4, 7, 5, 0, 4, 5, 0, 5, 1, 2, 3, 7, 2, 7, 6, 0, 2, 6, 0, 6, 4, 1, 5, 7, 1, 7, 3 };
             Func<int, float[]> v = i => new float[] { x + (i >> 2) * sx, y + (i >> 1 & 1) * sy, z + (i & 1) * sz };
@@ -57,7 +57,7 @@ namespace BrisaRo.Tests
             return path;
         }
 
-        private static STLComposer EmptyComposer()
+        internal static STLComposer EmptyComposer()
         {
             STLComposer c = TestHost.Main.stlComposer1;
             c.models.Clear();

@@ -1799,13 +1799,13 @@ namespace BrisaRo.view
         }
 
         /// <summary>
-        /// Writes the slider percentage as fill_density with "F", so 20 becomes 20 with two
-        /// decimals. A full 100 switches the pattern to rectilinear; any lower value uses
-        /// honeycomb. The plain integer goes to the notes as H4.
+        /// Writes the slider percentage as fill_density with "F" and a percent sign, which Slic3r
+        /// needs in a config file, so 20 becomes 20.00%. A full 100 switches the pattern to
+        /// rectilinear; any lower value uses honeycomb. The plain integer goes to the notes as H4.
         /// </summary>
         private void SetInfillParams(ref StringBuilder config, ref StringBuilder notes_sb)
         {
-            config.AppendLine(string.Format("fill_density = {0}", infill.Value.ToString("F", Main.main.provider)));
+            config.AppendLine(string.Format("fill_density = {0}%", infill.Value.ToString("F", Main.main.provider)));
             if (infill.Value == 100)
                 config.AppendLine("fill_pattern = rectilinear");
             else

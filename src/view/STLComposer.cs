@@ -186,10 +186,14 @@ namespace BrisaRo.view
 
         /// <summary>
         /// Writes every model, placed, as an AMF object whose slic3r.extruder metadata names its
-        /// nozzle (Slic3r takes it as the object's extruder).
+        /// nozzle (Slic3r takes it as the object's extruder) when the models use both nozzles. On
+        /// one nozzle it is left out: it would also take the object's infill and support from the
+        /// nozzles the two-nozzle slicer dialog gives them.
         /// </summary>
         public void SaveAMF(string path)
         {
+            int code = 0;
+            foreach (STL m in models) code |= m.extruder;
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
             settings.Encoding = new UTF8Encoding(false);
@@ -203,7 +207,7 @@ namespace BrisaRo.view
                     w.WriteStartElement("object");
                     w.WriteAttributeString("id", o.ToString());
                     Metadata(w, "name", stl.name);
-                    Metadata(w, "slic3r.extruder", stl.extruder.ToString());
+                    if (code == 3) Metadata(w, "slic3r.extruder", stl.extruder.ToString());
                     w.WriteStartElement("mesh");
                     w.WriteStartElement("vertices");
                     for (int i = 0; i < stl.points.Length; i += 3)
