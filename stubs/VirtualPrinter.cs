@@ -2,13 +2,16 @@
  * Stand-in for the printer hardware (a device cannot be part of the program): the virtual printer
  * behind the port name "Virtual Printer". It answers like a RepRap firmware, computing every
  * answer from the lines it was sent: "ok" to each line (also to commands it does not know, such
- * as M500, M851, M117); G0/G1, G28, G90/G91 and G92 move its position, which M114 reports as
+ * as M500, M117); G0/G1, G28, G90/G91 and G92 move its position, which M114 reports as
  * "ok X:.. Y:.. Z:.. E:.." in G-code coordinates; M104/M140 set temperature targets, M109/M190
  * set them and wait: until the target is reached (heating waits only) it answers
  * "T:<cur> /<target> B:<cur> /<target>" lines every half second and "ok" at the end; M105
  * answers "ok T:<cur> /<target> B:<cur> /<target>" for the active tool. Temperatures move toward
- * their targets (room temperature 20 when off) at heatRate degrees per second. Every received line
- * is kept in order in received.
+ * their targets (room temperature 20 when off) at heatRate degrees per second. M851 Z<v> sets its
+ * Z probe offset, which M503 reports ("echo:  M851 Z<v>", then "ok"). Firmware: the lines between
+ * "M28 <name>" and M29 are taken as an upload, M997 installs it and from then on M115 reports the
+ * upload's name (without extension) as FIRMWARE_VERSION (at first 1.0). Every received line is kept
+ * in order in received.
  */
 using System;
 using System.Collections.Concurrent;
@@ -38,6 +41,11 @@ namespace BrisaRo.model
         private int waitFor = -1;
         private float x, y, z, e, ox, oy, oz, oe;
         private bool relative;
+        private float probeOffset;
+        private string version = "1.0", upload, uploaded;
+        private int uploadLines;
+        // Answer lines still to come after a multi-line answer's first.
+        private Queue<string> pending = new Queue<string>();
 
         public override void WriteLine(string line)
         {
@@ -54,6 +62,8 @@ namespace BrisaRo.model
         /// </summary>
         public override string ReadLine()
         {
+            if (pending.Count > 0)
+                return pending.Dequeue();
             if (waitFor >= 0)
             {
                 Thread.Sleep(500);
@@ -66,7 +76,13 @@ namespace BrisaRo.model
             string line;
             if (!input.TryTake(out line, 100))
                 return null;
-            return Execute(new GCode(line));
+            GCode c = new GCode(line);
+            if (upload != null && !c.Is('M', 29))
+            {
+                uploadLines++;
+                return "ok";
+            }
+            return Execute(c);
         }
 
         public override void Close()
@@ -113,11 +129,35 @@ namespace BrisaRo.model
                 if (c.S.HasValue) target[4] = c.S.Value;
                 if (c.number == 190 && cur[4] < target[4] - 1) waitFor = 4;
             }
+            else if (c.Is('M', 851) && c.Z.HasValue)
+                probeOffset = c.Z.Value;
+            else if (c.Is('M', 503))
+                return Then("ok", string.Format(GCode.format, "echo:  M851 Z{0:F2}", probeOffset));
+            else if (c.Is('M', 28))
+            {
+                upload = c.text.Substring(3).Trim();
+                uploadLines = 0;
+            }
+            else if (c.Is('M', 29))
+            {
+                uploaded = uploadLines > 0 ? upload : null;
+                upload = null;
+            }
+            else if (c.Is('M', 997) && uploaded != null)
+                version = System.IO.Path.GetFileNameWithoutExtension(uploaded);
+            else if (c.Is('M', 115))
+                return Then("ok", "FIRMWARE_NAME:VirtualPrinter FIRMWARE_VERSION:" + version);
             else if (c.Is('M', 105))
                 return "ok " + Temps();
             else if (c.Is('M', 114))
                 return string.Format(GCode.format, "ok X:{0:F2} Y:{1:F2} Z:{2:F2} E:{3:F2}", x - ox, y - oy, z - oz, e - oe);
             return waitFor >= 0 ? Temps() : "ok";
+        }
+
+        private string Then(string next, string first)
+        {
+            pending.Enqueue(next);
+            return first;
         }
 
         private string Temps()
