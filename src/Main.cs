@@ -31,6 +31,11 @@ namespace BrisaRo
         public event languageChangedEvent languageChanged;
         public IFormatProvider provider = CultureInfo.InvariantCulture;
         public GarrotroEditor editor;
+        /// <summary>
+        /// The manual control panel the service forms borrow.
+        /// </summary>
+        public PrintPanel printPanel = new PrintPanel();
+        private Form serviceForm;
         public ThreeDView threedview;
         public JobPreview jobPreview = new JobPreview();
         public JobVisual jobVisual = new JobVisual();
@@ -67,13 +72,19 @@ namespace BrisaRo
             file.DropDownItems.Add("Открыть…", null, openFile_Click);
             file.DropDownItems.Add("Сохранить задание…", null, (s, e) => ((Button)editor.Controls.Find("button1", true)[0]).PerformClick());
             file.DropDownItems.Add("Выход", null, (s, e) => Close());
+            ToolStripMenuItem printer = new ToolStripMenuItem("Принтер");
+            ToolStripItem pause = printer.DropDownItems.Add("Пауза", null, (s, e) => Pause());
+            printer.DropDownOpening += (s, e) => pause.Enabled = conn.job.mode == (int)Garrotro.jobmodes.printing && !conn.paused;
+            printer.DropDownItems.Add("Сервис…", null, (s, e) => ShowService(() => new CoolServiceForm()));
+            printer.DropDownItems.Add("Сервис Cube…", null, (s, e) => ShowService(() => new CubeCoolServiceForm()));
+            printer.DropDownItems.Add("Сервис (простой)…", null, (s, e) => ShowService(() => new ServiceForm()));
             ToolStripMenuItem view = new ToolStripMenuItem("Вид");
             view.DropDownItems.Add("Русский", null, (s, e) => SetLanguage("ru"));
             view.DropDownItems.Add("English", null, (s, e) => SetLanguage("en"));
             lohModeItem = new ToolStripMenuItem("Режим подсказок", null, (s, e) => isLohMode = !isLohMode);
             lohModeItem.Checked = isLohMode;
             view.DropDownItems.Add(lohModeItem);
-            menu.Items.AddRange(new ToolStripItem[] { file, view });
+            menu.Items.AddRange(new ToolStripItem[] { file, printer, view });
             MainMenuStrip = menu;
             Controls.Add(menu);
         }
@@ -188,6 +199,31 @@ namespace BrisaRo
         {
             jobVisual.SetRange(editor.ShowMode, editor.ShowMinLayer, editor.ShowMaxLayer);
             threedview.UpdateChanges();
+        }
+
+        /// <summary>
+        /// Pauses a running print: the connection stops sending job lines and the pause dialog
+        /// saves the position and temperatures; its Continue (or close) lets the job go on.
+        /// </summary>
+        public void Pause()
+        {
+            if (conn.job.mode != (int)Garrotro.jobmodes.printing || conn.paused)
+                return;
+            conn.paused = true;
+            CoolPauseInfo.ShowPause(Trans.T("W_PRINT_PAUSED"), this);
+        }
+
+        /// <summary>
+        /// Shows a service form beside the main window; only one is open at a time.
+        /// </summary>
+        private void ShowService(Func<Form> create)
+        {
+            if (serviceForm == null || serviceForm.IsDisposed)
+            {
+                serviceForm = create();
+                serviceForm.Show(this);
+            }
+            serviceForm.Activate();
         }
 
         public void StartPrintJob()
