@@ -32,6 +32,11 @@ namespace BrisaRo
         public event languageChangedEvent languageChanged;
         public IFormatProvider provider = CultureInfo.InvariantCulture;
         public GarrotroEditor editor;
+        /// <summary>
+        /// The manual control panel the service forms borrow.
+        /// </summary>
+        public PrintPanel printPanel = new PrintPanel();
+        private Form serviceForm;
         public ThreeDView threedview;
         public STLComposer stlComposer1;
         public JobPreview jobPreview = new JobPreview();
@@ -84,6 +89,11 @@ namespace BrisaRo
             printer.DropDownItems.Add("Настройки принтера…", null, (s, e) => printerSettings.Show(this));
             connectItem = new ToolStripMenuItem("Подключить", null, connect_Click);
             printer.DropDownItems.Add(connectItem);
+            ToolStripItem pause = printer.DropDownItems.Add("Пауза", null, (s, e) => Pause());
+            printer.DropDownOpening += (s, e) => pause.Enabled = conn.job.mode == (int)Garrotro.jobmodes.printing && !conn.paused;
+            printer.DropDownItems.Add("Сервис…", null, (s, e) => ShowService(() => new CoolServiceForm()));
+            printer.DropDownItems.Add("Сервис Cube…", null, (s, e) => ShowService(() => new CubeCoolServiceForm()));
+            printer.DropDownItems.Add("Сервис (простой)…", null, (s, e) => ShowService(() => new ServiceForm()));
             ToolStripMenuItem modelMenu = new ToolStripMenuItem("Модель");
             modelMenu.DropDownItems.Add("Масштаб…", null, scale_Click);
             modelMenu.DropDownItems.Add("Нарезать…", null, (s, e) => SliceModels(false));
@@ -237,6 +247,31 @@ namespace BrisaRo
         {
             jobVisual.SetRange(editor.ShowMode, editor.ShowMinLayer, editor.ShowMaxLayer);
             threedview.UpdateChanges();
+        }
+
+        /// <summary>
+        /// Pauses a running print: the connection stops sending job lines and the pause dialog
+        /// saves the position and temperatures; its Continue (or close) lets the job go on.
+        /// </summary>
+        public void Pause()
+        {
+            if (conn.job.mode != (int)Garrotro.jobmodes.printing || conn.paused)
+                return;
+            conn.paused = true;
+            CoolPauseInfo.ShowPause(Trans.T("W_PRINT_PAUSED"), this);
+        }
+
+        /// <summary>
+        /// Shows a service form beside the main window; only one is open at a time.
+        /// </summary>
+        private void ShowService(Func<Form> create)
+        {
+            if (serviceForm == null || serviceForm.IsDisposed)
+            {
+                serviceForm = create();
+                serviceForm.Show(this);
+            }
+            serviceForm.Activate();
         }
 
         /// <summary>
