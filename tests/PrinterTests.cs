@@ -49,7 +49,9 @@ namespace BrisaRo.Tests
         {
             BrisaRo.Main main = TestHost.Main;
             BrisaRo.Main.conn.Close();
-            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Renvera 3D", false);
+            // The main window keeps the program's key open, so only the profiles' part is cleaned.
+            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Renvera 3D\printer", false);
+            main.garrotroKey.DeleteValue("currentPrinter", false);
             using (CoolFormPrinterSettings f = new CoolFormPrinterSettings())
             {
                 ComboBox port = (ComboBox)f.Controls.Find("comboPort", true)[0];
