@@ -1,9 +1,11 @@
 /*
  * The main window. It creates the program's parts once, at start, and keeps them in the fields the
- * dialogs read through Main.main and the statics: the printer connection, the wait form, the
- * plastics, the job editor docked at the left and the 3D view stand-in filling the rest. Its menu
- * opens each job: loading and saving job files, slicing the models, the language and the hint
- * mode. Job files are read off the UI thread and handed back through SetContentThreadCallback.
+ * dialogs read through Main.main and the statics: the printer connection and its settings, the
+ * wait form, the plastics, the print panel, the job editor docked at the left, the model composer
+ * at the right and the 3D view stand-in between them. Its menu opens each job: loading and saving
+ * job files, scaling and slicing the models, the printer's settings, connection, pause and
+ * service, the language and the hint mode. Job files are read off the UI thread and handed back
+ * through SetContentThreadCallback.
  */
 using System;
 using System.Collections.Generic;
