@@ -1,9 +1,8 @@
 /*
  * The print job behind PrinterConnection.job. Start keeps the job's non-empty lines as
  * GCodeCompressed; the connection takes them one by one with NextLine (decoded only then) and
- * reports each acknowledged one with LineDone, which raises eventJobProgress whenever the whole
- * percent changes and ends the job as finished after the last one. mode holds a jobmodes value as
- * int.
+ * reports each acknowledged one with LineDone, which ends the job as finished after the last
+ * one. mode holds a jobmodes value as int.
  */
 using System.Collections.Generic;
 
@@ -24,11 +23,6 @@ namespace BrisaRo.model
         /// printer's SD card (the pause dialog sends M24 only for SD prints).
         /// </summary>
         public bool isSDprint;
-        /// <summary>
-        /// Percent of the lines acknowledged; raised on the connection's reader thread.
-        /// </summary>
-        public event OnJobProgress eventJobProgress;
-
         private List<GCodeCompressed> lines = new List<GCodeCompressed>();
         private int next;
         private int done;
@@ -64,9 +58,6 @@ namespace BrisaRo.model
             done++;
             if (done >= lines.Count)
                 mode = (int)jobmodes.finished;
-            OnJobProgress h = eventJobProgress;
-            if (h != null && (done * 100 / lines.Count != (done - 1) * 100 / lines.Count))
-                h(100f * done / lines.Count);
         }
     }
 }
