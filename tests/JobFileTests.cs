@@ -1,7 +1,7 @@
 /*
  * J4, J5, J6: a Slic3r job file is loaded through Main into the editor, its layer range reaches the
  * job view, and saving writes it back; then the editor's rules: a short file gives no tree, the
- * layer limits clamp, and a dropped file of another type is left alone.
+ * layer limits clamp, and a dropped job loads but a dropped model does not.
  */
 using System;
 using System.Collections.Generic;
@@ -37,10 +37,10 @@ namespace BrisaRo.Tests
             return path;
         }
 
-        public static void Load(string path)
+        public static void Load(string path, Action<string> open = null)
         {
             BrisaRo.Main main = TestHost.Main;
-            main.LoadGCodeOrSTL(path);
+            (open ?? main.LoadGCodeOrSTL)(path);
             Assert.True(TestHost.WaitFor(() => main.Title.EndsWith(Path.GetFileNameWithoutExtension(path)) && main.editor.getContentArray().Count > 0));
         }
 
@@ -108,16 +108,12 @@ namespace BrisaRo.Tests
         }
 
         [Fact]
-        public void DroppedFileOfAnotherTypeIsLeftAlone()
+        public void DroppedJobLoadsAndDroppedModelIsLeftAlone()
         {
-            Load(WriteJob("job_drop", 3));
-            string other = Path.Combine(Path.GetTempPath(), "notes.txt");
-            File.WriteAllText(other, "G1 X1");
-            DataObject data = new DataObject(DataFormats.FileDrop, new[] { other });
+            int models = TestHost.Main.stlComposer1.models.Count;
             MethodInfo drop = typeof(GarrotroEditor).GetMethod("ParamsTree_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
-            drop.Invoke(TestHost.Main.editor, new object[] { null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
-            TestHost.WaitFor(() => false, 300);
-            Assert.EndsWith("job_drop", TestHost.Main.Title);
+            Load(WriteJob("job_drop", 3), job => drop.Invoke(TestHost.Main.editor, new object[] { null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { ModelTests.Box("drop", 9, 9, 9, true), job }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) }));
+            Assert.Equal(models, TestHost.Main.stlComposer1.models.Count);
         }
     }
 }
