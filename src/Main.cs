@@ -37,7 +37,7 @@ namespace BrisaRo
         /// <summary>
         /// The manual control panel the service forms borrow.
         /// </summary>
-        public PrintPanel printPanel = new PrintPanel();
+        public MoveControl printPanel = new MoveControl();
         private Form serviceForm;
         public ThreeDView threedview;
         public STLComposer stlComposer1;
@@ -85,7 +85,7 @@ namespace BrisaRo
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem("Файл");
             file.DropDownItems.Add("Открыть…", null, openFile_Click);
-            file.DropDownItems.Add("Сохранить задание…", null, (s, e) => ((Button)editor.Controls.Find("button1", true)[0]).PerformClick());
+            file.DropDownItems.Add("Сохранить задание…", null, (s, e) => editor.button1.PerformClick());
             file.DropDownItems.Add("Выход", null, (s, e) => Close());
             ToolStripMenuItem printer = new ToolStripMenuItem("Принтер");
             printer.DropDownItems.Add("Настройки принтера…", null, (s, e) => printerSettings.Show(this));
