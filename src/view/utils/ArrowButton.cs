@@ -1,16 +1,16 @@
 /*
  * Declares the callback that passes the changed ArrowButton and its new string value.
  */
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace BrisaRo.view.utils {
     public delegate void ArrowValueChanged(ArrowButton sender, string value);
 }
 
 namespace BrisaRo.view.utils
 {
-    using System;
-    using System.Drawing;
-    using System.Windows.Forms;
-
     /// <summary>
     /// Jog button of the print panel: draws a triangle pointing in Direction and, on each click,
     /// raises ValueChanged with Value, the signed distance it moves its Axis by ("-10"). Up and
