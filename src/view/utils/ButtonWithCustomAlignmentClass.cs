@@ -27,6 +27,27 @@ namespace BrisaRo.view.utils
             }
         }
 
+        /// <summary>
+        /// The corner of a w by h block placed by align inside c's padded client area.
+        /// ContentAlignment values are bit flags: 0x111 are the left ones, 0x444 the right ones,
+        /// 0x00F the top row and 0x700 the bottom row.
+        /// </summary>
+        internal static Point Place(Control c, ContentAlignment align, int w, int h)
+        {
+            Rectangle r = new Rectangle(c.Padding.Left, c.Padding.Top, c.Width - c.Padding.Horizontal, c.Height - c.Padding.Vertical);
+            int x = r.X + (r.Width - w) / 2;
+            int y = r.Y + (r.Height - h) / 2;
+            if (((int)align & 0x111) != 0)
+                x = r.X;
+            else if (((int)align & 0x444) != 0)
+                x = r.Right - w;
+            if (((int)align & 0x00F) != 0)
+                y = r.Y;
+            else if (((int)align & 0x700) != 0)
+                y = r.Bottom - h;
+            return new Point(x, y);
+        }
+
         protected override void OnPaint(PaintEventArgs pevent)
         {
             Graphics g = pevent.Graphics;
@@ -49,23 +70,12 @@ namespace BrisaRo.view.utils
             }
 
             // The block is the image width plus the text width, as high as the taller of the two.
-            // ContentAlignment values are bit flags: 0x111 are the left ones, 0x444 the right
-            // ones, 0x00F the top row and 0x700 the bottom row.
             Size ts = TextRenderer.MeasureText(g, Text, Font);
             int iw = Image == null ? 0 : Image.Width;
             int ih = Image == null ? 0 : Image.Height;
-            int w = iw + ts.Width, h = Math.Max(ih, ts.Height);
-            Rectangle r = new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical);
-            int x = r.X + (r.Width - w) / 2;
-            int y = r.Y + (r.Height - h) / 2;
-            if (((int)TextAndImageAlign & 0x111) != 0)
-                x = r.X;
-            else if (((int)TextAndImageAlign & 0x444) != 0)
-                x = r.Right - w;
-            if (((int)TextAndImageAlign & 0x00F) != 0)
-                y = r.Y;
-            else if (((int)TextAndImageAlign & 0x700) != 0)
-                y = r.Bottom - h;
+            int h = Math.Max(ih, ts.Height);
+            Point at = Place(this, TextAndImageAlign, iw + ts.Width, h);
+            int x = at.X, y = at.Y;
             if (Image != null)
             {
                 if (Enabled)

@@ -22,20 +22,8 @@ namespace BrisaRo.view.utils
             Image img = Clicked ? SelectedImage : NormalImage;
             if (img == null)
                 return;
-            // ContentAlignment values are bit flags: 0x111 are the left ones, 0x444 the right
-            // ones, 0x00F the top row and 0x700 the bottom row.
-            Rectangle r = new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical);
-            int x = r.X + (r.Width - img.Width) / 2;
-            int y = r.Y + (r.Height - img.Height) / 2;
-            if (((int)ImageAlign & 0x111) != 0)
-                x = r.X;
-            else if (((int)ImageAlign & 0x444) != 0)
-                x = r.Right - img.Width;
-            if (((int)ImageAlign & 0x00F) != 0)
-                y = r.Y;
-            else if (((int)ImageAlign & 0x700) != 0)
-                y = r.Bottom - img.Height;
-            pevent.Graphics.DrawImage(img, x, y, img.Width, img.Height);
+            Point at = ButtonWithCustomAlignmentClass.Place(this, ImageAlign, img.Width, img.Height);
+            pevent.Graphics.DrawImage(img, at.X, at.Y, img.Width, img.Height);
         }
     }
 }
