@@ -16,8 +16,6 @@ namespace BrisaRo.view
 {
     public class CoolFilamentForm : ChildFormClass
     {
-        private static readonly Font font = new Font("Arial", 12F, FontStyle.Bold, GraphicsUnit.Pixel, 204);
-        private static readonly Color textColor = Color.FromArgb(62, 62, 62);
         private ListBox filaments;
         private TextBox name_box;
         private ComboBox type_box;
@@ -37,25 +35,25 @@ namespace BrisaRo.view
             filaments = new ListBox { Font = font, ForeColor = textColor, Location = new Point(15, 15), Size = new Size(180, 290) };
             filaments.SelectedIndexChanged += new EventHandler(filaments_SelectedIndexChanged);
             main_panel.Controls.Add(filaments);
-            AddLabel("Название", 215, 18);
+            AddLabel(main_panel, "Название", 215, 18);
             name_box = new TextBox { Font = font, Location = new Point(480, 15), Size = new Size(165, 23) };
-            AddLabel("Тип пластика", 215, 51);
+            AddLabel(main_panel, "Тип пластика", 215, 51);
             type_box = new ComboBox { Font = font, DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(480, 48), Size = new Size(165, 23) };
             type_box.Items.AddRange(Filament.FilamentName);
             main_panel.Controls.AddRange(new Control[] { name_box, type_box });
-            AddLabel("Сопло, °C: первый слой / далее", 215, 84);
-            extr_temp0 = AddNumber(480, 81, 0, 400, 1, 0);
-            extr_temp1 = AddNumber(570, 81, 0, 400, 1, 0);
-            AddLabel("Стол, °C: первый слой / далее", 215, 117);
-            bed_temp0 = AddNumber(480, 114, 0, 150, 1, 0);
-            bed_temp1 = AddNumber(570, 114, 0, 150, 1, 0);
-            AddLabel("Коэффициент подачи", 215, 150);
-            flow_rate = AddNumber(480, 147, 0.1m, 5, 0.01m, 2);
-            AddLabel("Цена за кг, руб.", 215, 183);
-            price = AddNumber(480, 180, 0, 1000000, 10, 0);
-            AddLabel("Компенсация давления, мм", 215, 216);
-            pressure = AddNumber(480, 213, 0, 10, 0.1m, 2);
-            error_label = AddLabel("", 215, 245);
+            AddLabel(main_panel, "Сопло, °C: первый слой / далее", 215, 84);
+            extr_temp0 = AddNumber(main_panel, 480, 81, 0, 400, 1, 0);
+            extr_temp1 = AddNumber(main_panel, 570, 81, 0, 400, 1, 0);
+            AddLabel(main_panel, "Стол, °C: первый слой / далее", 215, 117);
+            bed_temp0 = AddNumber(main_panel, 480, 114, 0, 150, 1, 0);
+            bed_temp1 = AddNumber(main_panel, 570, 114, 0, 150, 1, 0);
+            AddLabel(main_panel, "Коэффициент подачи", 215, 150);
+            flow_rate = AddNumber(main_panel, 480, 147, 0.1m, 5, 0.01m, 2);
+            AddLabel(main_panel, "Цена за кг, руб.", 215, 183);
+            price = AddNumber(main_panel, 480, 180, 0, 1000000, 10, 0);
+            AddLabel(main_panel, "Компенсация давления, мм", 215, 216);
+            pressure = AddNumber(main_panel, 480, 213, 0, 10, 0.1m, 2);
+            error_label = AddLabel(main_panel, "", 215, 245);
             error_label.ForeColor = Color.Red;
             AddButton("Новый", 215, new_button_Click);
             AddButton("Сохранить", 325, save_button_Click);
@@ -66,21 +64,6 @@ namespace BrisaRo.view
             ClientSize = new Size(675, 367);
             StartPosition = FormStartPosition.CenterParent;
             main_panel.ResumeLayout(false);
-        }
-
-        private Label AddLabel(string text, int x, int y)
-        {
-            Label l = new Label { Text = text, Font = font, ForeColor = textColor, AutoSize = true, Location = new Point(x, y) };
-            main_panel.Controls.Add(l);
-            return l;
-        }
-
-        private MyNumericUpDown AddNumber(int x, int y, decimal min, decimal max, decimal step, int decimals)
-        {
-            MyNumericUpDown n = new MyNumericUpDown { Font = font, Location = new Point(x, y), Size = new Size(75, 23), Maximum = max, Minimum = min,
-                Increment = step, DecimalPlaces = decimals, TextAlign = HorizontalAlignment.Center };
-            main_panel.Controls.Add(n);
-            return n;
         }
 
         private void AddButton(string text, int x, EventHandler click)
@@ -96,11 +79,6 @@ namespace BrisaRo.view
             b.Text = text;
             b.Click += click;
             main_panel.Controls.Add(b);
-        }
-
-        private static void SetNumber(NumericUpDown n, float value)
-        {
-            n.Value = Math.Min(n.Maximum, Math.Max(n.Minimum, (decimal)value));
         }
 
         private void FillList()

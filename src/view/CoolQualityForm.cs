@@ -15,8 +15,6 @@ namespace BrisaRo.view
 {
     public class CoolQualityForm : ChildFormClass
     {
-        private static readonly Font font = new Font("Arial", 12F, FontStyle.Bold, GraphicsUnit.Pixel, 204);
-        private static readonly Color textColor = Color.FromArgb(62, 62, 62);
         private float perimeterWidth;
         private CustomCheckBox is_default, brim, gap_filling, auto_perimeters;
         private MyNumericUpDown perimeters, square, bridge_flowrate;
@@ -67,21 +65,6 @@ namespace BrisaRo.view
             main_panel.ResumeLayout(false);
         }
 
-        private static Label AddLabel(Control parent, string text, int x, int y)
-        {
-            Label l = new Label { Text = text, Font = font, ForeColor = textColor, AutoSize = true, Location = new Point(x, y) };
-            parent.Controls.Add(l);
-            return l;
-        }
-
-        private static MyNumericUpDown AddNumber(Control parent, int x, int y, decimal min, decimal max, decimal step, int decimals)
-        {
-            MyNumericUpDown n = new MyNumericUpDown { Font = font, Location = new Point(x, y), Size = new Size(75, 23), Minimum = min, Maximum = max,
-                Increment = step, DecimalPlaces = decimals, TextAlign = HorizontalAlignment.Center };
-            parent.Controls.Add(n);
-            return n;
-        }
-
         private static CustomCheckBox AddCheck(Control parent, string text, int x, int y)
         {
             CustomCheckBox c = new CustomCheckBox { Text = text, Font = font, ForeColor = textColor, AutoSize = true, Location = new Point(x, y) };
@@ -113,9 +96,9 @@ namespace BrisaRo.view
 
         public void SetParams(Quality q)
         {
-            perimeters.Value = Math.Min(perimeters.Maximum, Math.Max(perimeters.Minimum, (decimal)q.perimeters));
-            square.Value = Math.Min(square.Maximum, Math.Max(square.Minimum, q.square));
-            bridge_flowrate.Value = Math.Min(bridge_flowrate.Maximum, Math.Max(bridge_flowrate.Minimum, (decimal)q.bridge_flowrate));
+            SetNumber(perimeters, q.perimeters);
+            SetNumber(square, q.square);
+            SetNumber(bridge_flowrate, q.bridge_flowrate);
             brim.Checked = q.brim;
             gap_filling.Checked = q.gap_filling;
             auto_perimeters.Checked = q.auto_perimeters;

@@ -4,7 +4,9 @@
  * Dragging the caption bar moves the dialog, and clicking the cross closes it the normal way, so
  * FormClosing handlers still run. The constructor creates main_panel at (5, CaptionHeight) and adds
  * it before the subclass's InitializeComponent runs, which then sizes it and fills it. Without a
- * border, Height equals ClientSize.Height, which the subclasses rely on when they resize.
+ * border, Height equals ClientSize.Height, which the subclasses rely on when they resize. The
+ * dialogs that build their controls in code take their font, colour, labels and spin boxes from
+ * here.
  */
 using System;
 using System.Drawing;
@@ -16,7 +18,12 @@ namespace BrisaRo.view.utils
     {
         const int CaptionHeight = 42;
         static readonly Font captionFont = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel);
-        static readonly Color captionColor = Color.FromArgb(62, 62, 62);
+        /// <summary>
+        /// Font and colour of the texts and fields the dialogs build in code; the colour is also
+        /// the caption bar's.
+        /// </summary>
+        protected static readonly Font font = new Font("Arial", 12F, FontStyle.Bold, GraphicsUnit.Pixel, 204);
+        protected static readonly Color textColor = Color.FromArgb(62, 62, 62);
 
         /// <summary>
         /// Content area of the dialog; subclasses set its size and add their controls to it.
@@ -57,6 +64,29 @@ namespace BrisaRo.view.utils
             }
         }
 
+        protected static Label AddLabel(Control parent, string text, int x, int y)
+        {
+            Label l = new Label { Text = text, Font = font, ForeColor = textColor, AutoSize = true, Location = new Point(x, y) };
+            parent.Controls.Add(l);
+            return l;
+        }
+
+        protected static MyNumericUpDown AddNumber(Control parent, int x, int y, decimal min, decimal max, decimal step, int decimals)
+        {
+            MyNumericUpDown n = new MyNumericUpDown { Font = font, Location = new Point(x, y), Size = new Size(75, 23), Minimum = min, Maximum = max,
+                Increment = step, DecimalPlaces = decimals, TextAlign = HorizontalAlignment.Center };
+            parent.Controls.Add(n);
+            return n;
+        }
+
+        /// <summary>
+        /// Shows value in n, held within n's range.
+        /// </summary>
+        protected static void SetNumber(NumericUpDown n, float value)
+        {
+            n.Value = Math.Min(n.Maximum, Math.Max(n.Minimum, (decimal)value));
+        }
+
         /// <summary>
         /// Square at the right end of the caption bar that holds the close cross.
         /// </summary>
@@ -69,7 +99,7 @@ namespace BrisaRo.view.utils
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
-            using (SolidBrush b = new SolidBrush(captionColor))
+            using (SolidBrush b = new SolidBrush(textColor))
                 g.FillRectangle(b, 0, 0, ClientSize.Width, CaptionHeight);
             Rectangle textRect = new Rectangle(12, 0, ClientSize.Width - 12 - CaptionHeight, CaptionHeight);
             TextRenderer.DrawText(g, caption, captionFont, textRect, Color.White,
@@ -82,7 +112,7 @@ namespace BrisaRo.view.utils
                 g.DrawLine(p, cx - 6, cy - 6, cx + 6, cy + 6);
                 g.DrawLine(p, cx - 6, cy + 6, cx + 6, cy - 6);
             }
-            using (Pen p = new Pen(captionColor))
+            using (Pen p = new Pen(textColor))
                 g.DrawRectangle(p, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
         }
 
