@@ -8,7 +8,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -16,6 +15,7 @@ using BrisaRo.model;
 using BrisaRo.view;
 using BrisaRo.view.utils;
 using Xunit;
+using static BrisaRo.Tests.TestHost;
 
 namespace BrisaRo.Tests
 {
@@ -65,11 +65,6 @@ namespace BrisaRo.Tests
             return c;
         }
 
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         private static void AssertOnBedApart(STLComposer c)
         {
             foreach (STL m in c.models)
@@ -116,16 +111,16 @@ namespace BrisaRo.Tests
             {
                 f.SetScaleValues();
                 Assert.Equal(4, BrisaRo.Main.Transformation);
-                Field<MyNumericUpDown>(f, "x_val").Value = 2;
+                Get<MyNumericUpDown>(f, "x_val").Value = 2;
                 AssertSize(a, 60, 40, 20);
-                Assert.Equal(2m, Field<MyNumericUpDown>(f, "z_val").Value);
-                Assert.Equal(40m, Field<MyNumericUpDown>(f, "g").Value);
+                Assert.Equal(2m, Get<MyNumericUpDown>(f, "z_val").Value);
+                Assert.Equal(40m, Get<MyNumericUpDown>(f, "g").Value);
                 AssertOnBedApart(c);
                 // Not proportional: a depth in millimetres sets only the Y factor.
-                Field<CustomCheckBox>(f, "customCheckBox1").Checked = false;
-                Field<MyNumericUpDown>(f, "g").Value = 30;
+                Get<CustomCheckBox>(f, "customCheckBox1").Checked = false;
+                Get<MyNumericUpDown>(f, "g").Value = 30;
                 Assert.Equal(1.5f, a.Scale.y, 3);
-                Assert.Equal(1.5m, Field<MyNumericUpDown>(f, "y_val").Value);
+                Assert.Equal(1.5m, Get<MyNumericUpDown>(f, "y_val").Value);
                 AssertSize(a, 60, 30, 20);
                 AssertOnBedApart(c);
             }
@@ -173,7 +168,7 @@ namespace BrisaRo.Tests
             STL a = c.AddSTL(Box("n1", 10, 10, 10, true));
             STL b = c.AddSTL(Box("n2", 20, 10, 10, false));
             Assert.Equal(1, c.GetInfo("x.amf").ExtruderCode);
-            Field<ComboBox>(c, "nozzle").SelectedIndex = 1;
+            Get<ComboBox>(c, "nozzle").SelectedIndex = 1;
             string path = Path.Combine(Path.GetTempPath(), "brisaro_composition.amf");
             c.SaveAMF(path);
             XmlDocument doc = new XmlDocument();

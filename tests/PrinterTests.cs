@@ -7,34 +7,26 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BrisaRo.model;
 using BrisaRo.view;
 using Microsoft.Win32;
 using Xunit;
+using static BrisaRo.Tests.TestHost;
 
 namespace BrisaRo.Tests
 {
     public class PrinterTests
     {
-        public static void Call(object target, string method)
-        {
-            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
         /// <summary>
-        /// Connects Main.conn to the virtual printer through the menu's handler.
+        /// Connects Main.conn to a new virtual printer through the menu's handler.
         /// </summary>
         public static VirtualPrinter Connect()
         {
             BrisaRo.Main main = TestHost.Main;
-            if (!BrisaRo.Main.conn.connected || !(BrisaRo.Main.conn.link is VirtualPrinter))
-            {
-                BrisaRo.Main.conn.Close();
-                BrisaRo.Main.conn.port = PrinterConnection.VirtualPort;
-                Call(main, "connect_Click");
-            }
+            BrisaRo.Main.conn.Close();
+            BrisaRo.Main.conn.port = PrinterConnection.VirtualPort;
+            Call(main, "connect_Click");
             Assert.True(BrisaRo.Main.conn.connected);
             return (VirtualPrinter)BrisaRo.Main.conn.link;
         }

@@ -10,26 +10,20 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BrisaRo.model;
 using BrisaRo.view;
 using BrisaRo.view.utils;
 using Xunit;
+using static BrisaRo.Tests.TestHost;
 
 namespace BrisaRo.Tests
 {
     public class ServiceTests
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
         private static VirtualPrinter Connect(float heatRate)
         {
-            TestHost.Main.GetType();
-            BrisaRo.Main.conn.Close();
-            BrisaRo.Main.conn.port = PrinterConnection.VirtualPort;
-            Assert.True(BrisaRo.Main.conn.Open());
-            VirtualPrinter vp = (VirtualPrinter)BrisaRo.Main.conn.link;
+            VirtualPrinter vp = PrinterTests.Connect();
             vp.heatRate = heatRate;
             return vp;
         }
@@ -39,8 +33,7 @@ namespace BrisaRo.Tests
         /// </summary>
         private static List<string> Sent(VirtualPrinter vp, int from = 0)
         {
-            lock (vp.received)
-                return vp.received.Skip(from).Where(l => l != "M105").ToList();
+            return PrinterTests.Received(vp).Skip(from).Where(l => l != "M105").ToList();
         }
 
         private static void AssertInOrder(List<string> sent, params string[] lines)
@@ -51,11 +44,6 @@ namespace BrisaRo.Tests
                 i = sent.IndexOf(l, i);
                 Assert.True(i >= 0, "missing, or out of order: " + l);
             }
-        }
-
-        private static T Get<T>(object o, string field)
-        {
-            return (T)(o as Type ?? o.GetType()).GetField(field, Any).GetValue(o is Type ? null : o);
         }
 
         private static void Press(Control c)

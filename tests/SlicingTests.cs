@@ -14,6 +14,7 @@ using Microsoft.Win32;
 using BrisaRo.model;
 using BrisaRo.view;
 using Xunit;
+using static BrisaRo.Tests.TestHost;
 
 namespace BrisaRo.Tests
 {
@@ -37,19 +38,9 @@ namespace BrisaRo.Tests
             TestHost.Main.GCodeSaved = true;
         }
 
-        static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, all).GetValue(o);
-        }
-
         static void Set(object o, string name, object value)
         {
             o.GetType().GetField(name, all).SetValue(o, value);
-        }
-
-        static void Click(object o, string handler, object sender = null)
-        {
-            o.GetType().GetMethod(handler, all).Invoke(o, new object[] { sender, EventArgs.Empty });
         }
 
         /// <summary>
@@ -98,7 +89,7 @@ namespace BrisaRo.Tests
         /// </summary>
         static void Pick(Form d, string box, string name)
         {
-            ComboBox b = (ComboBox)Get(d, box);
+            ComboBox b = Get<ComboBox>(d, box);
             b.SelectedIndex = b.Items.IndexOf(name);
         }
 
@@ -109,10 +100,10 @@ namespace BrisaRo.Tests
         static string StartAndStop(Form d)
         {
             string output = Path.Combine(prog, d is CoolSTLSlicerDual ? "Temp" : "", "composition.plg");
-            Click(d, "buttonOK_Click");
-            string args = ((System.Diagnostics.Process)Get(d, "procConvert")).StartInfo.Arguments;
-            CoolInfoForm info = (CoolInfoForm)Get(d, "info");
-            Click(info, "cancel_button_Click");
+            Call(d, "buttonOK_Click");
+            string args = Get<System.Diagnostics.Process>(d, "procConvert").StartInfo.Arguments;
+            CoolInfoForm info = Get<CoolInfoForm>(d, "info");
+            Call(info, "cancel_button_Click");
             Assert.True(TestHost.WaitFor(() => info.IsDisposed));
             TestHost.WaitFor(() => false, 300);
             Assert.Empty(TestHost.Main.editor.getContentArray());
@@ -135,8 +126,8 @@ namespace BrisaRo.Tests
             WhenShown(f => f is CoolSTLSlicer, d =>
             {
                 Pick(d, "filament_Box", "PLA");
-                ((CoolInfoForm)Get(d, "info")).checkStartBoxAfterSlicing.Checked = true;
-                Click(d, "buttonOK_Click");
+                Get<CoolInfoForm>(d, "info").checkStartBoxAfterSlicing.Checked = true;
+                Call(d, "buttonOK_Click");
             });
             main.SliceModels(false);
             Assert.True(TestHost.WaitFor(() => main.editor.getContentArray().Count > 100, 60000));
@@ -159,8 +150,8 @@ namespace BrisaRo.Tests
             {
                 Pick(d, "filament1_Box", "PLA");
                 Pick(d, "filament2_Box", "PLA");
-                ((CheckBox)Get(d, "infill_2")).Checked = true;
-                Click(d, "buttonOK_Click");
+                Get<CheckBox>(d, "infill_2").Checked = true;
+                Call(d, "buttonOK_Click");
             });
             main.SliceModels(true);
             Assert.True(TestHost.WaitFor(() => main.editor.getContentArray().Count > 100, 60000));
@@ -178,34 +169,34 @@ namespace BrisaRo.Tests
             main.filament_list = new FilamentList();
             Assert.Equal(new[] { "ABS", "PLA" }, new FilamentList().Select(f => f.Name));
             CoolSTLSlicer slicer = new CoolSTLSlicer(Path.Combine(prog, "composition.amf"), Info(Path.Combine(prog, "composition.amf")));
-            ComboBox box = (ComboBox)Get(slicer, "filament_Box");
+            ComboBox box = Get<ComboBox>(slicer, "filament_Box");
             WhenShown(f => f is CoolFilamentForm, f =>
             {
-                Click(f, "new_button_Click");
-                ((TextBox)Get(f, "name_box")).Text = "PETG Синий";
-                ((ComboBox)Get(f, "type_box")).SelectedIndex = (int)FilamentType.ftPCABS;
-                ((NumericUpDown)Get(f, "price")).Value = 2100;
-                Click(f, "save_button_Click");
-                ((NumericUpDown)Get(f, "extr_temp0")).Value = 245;
-                Click(f, "save_button_Click");
-                Click(f, "new_button_Click");
-                ((TextBox)Get(f, "name_box")).Text = "PLA";
-                Click(f, "save_button_Click");
-                Assert.Equal("Пластик «PLA» уже есть.", ((Label)Get(f, "error_label")).Text);
-                ((ListBox)Get(f, "filaments")).SelectedItem = "PETG Синий";
+                Call(f, "new_button_Click");
+                Get<TextBox>(f, "name_box").Text = "PETG Синий";
+                Get<ComboBox>(f, "type_box").SelectedIndex = (int)FilamentType.ftPCABS;
+                Get<NumericUpDown>(f, "price").Value = 2100;
+                Call(f, "save_button_Click");
+                Get<NumericUpDown>(f, "extr_temp0").Value = 245;
+                Call(f, "save_button_Click");
+                Call(f, "new_button_Click");
+                Get<TextBox>(f, "name_box").Text = "PLA";
+                Call(f, "save_button_Click");
+                Assert.Equal("Пластик «PLA» уже есть.", Get<Label>(f, "error_label").Text);
+                Get<ListBox>(f, "filaments").SelectedItem = "PETG Синий";
                 f.Close();
             });
-            Click(slicer, "commonButton2_Click");
+            Call(slicer, "commonButton2_Click");
             Assert.Equal(new[] { "ABS", "PETG Синий", "PLA" }, box.Items.Cast<string>());
             Assert.Equal("PETG Синий", box.Text);
             Filament kept = new FilamentList().GetFilament("PETG Синий");
             Assert.Equal(new object[] { FilamentType.ftPCABS, 245, 2100f }, new object[] { kept.FType, kept.ExtrTemp0, kept.Price });
             WhenShown(f => f is CoolFilamentForm, f =>
             {
-                Click(f, "delete_button_Click");
+                Call(f, "delete_button_Click");
                 f.Close();
             });
-            Click(slicer, "commonButton2_Click");
+            Call(slicer, "commonButton2_Click");
             Assert.Equal(new[] { "ABS", "PLA" }, box.Items.Cast<string>());
             Assert.Equal(FilamentType.ftNone, new FilamentList().GetFilament("PETG Синий").FType);
             slicer.Dispose();
@@ -221,7 +212,7 @@ namespace BrisaRo.Tests
             {
                 string[] v = c.Split(' ');
                 CoolSTLSlicer d = new CoolSTLSlicer(file, Info(file));
-                ((RadioButton)Get(d, v[0] == "0.15" ? "nozzle0_15" : "nozzle0_30")).Checked = true;
+                Get<RadioButton>(d, v[0] == "0.15" ? "nozzle0_15" : "nozzle0_30").Checked = true;
                 Set(d, "lprops", new LayerProps { is_default = false, height = (LayerHeight)byte.Parse(v[1]) });
                 string args = StartAndStop(d);
                 Assert.Contains(string.Format("--load \"config.ini\" --nozzle-diameter {0} --first-layer-height {3} --first-layer-extrusion-width {4} --layer-height {2}" +
@@ -238,9 +229,9 @@ namespace BrisaRo.Tests
             string file = Path.Combine(prog, "composition.amf");
             CoolSTLSlicer d = new CoolSTLSlicer(file, Info(file));
             Pick(d, "filament_Box", "PLA");
-            ((CheckBox)Get(d, "support")).Checked = ((CheckBox)Get(d, "cool")).Checked = true;
+            Get<CheckBox>(d, "support").Checked = Get<CheckBox>(d, "cool").Checked = true;
             Set(d, "support_params", new Support { is_default = false, overhang = 30, pattern_angle = 45, support_interval = 2.5f });
-            ((BrisaRo.view.utils.MyProgressBar)Get(d, "bed_stop")).Value = 0;
+            Get<BrisaRo.view.utils.MyProgressBar>(d, "bed_stop").Value = 0;
             string args = StartAndStop(d);
             Assert.Contains(" --support_material --support-material-threshold 30 --support-material-angle 45 --support-material-spacing 2.50", args);
             Assert.Contains(" --cooling --fan_always_on --min-fan-speed 100 --max-fan-speed 100 --bridge-fan-speed 100", args);
@@ -249,9 +240,9 @@ namespace BrisaRo.Tests
 
             d = new CoolSTLSlicer(file, Info(file, 1, 0));
             Pick(d, "filament_Box", "ABS");
-            ((CheckBox)Get(d, "support")).Checked = ((CheckBox)Get(d, "cool")).Checked = true;
+            Get<CheckBox>(d, "support").Checked = Get<CheckBox>(d, "cool").Checked = true;
             Set(d, "support_params", new Support { is_default = true });
-            ((BrisaRo.view.utils.MyProgressBar)Get(d, "bed_stop")).Value = 5;
+            Get<BrisaRo.view.utils.MyProgressBar>(d, "bed_stop").Value = 5;
             args = StartAndStop(d);
             Assert.Contains(" --support_material --cooling --fan_always_on --min-fan-speed 50 --max-fan-speed 50 --bridge-fan-speed 50", args);
             Assert.Contains(" --print-center 100,100 ", args);
@@ -269,8 +260,8 @@ namespace BrisaRo.Tests
             CoolSTLSlicerDual d = new CoolSTLSlicerDual(Info(file, 1));
             Pick(d, "filament1_Box", "PLA");
             Pick(d, "filament2_Box", "PVA");
-            ((CheckBox)Get(d, "infill_2")).Checked = ((CheckBox)Get(d, "support_2")).Checked = true;
-            ((ComboBox)Get(d, "bed_stop")).SelectedIndex = 3;
+            Get<CheckBox>(d, "infill_2").Checked = Get<CheckBox>(d, "support_2").Checked = true;
+            Get<ComboBox>(d, "bed_stop").SelectedIndex = 3;
             StartAndStop(d);
             string config = Ini("Temp/config.ini");
             foreach (string line in new[] { "infill_extruder = 2", "perimeter_extruder = 1", "solid_infill_extruder = 1", "support_material = 1",
@@ -285,9 +276,9 @@ namespace BrisaRo.Tests
             d = new CoolSTLSlicerDual(Info(file, 2));
             Pick(d, "filament1_Box", "PLA");
             Pick(d, "filament2_Box", "ABS");
-            ((CheckBox)Get(d, "infill_2")).Checked = true;
-            ((CheckBox)Get(d, "support_1")).Checked = ((CheckBox)Get(d, "support_2")).Checked = false;
-            ((ComboBox)Get(d, "bed_stop")).SelectedIndex = 0;
+            Get<CheckBox>(d, "infill_2").Checked = true;
+            Get<CheckBox>(d, "support_1").Checked = Get<CheckBox>(d, "support_2").Checked = false;
+            Get<ComboBox>(d, "bed_stop").SelectedIndex = 0;
             StartAndStop(d);
             config = Ini("Temp/config.ini");
             foreach (string line in new[] { "infill_extruder = 2", "perimeter_extruder = 2", "support_material = 0", "support_material_extruder = 2", "nozzle_diameter = 0.30" })
@@ -308,17 +299,17 @@ namespace BrisaRo.Tests
             Func<Form, bool> box = f => f.GetType().Name == "MessageBoxForm";
             CoolSTLSlicer single = new CoolSTLSlicer(Path.Combine(prog, "composition.amf"), Info(Path.Combine(prog, "composition.amf")));
             Pick(single, "filament_Box", "Без типа");
-            WhenShown(box, f => { message = (string)Get(f, "msgbox_text"); f.Close(); });
-            Click(single, "buttonOK_Click");
-            Assert.Null(Get(single, "procConvert"));
+            WhenShown(box, f => { message = Get<string>(f, "msgbox_text"); f.Close(); });
+            Call(single, "buttonOK_Click");
+            Assert.Null(Get<object>(single, "procConvert"));
             Assert.Equal("Неизвестный тип пластика. Определите тип пластика в настройках!", message);
 
             CoolSTLSlicerDual dual = new CoolSTLSlicerDual(Info(Path.Combine(prog, "Temp", "composition.amf"), 3));
             Pick(dual, "filament1_Box", "PLA");
             Pick(dual, "filament2_Box", "ABS");
-            WhenShown(box, f => { message = (string)Get(f, "msgbox_text"); f.Close(); });
-            Click(dual, "buttonOK_Click");
-            Assert.Null(Get(dual, "procConvert"));
+            WhenShown(box, f => { message = Get<string>(f, "msgbox_text"); f.Close(); });
+            Call(dual, "buttonOK_Click");
+            Assert.Null(Get<object>(dual, "procConvert"));
             Assert.Equal("Несовместимые пластики для двухцветной печати!", message);
             single.Dispose();
             dual.Dispose();
@@ -329,33 +320,33 @@ namespace BrisaRo.Tests
         {
             string file = Path.Combine(prog, "composition.amf");
             CoolSTLSlicer d = new CoolSTLSlicer(file, Info(file));
-            ((RadioButton)Get(d, "nozzle0_15")).Checked = true;
+            Get<RadioButton>(d, "nozzle0_15").Checked = true;
             Pick(d, "filament_Box", "ABS");
-            ((CheckBox)Get(d, "support")).Checked = true;
-            ((BrisaRo.view.utils.MyProgressBar)Get(d, "infill")).Value = 40;
+            Get<CheckBox>(d, "support").Checked = true;
+            Get<BrisaRo.view.utils.MyProgressBar>(d, "infill").Value = 40;
             Set(d, "lprops", new LayerProps { is_default = false, height = LayerHeight.lh_0_10 });
             Set(d, "support_params", new Support { is_default = false, overhang = 30, pattern_angle = 45, support_interval = 2.5f });
             Set(d, "qual", new Quality { is_default = false, brim = false, perimeters = 1.2f, square = 50, bridge_flowrate = 1.1f });
             d.FormToReg();
             CoolSTLSlicer e = new CoolSTLSlicer(file, Info(file));
-            foreach (string name in new[] { "lprops", "support_params", "qual" }) Assert.Equal(Get(d, name), Get(e, name));
-            Assert.True(((RadioButton)Get(e, "nozzle0_15")).Checked);
-            Assert.Equal("ABS", ((ComboBox)Get(e, "filament_Box")).Text);
-            Assert.True(((CheckBox)Get(e, "support")).Checked);
-            Assert.Equal(40, ((BrisaRo.view.utils.MyProgressBar)Get(e, "infill")).Value);
+            foreach (string name in new[] { "lprops", "support_params", "qual" }) Assert.Equal(Get<object>(d, name), Get<object>(e, name));
+            Assert.True(Get<RadioButton>(e, "nozzle0_15").Checked);
+            Assert.Equal("ABS", Get<ComboBox>(e, "filament_Box").Text);
+            Assert.True(Get<CheckBox>(e, "support").Checked);
+            Assert.Equal(40, Get<BrisaRo.view.utils.MyProgressBar>(e, "infill").Value);
 
             string temp = Path.Combine(prog, "Temp", "composition.amf");
             CoolSTLSlicerDual a = new CoolSTLSlicerDual(Info(temp, 2));
-            ((RadioButton)Get(a, "nozzle0_15_1")).Checked = true;
+            Get<RadioButton>(a, "nozzle0_15_1").Checked = true;
             Pick(a, "filament2_Box", "ABS");
-            ((CheckBox)Get(a, "infill_1")).Checked = ((CheckBox)Get(a, "support_1")).Checked = ((CheckBox)Get(a, "raft")).Checked = true;
-            ((ComboBox)Get(a, "layer_height")).SelectedIndex = 1;
+            Get<CheckBox>(a, "infill_1").Checked = Get<CheckBox>(a, "support_1").Checked = Get<CheckBox>(a, "raft").Checked = true;
+            Get<ComboBox>(a, "layer_height").SelectedIndex = 1;
             a.FormToReg();
             CoolSTLSlicerDual b = new CoolSTLSlicerDual(Info(temp, 2));
-            Assert.True(((RadioButton)Get(b, "nozzle0_15_1")).Checked);
-            foreach (string name in new[] { "infill_1", "support_1", "raft", "perimeter_2" }) Assert.True(((CheckBox)Get(b, name)).Checked, name);
-            Assert.Equal("ABS", ((ComboBox)Get(b, "filament2_Box")).Text);
-            Assert.Equal(1, ((ComboBox)Get(b, "layer_height")).SelectedIndex);
+            Assert.True(Get<RadioButton>(b, "nozzle0_15_1").Checked);
+            foreach (string name in new[] { "infill_1", "support_1", "raft", "perimeter_2" }) Assert.True(Get<CheckBox>(b, name).Checked, name);
+            Assert.Equal("ABS", Get<ComboBox>(b, "filament2_Box").Text);
+            Assert.Equal(1, Get<ComboBox>(b, "layer_height").SelectedIndex);
             foreach (Form f in new Form[] { d, e, a, b }) f.Dispose();
         }
     }

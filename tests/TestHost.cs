@@ -1,9 +1,11 @@
 /*
- * Test helpers: the one main window all tests share, as the program starts it, and a wait that
- * pumps the window's messages until a condition holds.
+ * Test helpers: the one main window all tests share, as the program starts it, a wait that
+ * pumps the window's messages until a condition holds, and reflection into the forms' private
+ * fields and handlers.
  */
 using System;
 using System.Diagnostics;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,6 +15,7 @@ namespace BrisaRo.Tests
 {
     public static class TestHost
     {
+        public const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         private static BrisaRo.Main main;
 
         /// <summary>
@@ -30,6 +33,22 @@ namespace BrisaRo.Tests
                 }
                 return main;
             }
+        }
+
+        /// <summary>
+        /// A field of o, or a static one of o when o is a Type.
+        /// </summary>
+        public static T Get<T>(object o, string field)
+        {
+            return (T)(o as Type ?? o.GetType()).GetField(field, Any).GetValue(o is Type ? null : o);
+        }
+
+        /// <summary>
+        /// Runs o's event handler of that name with sender and empty arguments.
+        /// </summary>
+        public static void Call(object o, string handler, object sender = null)
+        {
+            o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { sender, EventArgs.Empty });
         }
 
         public static void Pump()
