@@ -287,6 +287,37 @@ namespace BrisaRo.Tests
             Assert.StartsWith("T0\nM140 S0\n", Ini("Temp/end.ini"));
             Assert.EndsWith("M140 S50\nM214 X3 Y1 Z3", Ini("Temp/end.ini"));
             d.Dispose();
+
+            // A job on nozzle 2 alone takes its widths and infill count from nozzle 2's type.
+            d = new CoolSTLSlicerDual(Info(file, 2));
+            Pick(d, "filament1_Box", "PLA");
+            Pick(d, "filament2_Box", "PLA");
+            Get<RadioButton>(d, "nozzle0_15_1").Checked = Get<RadioButton>(d, "nozzle0_30_2").Checked = true;
+            Get<CheckBox>(d, "infill_1").Checked = Get<CheckBox>(d, "support_1").Checked = Get<CheckBox>(d, "support_2").Checked = false;
+            Get<CheckBox>(d, "infill_2").Checked = true;
+            Get<ComboBox>(d, "layer_height").SelectedIndex = 1;
+            StartAndStop(d);
+            config = Ini("Temp/config.ini");
+            foreach (string line in new[] { "nozzle_diameter = 0.30", "extrusion_width = 0.30", "infill_extrusion_width = 0.30", "infill_every_layers = 2" })
+                Assert.Contains(Environment.NewLine + line + Environment.NewLine, config);
+            d.Dispose();
+        }
+
+        [Fact]
+        public void AFailedStartCanBeStartedAgain()
+        {
+            string script = Path.Combine(prog, "Slic3r", "slic3r.pl");
+            string file = Path.Combine(prog, "composition.amf");
+            foreach (Form d in new Form[] { new CoolSTLSlicer(file, Info(file)), new CoolSTLSlicerDual(Info(Path.Combine(prog, "Temp", "composition.amf"))) })
+            {
+                File.Move(script, script + ".off");
+                WhenShown(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
+                try { Call(d, "buttonOK_Click"); }
+                finally { File.Move(script + ".off", script); }
+                Assert.Null(Get<object>(d, "procConvert"));
+                Assert.Contains("--load", StartAndStop(d));
+                d.Dispose();
+            }
         }
 
         [Fact]

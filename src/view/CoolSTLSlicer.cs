@@ -386,6 +386,9 @@ namespace BrisaRo.view
             if (procConvert == null) return;
             try
             {
+                // Waits until the output handlers have seen the last line, so SliceWarning is
+                // complete.
+                procConvert.WaitForExit();
                 int c = procConvert.ExitCode;
                 procConvert.Close(); procConvert = null;
                 if (c == 0)
@@ -438,8 +441,8 @@ namespace BrisaRo.view
         /// Offers to save an unsaved job, validates the plastic, and computes the print centre. It
         /// then builds the argument string and notes block, writes start.ini and end.ini, starts
         /// the slicer and closes the dialog with OK while the slicer keeps running. Any exception
-        /// while preparing or starting shows its message and releases the process and the progress
-        /// window.
+        /// while preparing or starting shows its message, releases the process and hides the
+        /// progress window, which a later start shows again.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
@@ -506,9 +509,9 @@ namespace BrisaRo.view
             }
             catch
             {
-                // Any failure reading the model bounds closes the progress window and abandons the
-                // run without a message.
-                info.Dispose(); return;
+                // Any failure reading the model bounds hides the progress window, kept for the next
+                // start, and abandons the run without a message.
+                info.Hide(); return;
             }
             info.ShowInfoLabel("Начали генерацию задания ...");
             string config_name = "config.ini";
@@ -821,7 +824,7 @@ namespace BrisaRo.view
                 // procConvert is cleared so a later click can start again.
                 MessageBox.Show(ex.Message);
                 procConvert.Close(); procConvert = null;
-                CloseInfoForm();
+                info.Hide();
             }
         }
 
@@ -1010,13 +1013,21 @@ namespace BrisaRo.view
         }
 
         /// <summary>
-        /// Disposes the designer components, including the tooltip, before the base form.
+        /// Disposes the designer components, including the tooltip, before the base form, and closes
+        /// the Slicer key. garrotroKey stays open: under Mono, closing a key closes every handle
+        /// to it, the main window's too. The progress window goes unless a run started with it,
+        /// which closes it when the slicer exits.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                slicerKey.Close();
+                if (DialogResult != DialogResult.OK) info.Dispose();
             }
             base.Dispose(disposing);
         }

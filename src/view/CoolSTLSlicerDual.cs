@@ -234,13 +234,20 @@ namespace BrisaRo.view
 
         /// <summary>
         /// Disposes the designer container, which also frees the tooltip, before the base form's
-        /// own disposal.
+        /// own disposal, and closes the Slicer key. garrotroKey stays open: under Mono, closing a
+        /// key closes every handle to it, the main window's too. The info form goes unless a run
+        /// started with it, which closes it when the slicer exits.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                slicerKey.Close();
+                if (DialogResult != DialogResult.OK) info.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -1258,6 +1265,9 @@ namespace BrisaRo.view
             if (procConvert == null) return;
             try
             {
+                // Waits until the output handlers have seen the last line, so SliceWarning is
+                // complete.
+                procConvert.WaitForExit();
                 int exitCode = procConvert.ExitCode;
                 procConvert.Close();
                 procConvert = null;
@@ -1393,11 +1403,11 @@ namespace BrisaRo.view
                             }
                         }
                     } break;
-                // Takes the column from the first nozzle's radio button.
+                // Takes the column of the printing nozzle's type, which slicer_index names.
                 case 0:
                 case 1:
                     {
-                        if (nozzle0_15_1.Checked)
+                        if (slicer_index == 0)
                         {
                             perimeter = LayersWidthArray[layer, 0];
                         }
@@ -1576,31 +1586,32 @@ namespace BrisaRo.view
                                 sup = nozzle0_15_2.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
                         }
                     } break;
-                // Handles equal types, or a single nozzle. Every width comes from the first
-                // nozzle's column. For a model on one nozzle, infill and support switch to the
-                // fixed 0.27 or 0.45 width when a nozzle prints perimeters without also holding
-                // that role. A model on both nozzles uses the table width.
+                // Handles equal types, or a single nozzle. Every width comes from the column of the
+                // printing nozzle's type, which slicer_index names. For a model on one nozzle,
+                // infill and support switch to the fixed 0.27 or 0.45 width when a nozzle prints
+                // perimeters without also holding that role. A model on both nozzles uses the table
+                // width.
                 case 0:
                 case 1:
                     {
-                        float perim = nozzle0_15_1.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
+                        float perim = slicer_index == 0 ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
                         width_6 = width_5 = width_1 = width_2 = width_4 = perim;
 
-                        top_inf = nozzle0_15_1.Checked ? TopWidthArray[layer, 0] : TopWidthArray[layer, 1];
+                        top_inf = slicer_index == 0 ? TopWidthArray[layer, 0] : TopWidthArray[layer, 1];
 
                         // Заливка
                         if (STL_info.ExtruderCode != 3)
                         {
                             if ((perimeter_1.Checked && !infill_1.Checked) || (perimeter_2.Checked && !infill_2.Checked))
                                 width_3
-                                    = nozzle0_15_1.Checked ? 0.27f : 0.45f;
+                                    = slicer_index == 0 ? 0.27f : 0.45f;
                             else
                                 width_3
-                                    = nozzle0_15_1.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
+                                    = slicer_index == 0 ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
                         }
                         else
                         {
-                            if (!nozzle0_15_1.Checked)
+                            if (slicer_index == 1)
                                 width_3 = LayersWidthArray[layer, 1];
                             else
                                 width_3 = LayersWidthArray[layer, 0];
@@ -1610,20 +1621,20 @@ namespace BrisaRo.view
                         if (STL_info.ExtruderCode != 3)
                         {
                             if ((perimeter_1.Checked && !support_1.Checked) || (perimeter_2.Checked && !support_2.Checked))
-                                sup = nozzle0_15_1.Checked ? 0.27f : 0.45f;
+                                sup = slicer_index == 0 ? 0.27f : 0.45f;
                             else
-                                sup = nozzle0_15_1.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
+                                sup = slicer_index == 0 ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
                         }
                         else
                         {
-                            if (nozzle0_15_1.Checked)
+                            if (slicer_index == 0)
                                 sup = LayersWidthArray[layer, 0];
                             else
                                 sup = LayersWidthArray[layer, 1];
                         }
 
                         // Количество сопел в заливке
-                        if (!nozzle0_15_1.Checked)
+                        if (slicer_index == 1)
                             num_infill = InfillArray[layer, 1];
                         else
                             num_infill = InfillArray[layer, 0];
@@ -2288,8 +2299,9 @@ namespace BrisaRo.view
             }
             catch
             {
-                // On an error reading the bounds, the info form is closed and nothing is started.
-                info.Dispose(); return;
+                // On an error reading the bounds, the info form is hidden for the next start and
+                // nothing is started.
+                info.Hide(); return;
             }
 
             info.ShowInfoLabel("Начали генерацию задания ...");
@@ -2418,12 +2430,12 @@ namespace BrisaRo.view
             }
             catch (Exception ex)
             {
-                // A failed start shows the message, releases the process and clears procConvert so
-                // another attempt is allowed.
+                // A failed start shows the message, releases the process, hides the info form and
+                // clears procConvert so another attempt is allowed.
                 MessageBox.Show(ex.Message);
                 procConvert.Close();
                 procConvert = null;
-                CloseInfoForm();
+                info.Hide();
             }
         }
         #endregion
