@@ -86,9 +86,14 @@ namespace BrisaRo.Tests
         [Fact]
         public void ShortFileGivesEmptyTree()
         {
-            File.WriteAllLines(Path.Combine(Path.GetTempPath(), "job_short.gcode"), Enumerable.Repeat("G1 X1", 30));
-            Load(Path.Combine(Path.GetTempPath(), "job_short.gcode"));
-            Assert.Empty(Tree().Nodes);
+            foreach (int count in new[] { 30, 31 })
+            {
+                string path = Path.Combine(Path.GetTempPath(), "job_short" + count + ".gcode");
+                File.WriteAllLines(path, Enumerable.Range(1, count).Select(z => "G1 Z" + z));
+                Load(path);
+                Assert.Equal(count, TestHost.Main.editor.MaxLayer);
+                Assert.Empty(Tree().Nodes);
+            }
         }
 
         [Fact]

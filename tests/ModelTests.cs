@@ -124,6 +124,15 @@ namespace BrisaRo.Tests
                 AssertSize(a, 60, 30, 20);
                 AssertOnBedApart(c);
             }
+            // A size past its box's 1000 mm shows as 1000; the model takes its real size.
+            STL wide = EmptyComposer().AddSTL(Box("wide", 300, 20, 10, true));
+            using (CoolScaleForm f = new CoolScaleForm(wide, 1))
+            {
+                f.SetScaleValues();
+                Get<MyNumericUpDown>(f, "x_val").Value = 4;
+                AssertSize(wide, 1200, 80, 40);
+                Assert.Equal(1000m, Get<MyNumericUpDown>(f, "sh").Value);
+            }
         }
 
         [Fact]

@@ -60,6 +60,15 @@ namespace BrisaRo.Tests
                 Assert.Equal("Первый", Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Renvera 3D").GetValue("currentPrinter"));
                 Call(f, "comboPort_DropDown");
                 Assert.Contains(PrinterConnection.VirtualPort, port.Items.Cast<string>());
+                // Deleting a name never saved, or none, removes nothing; deleting a profile does.
+                foreach (string name in new[] { "Третий", "", "Второй" })
+                {
+                    f.comboPrinter.Text = name;
+                    SlicingTests.WhenShown(m => m.GetType().Name == "MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+                    Call(f, "buttonDelete_Click");
+                }
+                Assert.Equal(new[] { "Первый" }, f.comboPrinter.Items.Cast<string>());
+                Assert.Equal(new[] { true, false }, new[] { "Первый", "Второй" }.Select(n => f.printerKey.OpenSubKey(n) != null));
             }
         }
 

@@ -46,7 +46,7 @@ namespace BrisaRo.Tests
         /// <summary>
         /// Runs act on the first shown form that match accepts, from a timer, for modal dialogs.
         /// </summary>
-        static void WhenShown(Func<Form, bool> match, Action<Form> act)
+        internal static void WhenShown(Func<Form, bool> match, Action<Form> act)
         {
             Timer t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>

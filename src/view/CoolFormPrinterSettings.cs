@@ -171,9 +171,9 @@ namespace BrisaRo.view
             // normally.
             if (e.CloseReason == CloseReason.UserClosing)
             {
-                // Stores the name shown now, then load reverts the form to the connection's
-                // printer, which drops any edits that were not applied.
-                this.garrotroKey.SetValue("currentPrinter", this.comboPrinter.Text);
+                // Stores the connection's printer, the one last applied, then load reverts the
+                // form to it, which drops any edits that were not applied.
+                this.garrotroKey.SetValue("currentPrinter", this.con.printerName);
                 this.load(this.con.printerName);
                 this.Hide();
                 Main.main.Update3D();
@@ -208,8 +208,9 @@ namespace BrisaRo.view
             if (MessageBox.Show(model.Trans.T1("L_REALLY_DELETE_PRINTER", this.comboPrinter.Text), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 string item = this.comboPrinter.Text;
-                // Removes the profile's subkey and everything beneath it.
-                this.printerKey.DeleteSubKeyTree(this.comboPrinter.Text);
+                // Removes the profile's subkey and everything beneath it; a name that was never
+                // saved, or none, has nothing to remove.
+                if (item.Length != 0) this.printerKey.DeleteSubKeyTree(item, false);
                 this.comboPrinter.Items.Remove(item);
                 this.comboPrinter.Text = "";
                 // When profiles remain, the first one is selected and made active; otherwise the

@@ -92,7 +92,7 @@ namespace BrisaRo.view
 
         /// <summary>
         /// Copies the cached factors and sizes into the six boxes without recomputing: each handler
-        /// is detached, the value set, then reattached. Setting Checked first can raise
+        /// is detached, the value set within the box's range, then reattached. Setting Checked first can raise
         /// CheckedChanged, which writes the factor boxes through their attached handlers before the
         /// detached writes below.
         /// </summary>
@@ -102,24 +102,24 @@ namespace BrisaRo.view
             // Removal with a new delegate instance works because delegates with the same target
             // and method compare equal.
             x_val.ValueChanged -= new EventHandler(x_val_ValueChanged);
-            x_val.Value = (decimal)this.XScale;
+            SetNumber(x_val, this.XScale);
             x_val.ValueChanged += new EventHandler(x_val_ValueChanged);
             y_val.ValueChanged -= new EventHandler(x_val_ValueChanged);
-            y_val.Value = (decimal)this.YScale;
+            SetNumber(y_val, this.YScale);
             y_val.ValueChanged += new EventHandler(x_val_ValueChanged);
             z_val.ValueChanged -= new EventHandler(x_val_ValueChanged);
-            z_val.Value = (decimal)this.ZScale;
+            SetNumber(z_val, this.ZScale);
             z_val.ValueChanged += new EventHandler(x_val_ValueChanged);
             // v, sh and g are the height, width and depth boxes and map to the Z, X and Y axes, as
             // in sh_ValueChanged.
             v.ValueChanged -= new EventHandler(sh_ValueChanged);
-            v.Value = (decimal)this.ZSize;
+            SetNumber(v, this.ZSize);
             v.ValueChanged += new EventHandler(sh_ValueChanged);
             sh.ValueChanged -= new EventHandler(sh_ValueChanged);
-            sh.Value = (decimal)this.XSize;
+            SetNumber(sh, this.XSize);
             sh.ValueChanged += new EventHandler(sh_ValueChanged);
             g.ValueChanged -= new EventHandler(sh_ValueChanged);
-            g.Value = (decimal)this.YSize;
+            SetNumber(g, this.YSize);
             g.ValueChanged += new EventHandler(sh_ValueChanged);
         }
 
@@ -215,7 +215,7 @@ namespace BrisaRo.view
                         this.x_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
                         // Written with its handler detached so this write does not run the update
                         // again with size_change false.
-                        this.x_val.Value = (decimal)this.XScale;
+                        SetNumber(this.x_val, this.XScale);
                         this.x_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                     }
                     else
@@ -226,7 +226,7 @@ namespace BrisaRo.view
                         this.XSize = (float)(float)x_val.Value * (this.XSize / this.XScale);
                         this.XScale = (float)(float)x_val.Value;
                         this.sh.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        this.sh.Value = (decimal)this.XSize;
+                        SetNumber(this.sh, this.XSize);
                         this.sh.ValueChanged += new EventHandler(this.sh_ValueChanged);
                     }
 
@@ -244,16 +244,16 @@ namespace BrisaRo.view
                         // doing this first would divide by the new factor.
                         this.YScale = this.ZScale = this._stl.Scale.y = this._stl.Scale.z = this._stl.Scale.x;
                         this.g.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        this.g.Value = (decimal)this.YSize;
+                        SetNumber(this.g, this.YSize);
                         this.g.ValueChanged += new EventHandler(this.sh_ValueChanged);
                         this.v.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        this.v.Value = (decimal)this.ZSize;
+                        SetNumber(this.v, this.ZSize);
                         this.v.ValueChanged += new EventHandler(this.sh_ValueChanged);
                         this.y_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
-                        this.y_val.Value = (decimal)this.YScale;
+                        SetNumber(this.y_val, this.YScale);
                         this.y_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                         this.z_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
-                        this.z_val.Value = (decimal)this.ZScale;
+                        SetNumber(this.z_val, this.ZScale);
                         this.z_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                     }
 
@@ -270,7 +270,7 @@ namespace BrisaRo.view
                         this.YScale = (float)(float)g.Value * this.YScale / this.YSize;
                         this.YSize = (float)(float)g.Value;
                         this.y_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
-                        this.y_val.Value = (decimal)this.YScale;
+                        SetNumber(this.y_val, this.YScale);
                         this.y_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                     }
                     else
@@ -278,7 +278,7 @@ namespace BrisaRo.view
                         this.YSize = (float)(float)y_val.Value * (this.YSize / this.YScale);
                         this.YScale = (float)(float)y_val.Value;
                         this.g.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        this.g.Value = (decimal)this.YSize;
+                        SetNumber(this.g, this.YSize);
                         this.g.ValueChanged += new EventHandler(this.sh_ValueChanged);
                     }
 
@@ -289,16 +289,16 @@ namespace BrisaRo.view
                         this.ZSize = (this.ZSize / this._stl.Scale.z) * this._stl.Scale.y;
                         this.XScale = this.ZScale = this._stl.Scale.x = this._stl.Scale.z = this._stl.Scale.y;
                         this.sh.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        this.sh.Value = (decimal)this.XSize;
+                        SetNumber(this.sh, this.XSize);
                         this.sh.ValueChanged += new EventHandler(this.sh_ValueChanged);
                         this.v.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        this.v.Value = (decimal)this.ZSize;
+                        SetNumber(this.v, this.ZSize);
                         this.v.ValueChanged += new EventHandler(this.sh_ValueChanged);
                         this.x_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
-                        this.x_val.Value = (decimal)this.XScale;
+                        SetNumber(this.x_val, this.XScale);
                         this.x_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                         this.z_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
-                        this.z_val.Value = (decimal)this.ZScale;
+                        SetNumber(this.z_val, this.ZScale);
                         this.z_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                     }
 
@@ -315,7 +315,7 @@ namespace BrisaRo.view
                         this.ZScale = (float)(float)v.Value * this.ZScale / this.ZSize;
                         this.ZSize = (float)(float)v.Value;
                         this.z_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
-                        this.z_val.Value = (decimal)this.ZScale;
+                        SetNumber(this.z_val, this.ZScale);
                         this.z_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                     }
                     else
@@ -323,7 +323,7 @@ namespace BrisaRo.view
                         this.ZSize = (float)(float)z_val.Value * (this.ZSize / this.ZScale);
                         this.ZScale = (float)(float)z_val.Value;
                         this.v.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        this.v.Value = (decimal)this.ZSize;
+                        SetNumber(this.v, this.ZSize);
                         this.v.ValueChanged += new EventHandler(this.sh_ValueChanged);
                     }
 
@@ -336,16 +336,16 @@ namespace BrisaRo.view
                         this.XSize = (this.XSize / this._stl.Scale.x) * this._stl.Scale.z;
                         this.YScale = this.XScale = this._stl.Scale.y = this._stl.Scale.x = this._stl.Scale.z;
                         this.g.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        this.g.Value = (decimal)this.YSize;
+                        SetNumber(this.g, this.YSize);
                         this.g.ValueChanged += new EventHandler(this.sh_ValueChanged);
                         this.sh.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        this.sh.Value = (decimal)this.XSize;
+                        SetNumber(this.sh, this.XSize);
                         this.sh.ValueChanged += new EventHandler(this.sh_ValueChanged);
                         this.y_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
-                        this.y_val.Value = (decimal)this.YScale;
+                        SetNumber(this.y_val, this.YScale);
                         this.y_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                         this.x_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
-                        this.x_val.Value = (decimal)this.XScale;
+                        SetNumber(this.x_val, this.XScale);
                         this.x_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                     }
 

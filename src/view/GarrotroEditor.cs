@@ -245,9 +245,9 @@ namespace BrisaRo.view
             try
             {
                 this.lines.AddRange(_lines);
-                // With 30 lines or fewer the tree stays empty, but the buttons are still updated
+                // With 31 lines or fewer the tree stays empty, but the buttons are still updated
                 // after the try block.
-                if (this.lines.Count > 30)
+                if (this.lines.Count > 31)
                 {
                     for (int i = 0; i < 30; i++)
                     {
@@ -834,12 +834,12 @@ namespace BrisaRo.view
         /* Для обновления оставшегося времени печати */
         public void UpdateTime(string time)
         {
-            // Adds the estimated time line to the statistics node only if its last child is not
-            // already one, so only the first call adds it; exceptions are swallowed, so calling
-            // before the tree is built does nothing.
+            // Adds the estimated time line to the statistics node if it has no children or its
+            // last child is not already one, so only the first call adds it; exceptions are
+            // swallowed, so calling before the tree is built does nothing.
             try
             {
-                if (!this.ParamsTree.Nodes[0].Nodes[7].Nodes[this.ParamsTree.Nodes[0].Nodes[7].Nodes.Count - 1].Text.Contains("Ориентировочное время печати «"))
+                if (this.ParamsTree.Nodes[0].Nodes[7].Nodes.Count == 0 || !this.ParamsTree.Nodes[0].Nodes[7].Nodes[this.ParamsTree.Nodes[0].Nodes[7].Nodes.Count - 1].Text.Contains("Ориентировочное время печати «"))
                 {
                     this.ParamsTree.Nodes[0].Nodes[7].Nodes.Add("Ориентировочное время печати «" + time + "»");
                     this.ParamsTree.Nodes[0].Nodes[7].Expand();
