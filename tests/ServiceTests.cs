@@ -187,6 +187,26 @@ namespace BrisaRo.Tests
         }
 
         [Fact]
+        public void ClosingThePauseAfterAServiceResumesAndOffersTheServicesAgain()
+        {
+            VirtualPrinter vp = Connect(1000);
+            CoolPauseInfo.ShowPause("", TestHost.Main);
+            CoolPauseInfo pause = Get<CoolPauseInfo>(typeof(CoolPauseInfo), "form");
+            int mark = vp.received.Count;
+            PauseRejectInject pri = Get<PauseRejectInject>(pause, "pri");
+            Press(Get<Button>(pause, "fil_change_button"));
+            When(() => Sent(vp, mark).Contains("G1 E3 F120"), () => Press(pri, "Стоп"));
+            Press(pri, "Далее");
+            pause.Close();
+            Assert.False(pause.Visible);
+            Assert.True(TestHost.WaitFor(() => Sent(vp, mark).Contains("G92 E0")));
+            CoolPauseInfo.ShowPause("", TestHost.Main);
+            Assert.True(Get<Button>(pause, "fil_change_button").Enabled && Get<Button>(pause, "nozzle_service_button").Enabled);
+            Press(Get<Button>(pause, "continue_button"));
+            Assert.False(pause.Visible);
+        }
+
+        [Fact]
         public void ExtractTakesTheValueAfterAWholeIdent()
         {
             TestHost.Main.GetType();
@@ -222,6 +242,17 @@ namespace BrisaRo.Tests
             }
             AssertInOrder(Sent(vp), "M104 T0 S0", "M104 T1 S0");
             Assert.True(f.IsDisposed);
+            // Once manual control was open, closing switches the bed off, though another step
+            // followed it.
+            int mark = vp.received.Count;
+            ServiceForm s = new ServiceForm();
+            s.Show(TestHost.Main);
+            Press(Get<Button>(s, "test_button"));
+            Press(Get<Button>(s, "nozzle_button"));
+            When(() => Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name == "MessageBoxForm"), () =>
+                Application.OpenForms.Cast<Form>().First(o => o.GetType().Name == "MessageBoxForm").DialogResult = DialogResult.Yes);
+            s.Close();
+            Assert.True(TestHost.WaitFor(() => Sent(vp, mark).Contains("M140 S0")));
         }
 
         [Fact]

@@ -36,10 +36,15 @@ namespace BrisaRo.view
         /// </summary>
         private int filament_index;
         /// <summary>
-        /// Decides what nozzle_tempIsReady does once heating ends and whether closing also switches
-        /// the bed off; it must be set before ns can fire.
+        /// Decides what nozzle_tempIsReady does once heating ends; it must be set before ns can
+        /// fire.
         /// </summary>
         private ServiceMode mode;
+        /// <summary>
+        /// Set once manual control was opened: closing then switches its heaters off, whatever
+        /// service followed it.
+        /// </summary>
+        private bool printerHandled;
         /// <summary>
         /// Heat-up step shared by loading, unloading, nozzle service and Z correction; its
         /// eventTempIsReady is the only path into nozzle_tempIsReady.
@@ -118,7 +123,7 @@ namespace BrisaRo.view
                     Main.conn.injectManualCommand("M104 T0 S0", true);
                     Main.conn.injectManualCommand("M104 T1 S0", true);
                 }
-                if (this.mode == ServiceMode.IsPrinterHandling)
+                if (this.printerHandled)
                 {
                     Main.conn.injectManualCommand("M104 T0 S0", true);
                     Main.conn.injectManualCommand("M104 T1 S0", true);
@@ -283,7 +288,7 @@ namespace BrisaRo.view
                     Main.conn.injectManualCommand("G92 E0", true);
                     // Sends 100 absolute moves, E0, E-1 … E-99. The first causes no motion, so the
                     // loop retracts a further 99 mm in 1 mm steps.
-                    for (int k = 0; k > -100; k--)
+                    for (int k = 0; k > -100 && !this.IsDisposed; k--)
                     {
                         Main.conn.injectManualCommand("G1 E" + k.ToString() + " F400", true);
                         // Each step waits until Main.conn.injectCommands is empty, pumping the
@@ -297,7 +302,7 @@ namespace BrisaRo.view
                     // No step control ends this branch, so the hotend is switched off and idle is
                     // restored directly.
                     Main.conn.injectManualCommand("M104 S0", true);
-                    this.ExtruderIsOff();
+                    if (!this.IsDisposed) this.ExtruderIsOff();
                     break;
 
                 // IsTest has no follow-up action.
@@ -455,11 +460,12 @@ namespace BrisaRo.view
         /// Manual control hosts Main.main.printPanel in a larger panel, 501 high from Top 200, in a
         /// 706-high form. Adding it here moves it under this panel, since a control has one parent.
         /// Buttons stay enabled, and FormClosing switches heaters and bed off through the
-        /// IsPrinterHandling check.
+        /// printerHandled check.
         /// </summary>
         private void test_button_Click(object sender, EventArgs e)
         {
             this.mode = ServiceMode.IsPrinterHandling;
+            this.printerHandled = true;
             this.SetButtonClicked(this.test_button);
             this.panel.Visible = false;
             this.panel.Controls.Clear();

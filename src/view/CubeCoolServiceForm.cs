@@ -31,10 +31,15 @@ namespace BrisaRo.view
         private BrisaRo.view.utils.CustomButton inj_button;
 
         /// <summary>
-        /// Set by each click handler and read by nozzle_tempIsReady and the closing handler;
-        /// ExtruderIsOff puts it back to IsIdle.
+        /// Set by each click handler and read by nozzle_tempIsReady; ExtruderIsOff puts it back to
+        /// IsIdle.
         /// </summary>
         private CubeCoolServiceForm.ServiceMode mode;
+        /// <summary>
+        /// Set once manual control was opened: closing then switches its heaters off, whatever
+        /// service followed it.
+        /// </summary>
+        private bool printerHandled;
 
         /// <summary>
         /// Created once in the constructor and reused on every click; each step moves one of these
@@ -404,7 +409,7 @@ namespace BrisaRo.view
                         // E0 F400" to "G1 E-99 F400". After each move it waits until
                         // injectCommands is empty, calling DoEvents so the window stays
                         // responsive.
-                        for (var i = 0; i > -100; i--)
+                        for (var i = 0; i > -100 && !IsDisposed; i--)
                         {
                             Main.conn.injectManualCommand("G1 E" + i.ToString() + " F400", true);
                             while (Main.conn.injectCommands.Count != 0) { System.Windows.Forms.Application.DoEvents(); }
@@ -416,7 +421,7 @@ namespace BrisaRo.view
                         // No child control ends the unload step, so the form returns to idle
                         // itself; the flag is set afterwards because ExtruderIsOff does not touch
                         // it.
-                        ExtruderIsOff();
+                        if (!IsDisposed) ExtruderIsOff();
                         IsPlasticChange = true;
                         break;
                     }
@@ -546,6 +551,7 @@ namespace BrisaRo.view
         {
             IsPlasticChange = false;
             mode = ServiceMode.IsPrinterHandling;
+            printerHandled = true;
             SetButtonClicked(test_button);
 
             panel.Visible = false;
@@ -754,7 +760,7 @@ namespace BrisaRo.view
             }
 
             // закрытие формы в режиме ручного управления принтером
-            if (mode == ServiceMode.IsPrinterHandling)
+            if (printerHandled)
             {
                 Main.conn.injectManualCommand("M104 T0 S0", true);
                 Main.conn.injectManualCommand("M104 T1 S0", true);

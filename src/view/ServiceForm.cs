@@ -29,6 +29,9 @@ namespace BrisaRo.view {
         }
         // the current mode field
         private ServiceMode mode;
+        // set once manual control was opened: its heaters are switched off on close, whatever
+        // service followed it
+        private bool printerHandled;
         // the nozzle heater and block temperature control and others
         private NozzleService ns;
         //Ощищение сопла от остатков пластика
@@ -131,7 +134,7 @@ namespace BrisaRo.view {
                     // the fast retraction.
                     Main.conn.injectManualCommand("G92 E0", true);
                     //retracting the filament step by step, waiting for each command
-                    for (int i = 0; i > -100; i--) {
+                    for (int i = 0; i > -100 && !IsDisposed; i--) {
                         // Each pass moves the extruder to E = i, one unit further back: i = 0
                         // sends G1 E0 F400, i = -1 sends G1 E-1 F400, and the last pass sends G1
                         // E-99 F400, giving 100 single-unit moves.
@@ -142,8 +145,9 @@ namespace BrisaRo.view {
                         while (Main.conn.injectCommands.Count != 0)
                             Application.DoEvents();
                     }
-                    // This mode has no follow-up panel, so the service is ended here directly.
-                    ExtruderIsOff();
+                    // This mode has no follow-up panel, so the service is ended here directly,
+                    // unless the form was closed during the loop.
+                    if (!IsDisposed) ExtruderIsOff();
                     break;
                 case ServiceMode.IsFilamentEjection:
                     Main.conn.injectManualCommand("G28", true); //home
@@ -219,9 +223,9 @@ namespace BrisaRo.view {
                 } else
                     Main.conn.injectManualCommand("M104 S0", true);
             }
-            // Manual control leaves the buttons enabled, so it is handled separately: the hotend
-            // and heated bed targets are both set to zero.
-            if (mode == ServiceMode.IsPrinterHandling) {
+            // Manual control leaves the buttons enabled, so it is handled separately: once it was
+            // opened, the hotend and heated bed targets are both set to zero.
+            if (printerHandled) {
                 //turning off heaters and clearing panel
                 Main.conn.injectManualCommand("M104 S0", true);
                 Main.conn.injectManualCommand("M140 S0", true);
@@ -299,6 +303,7 @@ namespace BrisaRo.view {
             // Manual control neither disables the other buttons nor heats first, so it never goes
             // through nozzle_tempIsReady.
             mode = ServiceMode.IsPrinterHandling;
+            printerHandled = true;
             SetButtonClicked(test_button);
             // The larger 405-pixel group box and 631-pixel form make room for the print panel.
             test_groupBox.Height = 405;

@@ -108,7 +108,7 @@ namespace BrisaRo.view.utils
         /// <summary>
         /// The change check keeps each button subscribed at most once. Because the handler is
         /// rebuilt from the same instance and method, -= removes the one added by +=. While
-        /// subscribed, the static timer holds a reference to the button.
+        /// subscribed, the static timer holds a reference to the button; Dispose unsubscribes it.
         /// </summary>
         public bool Active
         {
@@ -260,8 +260,8 @@ namespace BrisaRo.view.utils
                 // Text is drawn last, centred in the whole client area, so it sits on top of the
                 // images and the outline.
                 using(SolidBrush b = new SolidBrush(this.ForeColor))
+                using (StringFormat sf = new StringFormat())
                 {
-                    StringFormat sf = new StringFormat();
                     sf.Alignment = StringAlignment.Center;
                     sf.LineAlignment = StringAlignment.Center;
                     pevent.Graphics.DrawString(this.Text,this.Font, b, this.ClientRectangle, sf);
@@ -366,6 +366,15 @@ namespace BrisaRo.view.utils
             // the button.
             Pressed = false;
             base.OnMouseUp(mevent);
+        }
+
+        /// <summary>
+        /// Leaves the static timer, which would otherwise keep a disposed button alive.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            Active = false;
+            base.Dispose(disposing);
         }
     }
 }

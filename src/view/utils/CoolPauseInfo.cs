@@ -88,7 +88,9 @@ namespace BrisaRo.view.utils
             // pressed.
             form.pause_only = true;
             // While paused, position values in printer responses update x, y, z and e; both resume
-            // paths unsubscribe this handler.
+            // paths unsubscribe this handler. A repeated call removes the earlier subscription
+            // first, so the handler is held once.
+            Main.conn.eventResponse -= new OnResponse(form.analyzeEvent);
             Main.conn.eventResponse += new OnResponse(form.analyzeEvent);
             GCodeAnalyzer analyzer = Main.conn.analyzer;
             x = (float)(analyzer.x - analyzer.xOffset);
@@ -180,7 +182,7 @@ namespace BrisaRo.view.utils
                 }
                 else
                 {
-                    conn.injectManualCommand("M190 S" + bed_temp.ToString(), true);  //включить нагрев стола и ждать до заданной температуры
+                    conn.injectManualCommand("M190 S" + bed_temp.ToString(GCode.format), true);  //включить нагрев стола и ждать до заданной температуры
                 }
                 if (extr_temp < 20)
                 {
@@ -188,7 +190,7 @@ namespace BrisaRo.view.utils
                 }
                 else
                 {
-                    conn.injectManualCommand("M109 S" + extr_temp.ToString(), true);  //нагреть задданый hotend и ждать его нагрева
+                    conn.injectManualCommand("M109 S" + extr_temp.ToString(GCode.format), true);  //нагреть задданый hotend и ждать его нагрева
                 }
 
                 conn.injectManualCommand("G91", false);       //переключиться в относительные координаты
@@ -255,10 +257,13 @@ namespace BrisaRo.view.utils
         private void CoolPauseInfo_FormClosing(object sender, FormClosingEventArgs e)
         {
             // A close by the user becomes a resume and is cancelled, so the single instance stays
-            // alive but hidden. Other close reasons, such as an application exit, dispose the
-            // nozzle service control.
+            // alive but hidden; like Continue, it enables the buttons for the next pause. Other
+            // close reasons, such as an application exit, dispose the nozzle service control.
             if (e.CloseReason == CloseReason.UserClosing)
             {
+                fil_change_button.Enabled = true;
+                continue_button.Enabled = true;
+                nozzle_service_button.Enabled = true;
                 continue_print();
                 Main.conn.eventResponse -= new OnResponse(form.analyzeEvent);
                 Main.conn.paused = false;
