@@ -249,8 +249,7 @@ namespace BrisaRo.Tests
             s.Show(TestHost.Main);
             Press(Get<Button>(s, "test_button"));
             Press(Get<Button>(s, "nozzle_button"));
-            When(() => Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name == "MessageBoxForm"), () =>
-                Application.OpenForms.Cast<Form>().First(o => o.GetType().Name == "MessageBoxForm").DialogResult = DialogResult.Yes);
+            SlicingTests.WhenShown(o => o.GetType().Name == "MessageBoxForm", o => o.DialogResult = DialogResult.Yes);
             s.Close();
             Assert.True(TestHost.WaitFor(() => Sent(vp, mark).Contains("M140 S0")));
         }
