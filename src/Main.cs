@@ -217,7 +217,7 @@ namespace BrisaRo
                 MessageBox.Show("Недостаточно памяти для загрузки задания.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            if (warning == LoadGCodeStatus.isSli3rWarning)
+            if (warning == LoadGCodeStatus.isSlic3rWarning)
                 MessageBox.Show("Slic3r сообщил о предупреждениях при нарезке модели. Проверьте задание перед печатью.", "Предупреждение", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             Text = basicTitle + " - " + Path.GetFileNameWithoutExtension(file);
             GCodeSaved = false;

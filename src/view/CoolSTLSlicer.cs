@@ -397,7 +397,7 @@ namespace BrisaRo.view
                     // Passes the output path derived from slicefile, the progress window's
                     // start-after-slicing choice, and whether any warning was seen during this
                     // run.
-                    Main.main.Invoke(d, StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.isSli3rWarning : LoadGCodeStatus.isOk);
+                    Main.main.Invoke(d, StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.isSlic3rWarning : LoadGCodeStatus.isOk);
                 }
                 InfoDispose di = new InfoDispose(CloseInfoForm);
                 Main.main.Invoke(di);

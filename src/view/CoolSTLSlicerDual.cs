@@ -161,7 +161,7 @@ namespace BrisaRo.view
         private CoolInfoForm info;
         /// <summary>
         /// Reset at each start and set by OutputDataHandler when the slicer reports a warning.
-        /// ConversionExited turns it into LoadGCodeStatus.isSli3rWarning for the loaded job.
+        /// ConversionExited turns it into LoadGCodeStatus.isSlic3rWarning for the loaded job.
         /// </summary>
         private bool SliceWarning = false;
         /// <summary>
@@ -1277,7 +1277,7 @@ namespace BrisaRo.view
                 if (exitCode == 0)
                 {
                     LoadGCodeInThreadDelegate cbLoadGCodeInThread = new LoadGCodeInThreadDelegate(Main.main.LoadGCodeInThread);
-                    Main.main.Invoke(cbLoadGCodeInThread, new object[] { StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.isSli3rWarning : LoadGCodeStatus.isOk });
+                    Main.main.Invoke(cbLoadGCodeInThread, new object[] { StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.isSlic3rWarning : LoadGCodeStatus.isOk });
                 }
                 InfoDispose cbCloseInfoForm = new InfoDispose(CloseInfoForm);
                 Main.main.Invoke(cbCloseInfoForm); 

@@ -5,6 +5,6 @@ using BrisaRo.model;
 using System.Collections.Generic;
 
 namespace BrisaRo.view.utils {
-    public enum LoadGCodeStatus { isSli3rWarning, isOutOfMemory, isOk }
+    public enum LoadGCodeStatus { isSlic3rWarning, isOutOfMemory, isOk }
     public delegate void SetContentThreadCallback(List<GCodeShort> lines, bool need_print, LoadGCodeStatus warning);
 }
