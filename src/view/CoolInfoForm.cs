@@ -19,12 +19,12 @@ namespace BrisaRo.view
         /// Backing delegate for eventStopSlicing; the add and remove accessors change it under a
         /// lock on this form.
         /// </summary>
-        private OnStopSlicing dv;
+        private OnStopSlicing stopSlicing;
 
         public event OnStopSlicing eventStopSlicing
         {
-            add { lock (this) { dv += value; } }
-            remove { lock (this) { dv -= value; } }
+            add { lock (this) { stopSlicing += value; } }
+            remove { lock (this) { stopSlicing -= value; } }
         }
 
         public CoolInfoForm()
@@ -58,24 +58,24 @@ namespace BrisaRo.view
 
         private void cancel_button_Click(object sender, EventArgs e)
         {
-            if (dv != null)
+            if (stopSlicing != null)
             {
                 try
                 {
                     // Invoke runs the handlers synchronously on Main.main's UI thread; any
                     // exception they throw is discarded.
-                    Main.main.Invoke(dv);
+                    Main.main.Invoke(stopSlicing);
                 }catch{}
             }
         }
 
         private void CoolInfoForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (dv != null)
+            if (stopSlicing != null)
             {
                 try
                 {
-                    Main.main.Invoke(dv);
+                    Main.main.Invoke(stopSlicing);
                 }
                 catch { }
             }

@@ -465,7 +465,7 @@ namespace BrisaRo.view
             }
             // Runs before the checks below, so the editor is already empty if one of them returns.
             Main.main.editor.ClearLines();
-            bool W_right = false;
+            bool no_skirt = false;
             // A plastic of type ftNone stops the run before the progress window or any process
             // exists.
             Filament filament = Main.main.filament_list.GetFilament(filament_Box.Text);
@@ -501,10 +501,10 @@ namespace BrisaRo.view
                     center_x = STL_info.xMin + STL_info.Width / 2;
                     center_y = STL_info.yMin + STL_info.Depth / 2;
                 }       
-                // A width or depth of 194 or more sets W_right, which later adds --skirts 0.
+                // A width or depth of 194 or more sets no_skirt, which later adds --skirts 0.
                 if (Math.Abs(STL_info.Width) >= 194 || Math.Abs(STL_info.Depth) >= 194)
                 {
-                    W_right = true;
+                    no_skirt = true;
                 }
             }
             catch
@@ -639,36 +639,36 @@ namespace BrisaRo.view
                 // Speed follows the slider index: 15, 30, 45, 60, 80 or 100, with 45 for anything
                 // else. quality_ValueChanged shows the same numbers in the tooltip, so the two
                 // switches must change together. Both variables always end up equal.
-                int iPrintSpeed = 1; int iPerimeterSpeed = 1;
+                int iPrintSpeed = 1; int iTopSolidInfillSpeed = 1;
                 switch (quality.Value)
                 {
                     case 0:
                         iPrintSpeed = 15;
-                        iPerimeterSpeed = 15;
+                        iTopSolidInfillSpeed = 15;
                         break;
                     case 1:
                         iPrintSpeed = 30;
-                        iPerimeterSpeed = 30;
+                        iTopSolidInfillSpeed = 30;
                         break;
                     case 2:
                         iPrintSpeed = 45;
-                        iPerimeterSpeed = 45;
+                        iTopSolidInfillSpeed = 45;
                         break;
                     case 3:
                         iPrintSpeed = 60;
-                        iPerimeterSpeed = 60;
+                        iTopSolidInfillSpeed = 60;
                         break;
                     case 4:
                         iPrintSpeed = 80;
-                        iPerimeterSpeed = 80;
+                        iTopSolidInfillSpeed = 80;
                         break;
                     case 5:
                         iPrintSpeed = 100;
-                        iPerimeterSpeed = 100;
+                        iTopSolidInfillSpeed = 100;
                         break;
                     default:
                         iPrintSpeed = 45;
-                        iPerimeterSpeed = 45;
+                        iTopSolidInfillSpeed = 45;
                         break;
                 }
                 sb.Append(string.Format(" --perimeter-speed {0}", iPrintSpeed));
@@ -676,7 +676,7 @@ namespace BrisaRo.view
                 sb.Append(string.Format(" --external-perimeter-speed {0}", iPrintSpeed));
                 sb.Append(string.Format(" --infill-speed {0}", iPrintSpeed));
                 sb.Append(string.Format(" --solid-infill-speed {0}", iPrintSpeed));
-                sb.Append(string.Format(" --top-solid-infill-speed {0}", iPerimeterSpeed));
+                sb.Append(string.Format(" --top-solid-infill-speed {0}", iTopSolidInfillSpeed));
                 sb.Append(string.Format(" --support-material-speed {0}", iPrintSpeed));
                 sb.Append(string.Format(" --bridge-speed {0}", iPrintSpeed));
                 // With gap filling off, the gap-fill speed is passed as 0.
@@ -708,7 +708,7 @@ namespace BrisaRo.view
                 {
                     sb.Append(" --extra-perimeters");
                 }
-                if (W_right)
+                if (no_skirt)
                 {
                     sb.Append(" --skirts 0");  //явный запрет юбок
                 }

@@ -75,7 +75,7 @@ namespace BrisaRo.view
         /// with the form.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.GroupBox filament_groupBox;
+        private System.Windows.Forms.GroupBox layer_height_groupBox;
         private System.Windows.Forms.ComboBox layer_height;
         private System.Windows.Forms.Label table_label;
         private System.Windows.Forms.GroupBox groupBox1;
@@ -271,7 +271,7 @@ namespace BrisaRo.view
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.filament_groupBox = new System.Windows.Forms.GroupBox();
+            this.layer_height_groupBox = new System.Windows.Forms.GroupBox();
             this.layer_height = new System.Windows.Forms.ComboBox();
             this.table_label = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
@@ -330,7 +330,7 @@ namespace BrisaRo.view
             this.label11 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.main_panel.SuspendLayout();
-            this.filament_groupBox.SuspendLayout();
+            this.layer_height_groupBox.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.PrintgroupBox.SuspendLayout();
@@ -360,20 +360,20 @@ namespace BrisaRo.view
             this.main_panel.Controls.Add(this.groupBox2);
             this.main_panel.Controls.Add(this.groupBox1);
             this.main_panel.Controls.Add(this.table_label);
-            this.main_panel.Controls.Add(this.filament_groupBox);
+            this.main_panel.Controls.Add(this.layer_height_groupBox);
             this.main_panel.Size = new System.Drawing.Size(785, 521);
             // 
-            // filament_groupBox
+            // layer_height_groupBox
             // 
-            this.filament_groupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.filament_groupBox.BackColor = System.Drawing.Color.Transparent;
-            this.filament_groupBox.Controls.Add(this.layer_height);
-            this.filament_groupBox.Location = new System.Drawing.Point(400, 34);
-            this.filament_groupBox.Name = "filament_groupBox";
-            this.filament_groupBox.Padding = new System.Windows.Forms.Padding(0);
-            this.filament_groupBox.Size = new System.Drawing.Size(370, 65);
-            this.filament_groupBox.TabIndex = 1;
-            this.filament_groupBox.TabStop = false;
+            this.layer_height_groupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.layer_height_groupBox.BackColor = System.Drawing.Color.Transparent;
+            this.layer_height_groupBox.Controls.Add(this.layer_height);
+            this.layer_height_groupBox.Location = new System.Drawing.Point(400, 34);
+            this.layer_height_groupBox.Name = "layer_height_groupBox";
+            this.layer_height_groupBox.Padding = new System.Windows.Forms.Padding(0);
+            this.layer_height_groupBox.Size = new System.Drawing.Size(370, 65);
+            this.layer_height_groupBox.TabIndex = 1;
+            this.layer_height_groupBox.TabStop = false;
             // 
             // layer_height
             // 
@@ -781,7 +781,7 @@ namespace BrisaRo.view
             this.commonButton6.Tag = "1";
             this.toolTip1.SetToolTip(this.commonButton6, "Вызов редактора пластиков");
             this.commonButton6.UseVisualStyleBackColor = false;
-            this.commonButton6.Click += new System.EventHandler(this.commonButton2_Click);
+            this.commonButton6.Click += new System.EventHandler(this.filament_editor_Click);
             // 
             // commonButton5
             // 
@@ -799,7 +799,7 @@ namespace BrisaRo.view
             this.commonButton5.Tag = "2";
             this.toolTip1.SetToolTip(this.commonButton5, "Вызов редактора пластиков");
             this.commonButton5.UseVisualStyleBackColor = false;
-            this.commonButton5.Click += new System.EventHandler(this.commonButton2_Click);
+            this.commonButton5.Click += new System.EventHandler(this.filament_editor_Click);
             // 
             // groupBox5
             // 
@@ -1173,10 +1173,10 @@ namespace BrisaRo.view
             this.ClientSize = new System.Drawing.Size(795, 568);
             this.Name = "CoolSTLSlicerDual";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CoolSTLSlicer_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CoolSTLSlicerDual_FormClosing);
             this.main_panel.ResumeLayout(false);
             this.main_panel.PerformLayout();
-            this.filament_groupBox.ResumeLayout(false);
+            this.layer_height_groupBox.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
@@ -1205,7 +1205,7 @@ namespace BrisaRo.view
         /// Saves every choice to the registry whenever the form closes, whether or not slicing was
         /// started.
         /// </summary>
-        private void CoolSTLSlicer_FormClosing(object sender, FormClosingEventArgs e)
+        private void CoolSTLSlicerDual_FormClosing(object sender, FormClosingEventArgs e)
         {
             FormToReg();
         }
@@ -1442,13 +1442,9 @@ namespace BrisaRo.view
             // Определение ширины экструзии для печати по периметрам
             int layer = layer_height.SelectedIndex;
             int slicer_index = -1;
-            // By the lines at the end: width_1 is the first layer, width_2 general extrusion,
-            // width_3 infill, width_4 perimeters, width_5 external perimeters and width_6 solid
-            // infill. top_inf and sup are the top-surface and support widths.
-            float width_1 = 0, width_2 = 0, width_3 = 0, width_4 = 0, width_5 = 0, width_6 = 0;
-            float top_inf = 0;
-            float perimeter = 0;
-            float sup = 0;
+            float first_layer_width = 0, extrusion_width = 0, infill_width = 0, perimeter_width = 0, external_perimeter_width = 0, solid_infill_width = 0;
+            float top_infill_width = 0;
+            float support_width = 0;
             int num_infill = 0;
 
             switch (extruders_index)
@@ -1532,24 +1528,24 @@ namespace BrisaRo.view
                         if (STL_info.ExtruderCode == 1) // цвет 1-го сопла
                         {
                             float perim = nozzle0_15_1.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
-                            width_6 = width_5 = width_1 = width_2 = width_4 = perim;
-                            top_inf = nozzle0_15_1.Checked ? TopWidthArray[layer, 0] : TopWidthArray[layer, 1];
+                            solid_infill_width = external_perimeter_width = first_layer_width = extrusion_width = perimeter_width = perim;
+                            top_infill_width = nozzle0_15_1.Checked ? TopWidthArray[layer, 0] : TopWidthArray[layer, 1];
                         }
                         if (STL_info.ExtruderCode == 2) // цвет 2-го сопла
                         {
                             float perim = nozzle0_15_2.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
-                            width_6 = width_5 = width_1 = width_2 = width_4 = perim;
-                            top_inf = nozzle0_15_2.Checked ? TopWidthArray[layer, 0] : TopWidthArray[layer, 1];
+                            solid_infill_width = external_perimeter_width = first_layer_width = extrusion_width = perimeter_width = perim;
+                            top_infill_width = nozzle0_15_2.Checked ? TopWidthArray[layer, 0] : TopWidthArray[layer, 1];
                         }
 
                         // Заливка
                         if (infill_1.Checked) // заливка сопла 1
                         {
                             if (perimeter_2.Checked)
-                                width_3
+                                infill_width
                                     = nozzle0_15_1.Checked ? 0.27f : 0.45f;
                             else
-                                width_3
+                                infill_width
                                     = nozzle0_15_1.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
 
                             // The infill layer count follows the infill nozzle's type. In the 0.05
@@ -1560,10 +1556,10 @@ namespace BrisaRo.view
                         if (infill_2.Checked) // заливка сопла 2
                         {
                             if (perimeter_1.Checked)
-                                width_3
+                                infill_width
                                     = nozzle0_15_2.Checked ? 0.27f : 0.45f;
                             else
-                                width_3
+                                infill_width
                                     = nozzle0_15_2.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
 
                             num_infill
@@ -1574,16 +1570,16 @@ namespace BrisaRo.view
                         if (support_1.Checked) // поддержка сопла 1
                         {
                             if (perimeter_2.Checked)
-                                sup = nozzle0_15_1.Checked ? 0.27f : 0.45f;
+                                support_width = nozzle0_15_1.Checked ? 0.27f : 0.45f;
                             else
-                                sup = nozzle0_15_1.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
+                                support_width = nozzle0_15_1.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
                         }
                         if (support_2.Checked) // поддержка сопла 2
                         {
                             if (perimeter_1.Checked)
-                                sup = nozzle0_15_2.Checked ? 0.27f : 0.45f;
+                                support_width = nozzle0_15_2.Checked ? 0.27f : 0.45f;
                             else
-                                sup = nozzle0_15_2.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
+                                support_width = nozzle0_15_2.Checked ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
                         }
                     } break;
                 // Handles equal types, or a single nozzle. Every width comes from the column of the
@@ -1595,42 +1591,42 @@ namespace BrisaRo.view
                 case 1:
                     {
                         float perim = slicer_index == 0 ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
-                        width_6 = width_5 = width_1 = width_2 = width_4 = perim;
+                        solid_infill_width = external_perimeter_width = first_layer_width = extrusion_width = perimeter_width = perim;
 
-                        top_inf = slicer_index == 0 ? TopWidthArray[layer, 0] : TopWidthArray[layer, 1];
+                        top_infill_width = slicer_index == 0 ? TopWidthArray[layer, 0] : TopWidthArray[layer, 1];
 
                         // Заливка
                         if (STL_info.ExtruderCode != 3)
                         {
                             if ((perimeter_1.Checked && !infill_1.Checked) || (perimeter_2.Checked && !infill_2.Checked))
-                                width_3
+                                infill_width
                                     = slicer_index == 0 ? 0.27f : 0.45f;
                             else
-                                width_3
+                                infill_width
                                     = slicer_index == 0 ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
                         }
                         else
                         {
                             if (slicer_index == 1)
-                                width_3 = LayersWidthArray[layer, 1];
+                                infill_width = LayersWidthArray[layer, 1];
                             else
-                                width_3 = LayersWidthArray[layer, 0];
+                                infill_width = LayersWidthArray[layer, 0];
                         }
 
                         // Поддержка
                         if (STL_info.ExtruderCode != 3)
                         {
                             if ((perimeter_1.Checked && !support_1.Checked) || (perimeter_2.Checked && !support_2.Checked))
-                                sup = slicer_index == 0 ? 0.27f : 0.45f;
+                                support_width = slicer_index == 0 ? 0.27f : 0.45f;
                             else
-                                sup = slicer_index == 0 ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
+                                support_width = slicer_index == 0 ? LayersWidthArray[layer, 0] : LayersWidthArray[layer, 1];
                         }
                         else
                         {
                             if (slicer_index == 0)
-                                sup = LayersWidthArray[layer, 0];
+                                support_width = LayersWidthArray[layer, 0];
                             else
-                                sup = LayersWidthArray[layer, 1];
+                                support_width = LayersWidthArray[layer, 1];
                         }
 
                         // Количество сопел в заливке
@@ -1645,10 +1641,10 @@ namespace BrisaRo.view
                 case 2:
                 case 3:
                     {
-                        width_1 = width_2 = width_4 = width_5 = width_6 = perimeter = LayersWidthArray[layer, 1];
-                        top_inf = TopWidthArray[layer, 1];
-                        width_3 = LayersWidthArray[layer, 1];
-                        sup = LayersWidthArray[layer, 1];
+                        first_layer_width = extrusion_width = perimeter_width = external_perimeter_width = solid_infill_width = LayersWidthArray[layer, 1];
+                        top_infill_width = TopWidthArray[layer, 1];
+                        infill_width = LayersWidthArray[layer, 1];
+                        support_width = LayersWidthArray[layer, 1];
                         num_infill = InfillArray[layer, 1];
                     } break;
 
@@ -1659,21 +1655,21 @@ namespace BrisaRo.view
             notes_sb.Append(string.Format("H11_{0}\n", LayersArray[layer].ToString("F", Main.main.provider)));
             config.AppendLine(string.Format("layer_height = {0}", LayersArray[layer].ToString("F", Main.main.provider)));
 
-            notes_sb.Append(string.Format("H12_{0}\n", width_2.ToString("F", Main.main.provider)));
-            config.AppendLine(string.Format("extrusion_width = {0}", width_2.ToString("F", Main.main.provider)));
+            notes_sb.Append(string.Format("H12_{0}\n", extrusion_width.ToString("F", Main.main.provider)));
+            config.AppendLine(string.Format("extrusion_width = {0}", extrusion_width.ToString("F", Main.main.provider)));
 
             notes_sb.Append(string.Format("H13_{0}\n", FirstLayersArray[layer].ToString("F", Main.main.provider)));
             config.AppendLine(string.Format("first_layer_height = {0}", FirstLayersArray[layer].ToString("F", Main.main.provider)));
 
-            notes_sb.Append(string.Format("H14_{0}\n", width_1.ToString("F", Main.main.provider)));
-            config.AppendLine(string.Format("first_layer_extrusion_width = {0}", width_1.ToString("F", Main.main.provider)));
+            notes_sb.Append(string.Format("H14_{0}\n", first_layer_width.ToString("F", Main.main.provider)));
+            config.AppendLine(string.Format("first_layer_extrusion_width = {0}", first_layer_width.ToString("F", Main.main.provider)));
 
-            config.AppendLine(string.Format("perimeter_extrusion_width = {0}", width_4.ToString("F", Main.main.provider)));
-            config.AppendLine(string.Format("external_perimeter_extrusion_width = {0}", width_5.ToString("F", Main.main.provider)));
-            config.AppendLine(string.Format("infill_extrusion_width = {0}", width_3.ToString("F", Main.main.provider)));
-            config.AppendLine(string.Format("solid_infill_extrusion_width = {0}", width_6.ToString("F", Main.main.provider)));
-            config.AppendLine(string.Format("top_infill_extrusion_width = {0}", top_inf.ToString("F", Main.main.provider)));
-            config.AppendLine(string.Format("support_material_extrusion_width = {0}", sup.ToString("F", Main.main.provider)));
+            config.AppendLine(string.Format("perimeter_extrusion_width = {0}", perimeter_width.ToString("F", Main.main.provider)));
+            config.AppendLine(string.Format("external_perimeter_extrusion_width = {0}", external_perimeter_width.ToString("F", Main.main.provider)));
+            config.AppendLine(string.Format("infill_extrusion_width = {0}", infill_width.ToString("F", Main.main.provider)));
+            config.AppendLine(string.Format("solid_infill_extrusion_width = {0}", solid_infill_width.ToString("F", Main.main.provider)));
+            config.AppendLine(string.Format("top_infill_extrusion_width = {0}", top_infill_width.ToString("F", Main.main.provider)));
+            config.AppendLine(string.Format("support_material_extrusion_width = {0}", support_width.ToString("F", Main.main.provider)));
             // The solid-layer count is qual.perimeters divided by the layer height, rounded. A
             // value of 1.0 at 0.20 layers gives 5 top and 5 bottom layers.
             config.AppendLine(string.Format("top_solid_layers = {0}", Math.Round(qual.perimeters / LayersArray[layer])));
@@ -1681,7 +1677,7 @@ namespace BrisaRo.view
             // The perimeter count is qual.perimeters divided by the perimeter width plus 0.11,
             // rounded. 1.0/0.36+0.11≈2.89 gives 3, 1.0/0.27+0.11≈3.81 gives 4, and
             // 1.0/0.45+0.11≈2.33 gives 2.
-            config.AppendLine(string.Format("perimeters = {0}", Math.Round(0.11f + qual.perimeters / width_4)));
+            config.AppendLine(string.Format("perimeters = {0}", Math.Round(0.11f + qual.perimeters / perimeter_width)));
             config.AppendLine(string.Format("infill_every_layers = {0}", num_infill));
 
         }
@@ -2217,7 +2213,7 @@ namespace BrisaRo.view
             // still leaves it empty.
             Main.main.editor.ClearLines();
 
-            bool isGarrotroRunning = false;
+            bool no_skirt = false;
             // Both nozzles need a material of known type, even when only one of them prints.
             Filament currFilament1 = Main.main.filament_list.GetFilament(filament1_Box.Text);
 
@@ -2294,7 +2290,7 @@ namespace BrisaRo.view
                 // which then writes "skirts = 0".
                 if (Math.Abs(STL_info.Width) >= 194 || Math.Abs(STL_info.Depth) >= 194)
                 {
-                    isGarrotroRunning = true;
+                    no_skirt = true;
                 }
             }
             catch
@@ -2380,7 +2376,7 @@ namespace BrisaRo.view
                 SetInfillParams(ref config_string, ref notes_sb);
                 SetCoolParams(ref config_string, ref notes_sb, nozzle_value, currFilament1, currFilament2);
                 SetSpeedParams(ref config_string, ref notes_sb);
-                SetQualityParams(ref config_string, ref notes_sb, isGarrotroRunning);
+                SetQualityParams(ref config_string, ref notes_sb, no_skirt);
                 SetFilamentsParams(ref config_string, ref notes_sb, nozzle_value, currFilament1, currFilament2);
 
                 // настройки качества
@@ -2491,7 +2487,7 @@ namespace BrisaRo.view
         }
 
         // Открыть редактор пластика
-        private void commonButton2_Click(object sender, EventArgs e)
+        private void filament_editor_Click(object sender, EventArgs e)
         {
             // Редактирование пластика сопла 1 или 2
             CommonButton btn = sender as CommonButton;

@@ -34,7 +34,7 @@ namespace BrisaRo.view
             this.pattern_label = new System.Windows.Forms.Label();
             this.step_label = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.hangover = new BrisaRo.view.utils.MyNumericUpDown();
+            this.overhang = new BrisaRo.view.utils.MyNumericUpDown();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.pattern_angle = new BrisaRo.view.utils.MyNumericUpDown();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
@@ -97,7 +97,7 @@ namespace BrisaRo.view
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.hangover);
+            this.groupBox1.Controls.Add(this.overhang);
             this.groupBox1.Enabled = false;
             this.groupBox1.Location = new System.Drawing.Point(17, 40);
             this.groupBox1.Name = "groupBox1";
@@ -105,33 +105,33 @@ namespace BrisaRo.view
             this.groupBox1.TabIndex = 3;
             this.groupBox1.TabStop = false;
             // 
-            // hangover
+            // overhang
             // 
-            this.hangover.BackColor = System.Drawing.Color.Transparent;
-            this.hangover.DecimalPlaces = 0;
-            this.hangover.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
-            this.hangover.Increment = new decimal(new int[] {
+            this.overhang.BackColor = System.Drawing.Color.Transparent;
+            this.overhang.DecimalPlaces = 0;
+            this.overhang.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.overhang.Increment = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.hangover.Location = new System.Drawing.Point(93, 12);
-            this.hangover.Margin = new System.Windows.Forms.Padding(0);
-            this.hangover.Maximum = new decimal(new int[] {
+            this.overhang.Location = new System.Drawing.Point(93, 12);
+            this.overhang.Margin = new System.Windows.Forms.Padding(0);
+            this.overhang.Maximum = new decimal(new int[] {
             90,
             0,
             0,
             0});
-            this.hangover.Minimum = new decimal(new int[] {
+            this.overhang.Minimum = new decimal(new int[] {
             0,
             0,
             0,
             0});
-            this.hangover.Name = "hangover";
-            this.hangover.Size = new System.Drawing.Size(60, 23);
-            this.hangover.TabIndex = 0;
-            this.hangover.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.hangover.Value = new decimal(new int[] {
+            this.overhang.Name = "overhang";
+            this.overhang.Size = new System.Drawing.Size(60, 23);
+            this.overhang.TabIndex = 0;
+            this.overhang.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.overhang.Value = new decimal(new int[] {
             0,
             0,
             0,
@@ -277,7 +277,7 @@ namespace BrisaRo.view
         private System.Windows.Forms.GroupBox groupBox2;
         private BrisaRo.view.utils.MyNumericUpDown pattern_angle;
         private System.Windows.Forms.GroupBox groupBox1;
-        private BrisaRo.view.utils.MyNumericUpDown hangover;
+        private BrisaRo.view.utils.MyNumericUpDown overhang;
         private CustomCheckBox is_default;
         private utils.CommonButton ok_button;
     }

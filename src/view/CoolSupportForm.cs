@@ -32,7 +32,7 @@ namespace BrisaRo.view
             groupBox1.Enabled = groupBox2.Enabled = groupBox3.Enabled = !(sender as CheckBox).Checked;
             if ((sender as CheckBox).Checked)
             {
-                hangover.Value = 0;
+                overhang.Value = 0;
                 pattern_angle.Value = 0;
                 step.Value = 1.5M;
             }
@@ -47,7 +47,7 @@ namespace BrisaRo.view
             // Every field of the out value must be set before returning. The casts from decimal to
             // int drop any fraction.
             supp.is_default = is_default.Checked;
-            supp.overhang = (int)hangover.Value;
+            supp.overhang = (int)overhang.Value;
             supp.pattern_angle = (int)pattern_angle.Value;
             supp.support_interval = (float)step.Value;
         }
@@ -58,7 +58,7 @@ namespace BrisaRo.view
         /// <param name="supp"></param>
         public void SetParams(Support supp)
         {
-            hangover.Value = supp.overhang;
+            overhang.Value = supp.overhang;
             pattern_angle.Value = supp.pattern_angle;
             step.Value = (decimal)supp.support_interval;
             // is_default is set last, so if this changes it to checked, the handler overwrites the

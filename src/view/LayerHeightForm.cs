@@ -15,10 +15,10 @@ namespace BrisaRo.view
         /// 0.15–0.25 mm with 0.25 as the default.
         /// </summary>
         private bool Is_0_15;
-        public LayerHeightForm(bool soplo)
+        public LayerHeightForm(bool nozzle0_15)
         {
             InitializeComponent();
-            Is_0_15 = soplo;
+            Is_0_15 = nozzle0_15;
             if (Is_0_15)
             {
                 radioButton4.Enabled = false;
