@@ -24,7 +24,8 @@ namespace BrisaRo.model
         public static FilamentType[] Elastic_friends = { FilamentType.ftElastic };
 
         public string Name;
-        public BrisaRo.view.FilamentType FType = FilamentType.ftNone;
+        public FilamentType FType
+ = FilamentType.ftNone;
         public int ExtrTemp0, ExtrTemp1, BedTemp0, BedTemp1;
         public float FlowRate = 1, Price, PressureCompensation;
 

@@ -49,7 +49,7 @@ namespace BrisaRo.view
             // 
             this.checkStartBoxAfterSlicing.AutoSize = true;
             this.checkStartBoxAfterSlicing.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
-            this.checkStartBoxAfterSlicing.ForeColor = System.Drawing.Color.FromArgb(62, 62, 62);;
+            this.checkStartBoxAfterSlicing.ForeColor = System.Drawing.Color.FromArgb(62, 62, 62);
             this.checkStartBoxAfterSlicing.Location = new System.Drawing.Point(27, 95);
             this.checkStartBoxAfterSlicing.Name = "checkStartBoxAfterSlicing";
             this.checkStartBoxAfterSlicing.Size = new System.Drawing.Size(349, 19);
@@ -69,7 +69,7 @@ namespace BrisaRo.view
             // 
             this.info_label.BackColor = System.Drawing.Color.Transparent;
             this.info_label.Font = new System.Drawing.Font("Arial", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
-            this.info_label.ForeColor = System.Drawing.Color.FromArgb(62, 62, 62);;
+            this.info_label.ForeColor = System.Drawing.Color.FromArgb(62, 62, 62);
             this.info_label.Location = new System.Drawing.Point(24, 27);
             this.info_label.Name = "info_label";
             this.info_label.Size = new System.Drawing.Size(571, 23);

@@ -12,7 +12,7 @@ using BrisaRo.view.utils;
 
 namespace BrisaRo.view
 {
-    public partial class CoolInfoForm : BrisaRo.view.utils.ChildFormClass
+    public partial class CoolInfoForm : ChildFormClass
     {
         public delegate void OnStopSlicing();
         /// <summary>
@@ -38,7 +38,7 @@ namespace BrisaRo.view
         }
         public void ShowInfoLabel(string str)
         {
-                info_label.Text = str;
+            info_label.Text = str;
         }
         void CoolInfoForm_Paint(object sender, PaintEventArgs e)
         {
@@ -48,7 +48,7 @@ namespace BrisaRo.view
 
         void CoolInfoForm_VisibleChanged(object sender, EventArgs e)
         {
-            if (this.Visible == true&&this.Owner!=null)
+            if (this.Visible && this.Owner != null)
             {
                 // Example: owner at X=100 and 800 wide, this form 629 wide gives X = 100 + 400 -
                 // 314 = 186.
@@ -82,7 +82,8 @@ namespace BrisaRo.view
         }
 
 
-        public utils.CustomCheckBox checkStartBoxAfterSlicing;
+        public CustomCheckBox checkStartBoxAfterSlicing
+;
 
     }
 }

@@ -129,11 +129,9 @@ namespace BrisaRo.view
             filename = file;
             STL_info = stl_info;
             InitializeComponent();
-            string tmp;
             foreach (Filament f in Main.main.filament_list)
             {
-                tmp = f.Name;
-                filament_Box.Items.Add(tmp);
+                filament_Box.Items.Add(f.Name);
             }
             // Caps the speed slider at index 4, the same limit RegToForm clamps a stored value to.
             quality.Maximum = 4;
@@ -207,9 +205,8 @@ namespace BrisaRo.view
             string NewCurrentFilament = filamentForm.GetCurrentFilamentName();
             string OldCurrentFilament = filament_Box.Text;
             filamentForm.Dispose();
-            FilamentList filaments = Main.main.filament_list;
             filament_Box.Items.Clear();
-            foreach (Filament tmp in filaments) filament_Box.Items.Add(tmp.Name);
+            foreach (Filament tmp in Main.main.filament_list) filament_Box.Items.Add(tmp.Name);
 
             if (OldCurrentFilament == NewCurrentFilament || NewCurrentFilament == string.Empty)
             {
@@ -247,9 +244,8 @@ namespace BrisaRo.view
             slicerKey.SetValue("cool", cool.Checked);
 
             slicerKey.SetValue("layer_is_default", lprops.is_default);
-            // The enum is stored as an int so RegToForm can cast the DWORD back with (int) and
-            // then (byte).
-            slicerKey.SetValue("layer_height", (int)(byte)lprops.height);
+            // The enum is stored as an int so RegToForm can cast the DWORD back with (int).
+            slicerKey.SetValue("layer_height", (int)lprops.height);
 
             slicerKey.SetValue("support_is_default", support_params.is_default);
             slicerKey.SetValue("support_step", support_params.support_interval.ToString("F", Main.main.provider));
@@ -320,11 +316,11 @@ namespace BrisaRo.view
             cool.Checked = Convert.ToBoolean(slicerKey.GetValue("cool", "false"));
 
             lprops.is_default = Convert.ToBoolean(slicerKey.GetValue("layer_is_default", "true"));
-            // The default row depends on the nozzle: 2 for the 0.15 nozzle, 3 otherwise.
+            // The default row depends on the nozzle: lh_0_15 for the 0.15 nozzle, lh_0_20 otherwise.
             if (nozzle0_15.Checked)
-                lprops.height = (LayerHeight)(byte)(int)slicerKey.GetValue("layer_height", 2);
+                lprops.height = (LayerHeight)(int)slicerKey.GetValue("layer_height", (int)LayerHeight.lh_0_15);
             else
-                lprops.height = (LayerHeight)(byte)(int)slicerKey.GetValue("layer_height", 3);
+                lprops.height = (LayerHeight)(int)slicerKey.GetValue("layer_height", (int)LayerHeight.lh_0_20);
             // A stored lh_0_30 is read back as lh_0_25, so the form never starts with lh_0_30.
             if (lprops.height == LayerHeight.lh_0_30) lprops.height = LayerHeight.lh_0_25;
             if (!lprops.is_default) commonButton1.BackColor = System.Drawing.Color.Red;
@@ -393,14 +389,12 @@ namespace BrisaRo.view
                 procConvert.Close(); procConvert = null;
                 if (c == 0)
                 {
-                    LoadGCodeInThreadDelegate d = new LoadGCodeInThreadDelegate(Main.main.LoadGCodeInThread);
                     // Passes the output path derived from slicefile, the progress window's
                     // start-after-slicing choice, and whether any warning was seen during this
                     // run.
-                    Main.main.Invoke(d, StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.isSlic3rWarning : LoadGCodeStatus.isOk);
+                    Main.main.Invoke(new LoadGCodeInThreadDelegate(Main.main.LoadGCodeInThread), StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.isSlic3rWarning : LoadGCodeStatus.isOk);
                 }
-                InfoDispose di = new InfoDispose(CloseInfoForm);
-                Main.main.Invoke(di);
+                Main.main.Invoke(new InfoDispose(CloseInfoForm));
             }
             catch { }
         }
@@ -429,9 +423,8 @@ namespace BrisaRo.view
         private void OutputDataHandler(object sendingProcess, DataReceivedEventArgs outLine)
         {
             if (!String.IsNullOrEmpty(outLine.Data))
-			{
-                InfoSend send = new InfoSend(ShowInfo);
-                Main.main.Invoke(send, "<Slic3r> " + outLine.Data);
+            {
+                Main.main.Invoke(new InfoSend(ShowInfo), "<Slic3r> " + outLine.Data);
                 if (outLine.Data.Contains("Warning") || outLine.Data.Contains("The model has overlapping"))
                     SliceWarning = true;
             }
@@ -521,7 +514,8 @@ namespace BrisaRo.view
                 string _exec = "slic3r.exe";
                 this.slicefile = this.filename;
                 // On Unix the script form of the slicer is started from the same folder.
-                if (System.Environment.OSVersion.Platform == PlatformID.Unix)
+                if (Environment.OSVersion
+.Platform == PlatformID.Unix)
                     _exec = "slic3r.pl";
                 // Deletes any existing result named after the current input before a new one is
                 // produced.
@@ -877,20 +871,20 @@ namespace BrisaRo.view
 
         /// <summary>
         /// Fires for nozzle0_15 both when it becomes checked and when the other nozzle takes over.
-        /// Choosing 0.15 turns default heights, or custom ones whose byte value is above 2, into
-        /// lh_0_15. Choosing the other nozzle turns default heights into lh_0_20 and custom ones
-        /// below 2 into lh_0_15. Other custom heights are kept.
+        /// Choosing 0.15 turns default heights, or custom ones above lh_0_15, into lh_0_15.
+        /// Choosing the other nozzle turns default heights into lh_0_20 and custom ones below
+        /// lh_0_15 into lh_0_15. Other custom heights are kept.
         /// </summary>
         private void nozzle0_15_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as RadioButton).Checked)
             {
-                if (lprops.is_default || (!lprops.is_default && (byte)lprops.height > 2))
+                if (lprops.is_default || (!lprops.is_default && lprops.height > LayerHeight.lh_0_15))
                     lprops.height = LayerHeight.lh_0_15;
             }
             else
             {
-                if (lprops.is_default || (!lprops.is_default && (byte)lprops.height < 2))
+                if (lprops.is_default || (!lprops.is_default && lprops.height < LayerHeight.lh_0_15))
                 {
                     if (lprops.is_default) lprops.height = LayerHeight.lh_0_20;
                     else lprops.height = LayerHeight.lh_0_15;
@@ -954,10 +948,8 @@ namespace BrisaRo.view
         {
             Filament filament = Main.main.filament_list.GetFilament(filament_Box.Text);
             cool.Checked = filament.FType == FilamentType.ftPLA;
-            bool tmp = cool.Checked && filament.FType == FilamentType.ftABS;
-            abs_cool_fail.Visible = tmp;
-            tmp = !cool.Checked && filament.FType == FilamentType.ftPLA;
-            pla_cool_fail.Visible = tmp;
+            abs_cool_fail.Visible = cool.Checked && filament.FType == FilamentType.ftABS;
+            pla_cool_fail.Visible = !cool.Checked && filament.FType == FilamentType.ftPLA;
         }
 
         /// <summary>
@@ -967,10 +959,8 @@ namespace BrisaRo.view
         private void cool_CheckedChanged(object sender, EventArgs e)
         {
             Filament filament = Main.main.filament_list.GetFilament(filament_Box.Text);
-            bool tmp = cool.Checked && filament.FType == FilamentType.ftABS;
-            abs_cool_fail.Visible = tmp;
-            tmp = !cool.Checked && filament.FType == FilamentType.ftPLA;
-            pla_cool_fail.Visible = tmp;
+            abs_cool_fail.Visible = cool.Checked && filament.FType == FilamentType.ftABS;
+            pla_cool_fail.Visible = !cool.Checked && filament.FType == FilamentType.ftPLA;
         }
 
         /// <summary>

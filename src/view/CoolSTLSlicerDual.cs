@@ -1276,11 +1276,9 @@ namespace BrisaRo.view
 
                 if (exitCode == 0)
                 {
-                    LoadGCodeInThreadDelegate cbLoadGCodeInThread = new LoadGCodeInThreadDelegate(Main.main.LoadGCodeInThread);
-                    Main.main.Invoke(cbLoadGCodeInThread, new object[] { StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.isSlic3rWarning : LoadGCodeStatus.isOk });
+                    Main.main.Invoke(new LoadGCodeInThreadDelegate(Main.main.LoadGCodeInThread), new object[] { StlToGCode(slicefile), info.checkStartBoxAfterSlicing.Checked, SliceWarning ? LoadGCodeStatus.isSlic3rWarning : LoadGCodeStatus.isOk });
                 }
-                InfoDispose cbCloseInfoForm = new InfoDispose(CloseInfoForm);
-                Main.main.Invoke(cbCloseInfoForm); 
+                Main.main.Invoke(new InfoDispose(CloseInfoForm));
             }
             catch { }
         }
@@ -1326,8 +1324,7 @@ namespace BrisaRo.view
         {
             if (!string.IsNullOrEmpty(outLine.Data))
             {
-                InfoSend cbShowInfo = new InfoSend(ShowInfo);
-                Main.main.Invoke(cbShowInfo, "<Slic3r> " + outLine.Data);
+                Main.main.Invoke(new InfoSend(ShowInfo), "<Slic3r> " + outLine.Data);
                 if (outLine.Data.Contains("Warning") || outLine.Data.Contains("The model has overlapping"))
                     SliceWarning = true;
             }
@@ -1843,38 +1840,50 @@ namespace BrisaRo.view
                             {
                                 // The checks run in this order, so a type listed in several friend
                                 // groups ends up Elastic before PLA before ABS.
-                                if (Filament.ABS_friends.Contains<FilamentType>(f1.FType))
+                                if (Filament.ABS_friends.Contains(
+f1.FType))
                                     filament = FilamentType.ftABS;
-                                if (Filament.PLA_friends.Contains<FilamentType>(f1.FType))
+                                if (Filament.PLA_friends.Contains(
+f1.FType))
                                     filament = FilamentType.ftPLA;
-                                if (Filament.Elastic_friends.Contains<FilamentType>(f1.FType))
+                                if (Filament.Elastic_friends.Contains(
+f1.FType))
                                     filament = FilamentType.ftElastic;
                             }
                             else // Иначе сопло 2
                             {
-                                if (Filament.ABS_friends.Contains<FilamentType>(f2.FType))
+                                if (Filament.ABS_friends.Contains(
+f2.FType))
                                     filament = FilamentType.ftABS;
-                                if (Filament.PLA_friends.Contains<FilamentType>(f2.FType))
+                                if (Filament.PLA_friends.Contains(
+f2.FType))
                                     filament = FilamentType.ftPLA;
-                                if (Filament.Elastic_friends.Contains<FilamentType>(f2.FType))
+                                if (Filament.Elastic_friends.Contains(
+f2.FType))
                                     filament = FilamentType.ftElastic;
                             }
                         }
                         break;
                     case 1:
-                        if (Filament.ABS_friends.Contains<FilamentType>(f1.FType))
+                        if (Filament.ABS_friends.Contains(
+f1.FType))
                             filament = FilamentType.ftABS;
-                        if (Filament.PLA_friends.Contains<FilamentType>(f1.FType))
+                        if (Filament.PLA_friends.Contains(
+f1.FType))
                             filament = FilamentType.ftPLA;
-                        if (Filament.Elastic_friends.Contains<FilamentType>(f1.FType))
+                        if (Filament.Elastic_friends.Contains(
+f1.FType))
                             filament = FilamentType.ftElastic;
                         break;
                     case 2:
-                        if (Filament.ABS_friends.Contains<FilamentType>(f2.FType))
+                        if (Filament.ABS_friends.Contains(
+f2.FType))
                             filament = FilamentType.ftABS;
-                        if (Filament.PLA_friends.Contains<FilamentType>(f2.FType))
+                        if (Filament.PLA_friends.Contains(
+f2.FType))
                             filament = FilamentType.ftPLA;
-                        if (Filament.Elastic_friends.Contains<FilamentType>(f2.FType))
+                        if (Filament.Elastic_friends.Contains(
+f2.FType))
                             filament = FilamentType.ftElastic;
                         break;
                 }
@@ -2126,7 +2135,7 @@ namespace BrisaRo.view
                     start.Append("T11 I5 S1\n"); break;
             }
 
-            File.WriteAllText(Application.StartupPath + System.IO.Path.DirectorySeparatorChar + "Temp" + System.IO.Path.DirectorySeparatorChar + "start.ini", start.ToString());
+            File.WriteAllText(Application.StartupPath + Path.DirectorySeparatorChar + "Temp" + Path.DirectorySeparatorChar + "start.ini", start.ToString());
         }
 
         /// <summary>
@@ -2175,7 +2184,7 @@ namespace BrisaRo.view
 
             end.Append("M214 X3 Y1 Z3");
 
-            File.WriteAllText(Application.StartupPath + System.IO.Path.DirectorySeparatorChar + "Temp" + System.IO.Path.DirectorySeparatorChar + "end.ini", end.ToString());
+            File.WriteAllText(Application.StartupPath + Path.DirectorySeparatorChar + "Temp" + Path.DirectorySeparatorChar + "end.ini", end.ToString());
         }
         #region Конвертация
 
@@ -2323,25 +2332,24 @@ namespace BrisaRo.view
 
                 // StartupPath/config.ini supplies the base settings. Every Set* call appends to
                 // this builder, and the result goes to Temp/config.ini.
-                if (File.Exists(Application.StartupPath + System.IO.Path.DirectorySeparatorChar + "config.ini"))
+                if (File.Exists(Application.StartupPath + Path.DirectorySeparatorChar + "config.ini"))
                 {
-                    string data = File.ReadAllText(Application.StartupPath + System.IO.Path.DirectorySeparatorChar + "config.ini");
-                    config_string = new StringBuilder(data);
+                    config_string = new StringBuilder(File.ReadAllText(Application.StartupPath + Path.DirectorySeparatorChar + "config.ini"));
                 }
 
                 // Without EnableRaisingEvents the Exited event never fires, and ConversionExited
                 // would never load the job or clear procConvert.
                 procConvert.EnableRaisingEvents = true;
                 procConvert.Exited += new EventHandler(ConversionExited);
-                procConvert.StartInfo.FileName = "Slic3r" + System.IO.Path.DirectorySeparatorChar + slic3r_name;
+                procConvert.StartInfo.FileName = "Slic3r" + Path.DirectorySeparatorChar + slic3r_name;
                 // From here on, filename names the temporary composition file. It is the slicer's
                 // input, and through StlToGCode it also names the output, Temp/composition.plg.
-                filename = @"Temp" + System.IO.Path.DirectorySeparatorChar + "composition.amf";
+                filename = @"Temp" + Path.DirectorySeparatorChar + "composition.amf";
                 StringBuilder sb = new StringBuilder();
                 StringBuilder notes_sb = new StringBuilder();
 
                 sb.Append("--load ");
-                sb.Append(wrapQuotes(@"Temp" + System.IO.Path.DirectorySeparatorChar + "config.ini"));
+                sb.Append(wrapQuotes(@"Temp" + Path.DirectorySeparatorChar + "config.ini"));
                 // Each pair of checkboxes becomes a bitmask. Only infill_1 checked gives 1, only
                 // infill_2 gives 2, and both give 3.
                 int infill_index = Convert.ToByte(infill_1.Checked) | (Convert.ToByte(infill_2.Checked) << 1);
@@ -2383,10 +2391,10 @@ namespace BrisaRo.view
                 sb.Append(" --notes " + wrapQuotes(notes_sb.ToString()));
 
                 SetStartGCodeFile(nozzle_value, currFilament1, currFilament2);
-                sb.Append(" --start-gcode " + wrapQuotes(@"Temp" + System.IO.Path.DirectorySeparatorChar + "start.ini"));
+                sb.Append(" --start-gcode " + wrapQuotes(@"Temp" + Path.DirectorySeparatorChar + "start.ini"));
 
                 SetEndGCodeFile(nozzle_value, currFilament1, currFilament2);
-                sb.Append(" --end-gcode " + wrapQuotes(@"Temp" + System.IO.Path.DirectorySeparatorChar + "end.ini"));
+                sb.Append(" --end-gcode " + wrapQuotes(@"Temp" + Path.DirectorySeparatorChar + "end.ini"));
 
                 // The centre is formatted with "0" and GCode.format, so fractions are rounded to
                 // whole millimetres; 40.6 becomes 41.
@@ -2403,7 +2411,7 @@ namespace BrisaRo.view
 
                 // The config is written only after all helpers have appended to it. It goes to the
                 // same Temp/config.ini that --load names relative to the working directory.
-                File.WriteAllText(Application.StartupPath + System.IO.Path.DirectorySeparatorChar + "Temp" + System.IO.Path.DirectorySeparatorChar + "config.ini", config_string.ToString());
+                File.WriteAllText(Application.StartupPath + Path.DirectorySeparatorChar + "Temp" + Path.DirectorySeparatorChar + "config.ini", config_string.ToString());
 
                 procConvert.StartInfo.Arguments = sb.ToString();
                 // Redirecting output requires UseShellExecute to be false. The working directory
@@ -2511,11 +2519,10 @@ namespace BrisaRo.view
 
             // The editor may add, rename or remove materials, so both lists are rebuilt from the
             // shared list. The previous texts are then put back.
-            FilamentList filament_list = Main.main.filament_list;
             string filament1 = filament1_Box.Text, filament2 = filament2_Box.Text;
             filament1_Box.Items.Clear(); filament2_Box.Items.Clear();
 
-            foreach (Filament filament in filament_list)
+            foreach (Filament filament in Main.main.filament_list)
             {
                 filament1_Box.Items.Add(filament.Name);
                 filament2_Box.Items.Add(filament.Name);
@@ -2739,11 +2746,11 @@ namespace BrisaRo.view
         /// </summary>
         private void reset_settings_Click(object sender, EventArgs e)
         {
-            if (System.Windows.Forms.MessageBox.Show("Вы уверены, что хотите вернуться к настройкам по умолчанию?",
+            if (MessageBox.Show("Вы уверены, что хотите вернуться к настройкам по умолчанию?",
                             "Сброс настроек", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 this.qual.is_default = true;
-                this.commonButton3.BackColor = System.Drawing.Color.Transparent;
+                this.commonButton3.BackColor = Color.Transparent;
                 // Checking the 0.30 radio buttons unchecks the 0.15 ones, whose handlers adjust
                 // the layer list before the height is chosen below.
                 nozzle0_30_1.Checked = true;
