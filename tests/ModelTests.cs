@@ -114,11 +114,11 @@ namespace BrisaRo.Tests
                 Get<MyNumericUpDown>(f, "x_val").Value = 2;
                 AssertSize(a, 60, 40, 20);
                 Assert.Equal(2m, Get<MyNumericUpDown>(f, "z_val").Value);
-                Assert.Equal(40m, Get<MyNumericUpDown>(f, "g").Value);
+                Assert.Equal(40m, Get<MyNumericUpDown>(f, "depth_val").Value);
                 AssertOnBedApart(c);
                 // Not proportional: a depth in millimetres sets only the Y factor.
                 Get<CustomCheckBox>(f, "customCheckBox1").Checked = false;
-                Get<MyNumericUpDown>(f, "g").Value = 30;
+                Get<MyNumericUpDown>(f, "depth_val").Value = 30;
                 Assert.Equal(1.5f, a.Scale.y, 3);
                 Assert.Equal(1.5m, Get<MyNumericUpDown>(f, "y_val").Value);
                 AssertSize(a, 60, 30, 20);
@@ -131,7 +131,7 @@ namespace BrisaRo.Tests
                 f.SetScaleValues();
                 Get<MyNumericUpDown>(f, "x_val").Value = 4;
                 AssertSize(wide, 1200, 80, 40);
-                Assert.Equal(1000m, Get<MyNumericUpDown>(f, "sh").Value);
+                Assert.Equal(1000m, Get<MyNumericUpDown>(f, "width_val").Value);
             }
         }
 

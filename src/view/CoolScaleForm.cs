@@ -1,8 +1,8 @@
 /*
  * Keeps a model's per-axis scale factors and its millimetre extents in step, so the user can
  * resize it either by typing a factor or by typing a size. Factor boxes feed x_val_ValueChanged
- * and size boxes feed sh_ValueChanged. Both call UpdateScale_AND_Dimensions with a flag for which
- * kind changed and an axis index. That method recomputes the cached XScale..ZSize fields, writes
+ * and size boxes feed width_val_ValueChanged. Both call UpdateScale_AND_Dimensions with a flag for
+ * which kind changed and an axis index. That method recomputes the cached XScale..ZSize fields, writes
  * the factors into the model's Scale, and rewrites the boxes of the other kind with their handlers
  * detached so the write does not run the update again. Each handler then lands the model, places
  * it, and refreshes the composer and view.
@@ -110,23 +110,24 @@ namespace BrisaRo.view
             z_val.ValueChanged -= new EventHandler(x_val_ValueChanged);
             SetNumber(z_val, this.ZScale);
             z_val.ValueChanged += new EventHandler(x_val_ValueChanged);
-            // v, sh and g are the height, width and depth boxes and map to the Z, X and Y axes, as
-            // in sh_ValueChanged.
-            v.ValueChanged -= new EventHandler(sh_ValueChanged);
-            SetNumber(v, this.ZSize);
-            v.ValueChanged += new EventHandler(sh_ValueChanged);
-            sh.ValueChanged -= new EventHandler(sh_ValueChanged);
-            SetNumber(sh, this.XSize);
-            sh.ValueChanged += new EventHandler(sh_ValueChanged);
-            g.ValueChanged -= new EventHandler(sh_ValueChanged);
-            SetNumber(g, this.YSize);
-            g.ValueChanged += new EventHandler(sh_ValueChanged);
+            // The height, width and depth boxes map to the Z, X and Y axes, as in
+            // width_val_ValueChanged.
+            height_val.ValueChanged -= new EventHandler(width_val_ValueChanged);
+            SetNumber(height_val, this.ZSize);
+            height_val.ValueChanged += new EventHandler(width_val_ValueChanged);
+            width_val.ValueChanged -= new EventHandler(width_val_ValueChanged);
+            SetNumber(width_val, this.XSize);
+            width_val.ValueChanged += new EventHandler(width_val_ValueChanged);
+            depth_val.ValueChanged -= new EventHandler(width_val_ValueChanged);
+            SetNumber(depth_val, this.YSize);
+            depth_val.ValueChanged += new EventHandler(width_val_ValueChanged);
         }
 
         /// <summary>
-        /// sh, g and v share these focus handlers, so a size box selects the same axis as its
-        /// factor box. Of the three, only the X handler skips the change while proportional is
-        /// checked.
+        /// width_val, depth_val and height_val share these focus handlers, so a size box selects the
+        /// same axis as its factor box. Of the three, only the X handler skips the change while
+        /// proportional is checked.
+
         /// </summary>
         private void x_val_Enter(object sender, EventArgs e)
         {
@@ -210,8 +211,10 @@ namespace BrisaRo.view
                         // New factor = new size × old factor / old size. With an old size of 50 at
                         // factor 1, typing 100 gives 100 × 1 / 50 = 2. XSize must still hold the
                         // old size, so this line must come before the next.
-                        this.XScale = (float)(float)sh.Value * this.XScale / this.XSize;
-                        this.XSize = (float)(float)sh.Value;
+                        this.XScale = (float)
+width_val.Value * this.XScale / this.XSize;
+                        this.XSize = (float)
+width_val.Value;
                         this.x_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
                         // Written with its handler detached so this write does not run the update
                         // again with size_change false.
@@ -223,11 +226,13 @@ namespace BrisaRo.view
                         // New size = new factor × (old size / old factor), the ratio being the
                         // extent at factor one: 80 mm at factor 2 is 40, so factor 3 gives 120 mm.
                         // XScale must still hold the old factor here.
-                        this.XSize = (float)(float)x_val.Value * (this.XSize / this.XScale);
-                        this.XScale = (float)(float)x_val.Value;
-                        this.sh.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        SetNumber(this.sh, this.XSize);
-                        this.sh.ValueChanged += new EventHandler(this.sh_ValueChanged);
+                        this.XSize = (float)
+x_val.Value * (this.XSize / this.XScale);
+                        this.XScale = (float)
+x_val.Value;
+                        this.width_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
+                        SetNumber(this.width_val, this.XSize);
+                        this.width_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
                     }
 
                     // The proportional block below reads this value back as the factor to spread
@@ -243,12 +248,12 @@ namespace BrisaRo.view
                         // The Y and Z factors are overwritten only after both sizes are rescaled;
                         // doing this first would divide by the new factor.
                         this.YScale = this.ZScale = this._stl.Scale.y = this._stl.Scale.z = this._stl.Scale.x;
-                        this.g.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        SetNumber(this.g, this.YSize);
-                        this.g.ValueChanged += new EventHandler(this.sh_ValueChanged);
-                        this.v.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        SetNumber(this.v, this.ZSize);
-                        this.v.ValueChanged += new EventHandler(this.sh_ValueChanged);
+                        this.depth_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
+                        SetNumber(this.depth_val, this.YSize);
+                        this.depth_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
+                        this.height_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
+                        SetNumber(this.height_val, this.ZSize);
+                        this.height_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
                         this.y_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
                         SetNumber(this.y_val, this.YScale);
                         this.y_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
@@ -263,23 +268,27 @@ namespace BrisaRo.view
 
                 #region case 1
 
-                // Same steps as X, using g as the size box and y_val as the factor box.
+                // Same steps as X, using depth_val as the size box and y_val as the factor box.
                 case 1:
                     if (size_change)
                     {
-                        this.YScale = (float)(float)g.Value * this.YScale / this.YSize;
-                        this.YSize = (float)(float)g.Value;
+                        this.YScale = (float)
+depth_val.Value * this.YScale / this.YSize;
+                        this.YSize = (float)
+depth_val.Value;
                         this.y_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
                         SetNumber(this.y_val, this.YScale);
                         this.y_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                     }
                     else
                     {
-                        this.YSize = (float)(float)y_val.Value * (this.YSize / this.YScale);
-                        this.YScale = (float)(float)y_val.Value;
-                        this.g.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        SetNumber(this.g, this.YSize);
-                        this.g.ValueChanged += new EventHandler(this.sh_ValueChanged);
+                        this.YSize = (float)
+y_val.Value * (this.YSize / this.YScale);
+                        this.YScale = (float)
+y_val.Value;
+                        this.depth_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
+                        SetNumber(this.depth_val, this.YSize);
+                        this.depth_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
                     }
 
                     this._stl.Scale.y = this.YScale;
@@ -288,12 +297,12 @@ namespace BrisaRo.view
                         this.XSize = (this.XSize / this._stl.Scale.x) * this._stl.Scale.y;
                         this.ZSize = (this.ZSize / this._stl.Scale.z) * this._stl.Scale.y;
                         this.XScale = this.ZScale = this._stl.Scale.x = this._stl.Scale.z = this._stl.Scale.y;
-                        this.sh.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        SetNumber(this.sh, this.XSize);
-                        this.sh.ValueChanged += new EventHandler(this.sh_ValueChanged);
-                        this.v.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        SetNumber(this.v, this.ZSize);
-                        this.v.ValueChanged += new EventHandler(this.sh_ValueChanged);
+                        this.width_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
+                        SetNumber(this.width_val, this.XSize);
+                        this.width_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
+                        this.height_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
+                        SetNumber(this.height_val, this.ZSize);
+                        this.height_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
                         this.x_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
                         SetNumber(this.x_val, this.XScale);
                         this.x_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
@@ -308,23 +317,27 @@ namespace BrisaRo.view
 
                 #region case 2
 
-                // Same steps as X, using v as the size box and z_val as the factor box.
+                // Same steps as X, using height_val as the size box and z_val as the factor box.
                 case 2:
                     if (size_change)
                     {
-                        this.ZScale = (float)(float)v.Value * this.ZScale / this.ZSize;
-                        this.ZSize = (float)(float)v.Value;
+                        this.ZScale = (float)
+height_val.Value * this.ZScale / this.ZSize;
+                        this.ZSize = (float)
+height_val.Value;
                         this.z_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
                         SetNumber(this.z_val, this.ZScale);
                         this.z_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                     }
                     else
                     {
-                        this.ZSize = (float)(float)z_val.Value * (this.ZSize / this.ZScale);
-                        this.ZScale = (float)(float)z_val.Value;
-                        this.v.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        SetNumber(this.v, this.ZSize);
-                        this.v.ValueChanged += new EventHandler(this.sh_ValueChanged);
+                        this.ZSize = (float)
+z_val.Value * (this.ZSize / this.ZScale);
+                        this.ZScale = (float)
+z_val.Value;
+                        this.height_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
+                        SetNumber(this.height_val, this.ZSize);
+                        this.height_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
                     }
 
                     this._stl.Scale.z = this.ZScale;
@@ -335,12 +348,12 @@ namespace BrisaRo.view
                         this.YSize = (this.YSize / this._stl.Scale.y) * this._stl.Scale.z;
                         this.XSize = (this.XSize / this._stl.Scale.x) * this._stl.Scale.z;
                         this.YScale = this.XScale = this._stl.Scale.y = this._stl.Scale.x = this._stl.Scale.z;
-                        this.g.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        SetNumber(this.g, this.YSize);
-                        this.g.ValueChanged += new EventHandler(this.sh_ValueChanged);
-                        this.sh.ValueChanged -= new EventHandler(this.sh_ValueChanged);
-                        SetNumber(this.sh, this.XSize);
-                        this.sh.ValueChanged += new EventHandler(this.sh_ValueChanged);
+                        this.depth_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
+                        SetNumber(this.depth_val, this.YSize);
+                        this.depth_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
+                        this.width_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
+                        SetNumber(this.width_val, this.XSize);
+                        this.width_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
                         this.y_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
                         SetNumber(this.y_val, this.YScale);
                         this.y_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
@@ -360,17 +373,17 @@ namespace BrisaRo.view
         /// land, place and refresh sequence as x_val_ValueChanged, so a change to one must be
         /// copied to the other.
         /// </summary>
-        private void sh_ValueChanged(object sender, EventArgs e)
+        private void width_val_ValueChanged(object sender, EventArgs e)
         {
-            if ((sender as MyNumericUpDown).Name == "sh")
+            if ((sender as MyNumericUpDown).Name == "width_val")
             {
                 this.UpdateScale_AND_Dimensions(true, this.customCheckBox1.Checked, 0);
             }
-            if ((sender as MyNumericUpDown).Name == "g")
+            if ((sender as MyNumericUpDown).Name == "depth_val")
             {
                 this.UpdateScale_AND_Dimensions(true, this.customCheckBox1.Checked, 1);
             }
-            if ((sender as MyNumericUpDown).Name == "v")
+            if ((sender as MyNumericUpDown).Name == "height_val")
             {
                 this.UpdateScale_AND_Dimensions(true, this.customCheckBox1.Checked, 2);
             }
@@ -412,12 +425,12 @@ namespace BrisaRo.view
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.sh = new BrisaRo.view.utils.MyNumericUpDown();
-            this.v_label = new System.Windows.Forms.Label();
-            this.sh_label = new System.Windows.Forms.Label();
-            this.g = new BrisaRo.view.utils.MyNumericUpDown();
-            this.g_label = new System.Windows.Forms.Label();
-            this.v = new BrisaRo.view.utils.MyNumericUpDown();
+            this.width_val = new BrisaRo.view.utils.MyNumericUpDown();
+            this.height_label = new System.Windows.Forms.Label();
+            this.width_label = new System.Windows.Forms.Label();
+            this.depth_val = new BrisaRo.view.utils.MyNumericUpDown();
+            this.depth_label = new System.Windows.Forms.Label();
+            this.height_val = new BrisaRo.view.utils.MyNumericUpDown();
             this.main_panel.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
@@ -622,12 +635,12 @@ namespace BrisaRo.view
             this.groupBox2.Controls.Add(this.label3);
             this.groupBox2.Controls.Add(this.label2);
             this.groupBox2.Controls.Add(this.label1);
-            this.groupBox2.Controls.Add(this.sh);
-            this.groupBox2.Controls.Add(this.v_label);
-            this.groupBox2.Controls.Add(this.sh_label);
-            this.groupBox2.Controls.Add(this.g);
-            this.groupBox2.Controls.Add(this.g_label);
-            this.groupBox2.Controls.Add(this.v);
+            this.groupBox2.Controls.Add(this.width_val);
+            this.groupBox2.Controls.Add(this.height_label);
+            this.groupBox2.Controls.Add(this.width_label);
+            this.groupBox2.Controls.Add(this.depth_val);
+            this.groupBox2.Controls.Add(this.depth_label);
+            this.groupBox2.Controls.Add(this.height_val);
             this.groupBox2.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
             this.groupBox2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(62)))), ((int)(((byte)(62)))), ((int)(((byte)(62)))));
             this.groupBox2.Location = new System.Drawing.Point(16, 13);
@@ -670,140 +683,140 @@ namespace BrisaRo.view
             this.label1.TabIndex = 19;
             this.label1.Text = "мм";
             // 
-            // sh
+            // width_val
             // 
-            this.sh.BackColor = System.Drawing.Color.Transparent;
-            this.sh.DecimalPlaces = 2;
-            this.sh.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
-            this.sh.Increment = new decimal(new int[] {
+            this.width_val.BackColor = System.Drawing.Color.Transparent;
+            this.width_val.DecimalPlaces = 2;
+            this.width_val.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.width_val.Increment = new decimal(new int[] {
             1,
             0,
             0,
             65536});
-            this.sh.Location = new System.Drawing.Point(81, 27);
-            this.sh.Margin = new System.Windows.Forms.Padding(0);
-            this.sh.Maximum = new decimal(new int[] {
+            this.width_val.Location = new System.Drawing.Point(81, 27);
+            this.width_val.Margin = new System.Windows.Forms.Padding(0);
+            this.width_val.Maximum = new decimal(new int[] {
             1000,
             0,
             0,
             0});
-            this.sh.Minimum = new decimal(new int[] {
+            this.width_val.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             131072});
-            this.sh.Name = "sh";
-            this.sh.Size = new System.Drawing.Size(60, 23);
-            this.sh.TabIndex = 17;
-            this.sh.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.sh.Value = new decimal(new int[] {
+            this.width_val.Name = "width_val";
+            this.width_val.Size = new System.Drawing.Size(60, 23);
+            this.width_val.TabIndex = 17;
+            this.width_val.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.width_val.Value = new decimal(new int[] {
             200,
             0,
             0,
             0});
-            this.sh.ValueChanged += new System.EventHandler(this.sh_ValueChanged);
-            this.sh.Enter += new System.EventHandler(this.x_val_Enter);
+            this.width_val.ValueChanged += new System.EventHandler(this.width_val_ValueChanged);
+            this.width_val.Enter += new System.EventHandler(this.x_val_Enter);
             // 
-            // v_label
+            // height_label
             // 
-            this.v_label.AutoSize = true;
-            this.v_label.Font = new System.Drawing.Font("Arial", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
-            this.v_label.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(62)))), ((int)(((byte)(62)))), ((int)(((byte)(62)))));
-            this.v_label.Location = new System.Drawing.Point(357, 32);
-            this.v_label.Name = "v_label";
-            this.v_label.Size = new System.Drawing.Size(65, 16);
-            this.v_label.TabIndex = 11;
-            this.v_label.Text = "Высота:";
+            this.height_label.AutoSize = true;
+            this.height_label.Font = new System.Drawing.Font("Arial", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.height_label.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(62)))), ((int)(((byte)(62)))), ((int)(((byte)(62)))));
+            this.height_label.Location = new System.Drawing.Point(357, 32);
+            this.height_label.Name = "height_label";
+            this.height_label.Size = new System.Drawing.Size(65, 16);
+            this.height_label.TabIndex = 11;
+            this.height_label.Text = "Высота:";
             // 
-            // sh_label
+            // width_label
             // 
-            this.sh_label.AutoSize = true;
-            this.sh_label.Font = new System.Drawing.Font("Arial", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
-            this.sh_label.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(62)))), ((int)(((byte)(62)))), ((int)(((byte)(62)))));
-            this.sh_label.Location = new System.Drawing.Point(12, 32);
-            this.sh_label.Name = "sh_label";
-            this.sh_label.Size = new System.Drawing.Size(69, 16);
-            this.sh_label.TabIndex = 14;
-            this.sh_label.Text = "Ширина:";
+            this.width_label.AutoSize = true;
+            this.width_label.Font = new System.Drawing.Font("Arial", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.width_label.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(62)))), ((int)(((byte)(62)))), ((int)(((byte)(62)))));
+            this.width_label.Location = new System.Drawing.Point(12, 32);
+            this.width_label.Name = "width_label";
+            this.width_label.Size = new System.Drawing.Size(69, 16);
+            this.width_label.TabIndex = 14;
+            this.width_label.Text = "Ширина:";
             // 
-            // g
+            // depth_val
             // 
-            this.g.BackColor = System.Drawing.Color.Transparent;
-            this.g.DecimalPlaces = 2;
-            this.g.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
-            this.g.Increment = new decimal(new int[] {
+            this.depth_val.BackColor = System.Drawing.Color.Transparent;
+            this.depth_val.DecimalPlaces = 2;
+            this.depth_val.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.depth_val.Increment = new decimal(new int[] {
             1,
             0,
             0,
             65536});
-            this.g.Location = new System.Drawing.Point(253, 27);
-            this.g.Margin = new System.Windows.Forms.Padding(0);
-            this.g.Maximum = new decimal(new int[] {
+            this.depth_val.Location = new System.Drawing.Point(253, 27);
+            this.depth_val.Margin = new System.Windows.Forms.Padding(0);
+            this.depth_val.Maximum = new decimal(new int[] {
             1000,
             0,
             0,
             0});
-            this.g.Minimum = new decimal(new int[] {
+            this.depth_val.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             131072});
-            this.g.Name = "g";
-            this.g.Size = new System.Drawing.Size(60, 23);
-            this.g.TabIndex = 18;
-            this.g.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.g.Value = new decimal(new int[] {
+            this.depth_val.Name = "depth_val";
+            this.depth_val.Size = new System.Drawing.Size(60, 23);
+            this.depth_val.TabIndex = 18;
+            this.depth_val.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.depth_val.Value = new decimal(new int[] {
             200,
             0,
             0,
             0});
-            this.g.ValueChanged += new System.EventHandler(this.sh_ValueChanged);
-            this.g.Enter += new System.EventHandler(this.y_val_Enter);
+            this.depth_val.ValueChanged += new System.EventHandler(this.width_val_ValueChanged);
+            this.depth_val.Enter += new System.EventHandler(this.y_val_Enter);
             // 
-            // g_label
+            // depth_label
             // 
-            this.g_label.AutoSize = true;
-            this.g_label.Font = new System.Drawing.Font("Arial", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
-            this.g_label.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(62)))), ((int)(((byte)(62)))), ((int)(((byte)(62)))));
-            this.g_label.Location = new System.Drawing.Point(185, 32);
-            this.g_label.Name = "g_label";
-            this.g_label.Size = new System.Drawing.Size(69, 16);
-            this.g_label.TabIndex = 15;
-            this.g_label.Text = "Глубина:";
+            this.depth_label.AutoSize = true;
+            this.depth_label.Font = new System.Drawing.Font("Arial", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.depth_label.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(62)))), ((int)(((byte)(62)))), ((int)(((byte)(62)))));
+            this.depth_label.Location = new System.Drawing.Point(185, 32);
+            this.depth_label.Name = "depth_label";
+            this.depth_label.Size = new System.Drawing.Size(69, 16);
+            this.depth_label.TabIndex = 15;
+            this.depth_label.Text = "Глубина:";
             // 
-            // v
+            // height_val
             // 
-            this.v.BackColor = System.Drawing.Color.Transparent;
-            this.v.DecimalPlaces = 2;
-            this.v.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
-            this.v.Increment = new decimal(new int[] {
+            this.height_val.BackColor = System.Drawing.Color.Transparent;
+            this.height_val.DecimalPlaces = 2;
+            this.height_val.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(204)));
+            this.height_val.Increment = new decimal(new int[] {
             1,
             0,
             0,
             65536});
-            this.v.Location = new System.Drawing.Point(422, 27);
-            this.v.Margin = new System.Windows.Forms.Padding(0);
-            this.v.Maximum = new decimal(new int[] {
+            this.height_val.Location = new System.Drawing.Point(422, 27);
+            this.height_val.Margin = new System.Windows.Forms.Padding(0);
+            this.height_val.Maximum = new decimal(new int[] {
             1000,
             0,
             0,
             0});
-            this.v.Minimum = new decimal(new int[] {
+            this.height_val.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             131072});
-            this.v.Name = "v";
-            this.v.Size = new System.Drawing.Size(60, 23);
-            this.v.TabIndex = 16;
-            this.v.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.v.Value = new decimal(new int[] {
+            this.height_val.Name = "height_val";
+            this.height_val.Size = new System.Drawing.Size(60, 23);
+            this.height_val.TabIndex = 16;
+            this.height_val.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.height_val.Value = new decimal(new int[] {
             200,
             0,
             0,
             0});
-            this.v.ValueChanged += new System.EventHandler(this.sh_ValueChanged);
-            this.v.Enter += new System.EventHandler(this.z_val_Enter);
+            this.height_val.ValueChanged += new System.EventHandler(this.width_val_ValueChanged);
+            this.height_val.Enter += new System.EventHandler(this.z_val_Enter);
             // 
             // CoolScaleForm
             // 
@@ -845,17 +858,17 @@ namespace BrisaRo.view
 
         private System.Windows.Forms.GroupBox groupBox2;
 
-        private MyNumericUpDown sh;
+        private MyNumericUpDown width_val;
 
-        private System.Windows.Forms.Label v_label;
+        private System.Windows.Forms.Label height_label;
 
-        private System.Windows.Forms.Label sh_label;
+        private System.Windows.Forms.Label width_label;
 
-        private MyNumericUpDown g;
+        private MyNumericUpDown depth_val;
 
-        private System.Windows.Forms.Label g_label;
+        private System.Windows.Forms.Label depth_label;
 
-        private MyNumericUpDown v;
+        private MyNumericUpDown height_val;
 
         private System.Windows.Forms.Label label1;
 
