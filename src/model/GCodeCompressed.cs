@@ -9,7 +9,7 @@ namespace BrisaRo.model
     public class GCodeCompressed
     {
         private byte[] data;
-        public static Encoding enc = Encoding.GetEncoding(0x4e3);
+        public static Encoding enc = Encoding.GetEncoding(1251);
 
         public GCodeCompressed(GCode c)
         {

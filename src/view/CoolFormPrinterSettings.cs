@@ -69,7 +69,7 @@ namespace BrisaRo.view
         /// </summary>
         private int xhomeMode;
         private int yhomeMode;
-        private int zhomemode;
+        private int zhomeMode;
         private Label labelPrinter;
         private Label labelPort;
         private ComboBox comboPort;
@@ -88,9 +88,9 @@ namespace BrisaRo.view
             // Shows the connection's current values before the remembered profile overwrites them.
             this.conToForm();
             this.comboPrinter.Items.Clear();
-            foreach (string str in this.printerKey.GetSubKeyNames())
+            foreach (string name in this.printerKey.GetSubKeyNames())
             {
-                this.comboPrinter.Items.Add(str);
+                this.comboPrinter.Items.Add(name);
             }
             // Falls back to "default" when no profile was remembered; load then creates that
             // subkey if it is missing.
@@ -107,9 +107,9 @@ namespace BrisaRo.view
 
         public void translate()
         {
-            this.labelPort.Text = model.Trans.T("L_PORT");
-            this.labelPrinter.Text = model.Trans.T("L_PRINTER");
-            this.Caption = model.Trans.T("W_PRINTER_SETTINGS");
+            this.labelPort.Text = Trans.T("L_PORT");
+            this.labelPrinter.Text = Trans.T("L_PRINTER");
+            this.Caption = Trans.T("W_PRINTER_SETTINGS");
         }
 
         public void save(string printername)
@@ -205,7 +205,7 @@ namespace BrisaRo.view
         private void buttonDelete_Click(object sender, EventArgs e)
         {
             // Button2 makes No the default answer.
-            if (MessageBox.Show(model.Trans.T1("L_REALLY_DELETE_PRINTER", this.comboPrinter.Text), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (MessageBox.Show(Trans.T1("L_REALLY_DELETE_PRINTER", this.comboPrinter.Text), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 string item = this.comboPrinter.Text;
                 // Removes the profile's subkey and everything beneath it; a name that was never
@@ -245,17 +245,16 @@ namespace BrisaRo.view
             // SerialPort.
             if (Main.IsMono && (Environment.OSVersion.Platform == PlatformID.Unix))
             {
-                FileInfo[] info = new DirectoryInfo("/dev").GetFiles("tty*");
-                foreach (FileInfo info2 in info)
+                foreach (FileInfo tty in new DirectoryInfo("/dev").GetFiles("tty*"))
                 {
-                    this.comboPort.Items.Add(info2.FullName);
+                    this.comboPort.Items.Add(tty.FullName);
                 }
             }
             else
             {
-                foreach (string str2 in SerialPort.GetPortNames())
+                foreach (string port in SerialPort.GetPortNames())
                 {
-                    this.comboPort.Items.Add(str2);
+                    this.comboPort.Items.Add(port);
                 }
             }
             // Reselects the previous port. A name missing from the new list gives index -1,
@@ -322,11 +321,11 @@ namespace BrisaRo.view
             this.buttonDelete.BackgroundImageLayout = ImageLayout.None;
             this.buttonDelete.FlatAppearance.BorderSize = 0;
             this.buttonDelete.FlatStyle = FlatStyle.Flat;
-            this.buttonDelete.Location = new System.Drawing.Point(0x171, 0x24);
+            this.buttonDelete.Location = new System.Drawing.Point(369, 36);
             this.buttonDelete.Margin = new Padding(0);
             this.buttonDelete.Name = "buttonDelete";
-            this.buttonDelete.Size = new System.Drawing.Size(0x26, 0x25);
-            this.buttonDelete.TabIndex = 0x16;
+            this.buttonDelete.Size = new System.Drawing.Size(38, 37);
+            this.buttonDelete.TabIndex = 22;
             this.buttonDelete.UseVisualStyleBackColor = false;
             this.buttonDelete.Click += new EventHandler(this.buttonDelete_Click);
             this.buttonOK.BackColor = Color.Transparent;
@@ -334,52 +333,52 @@ namespace BrisaRo.view
             this.buttonOK.BackgroundImageLayout = ImageLayout.None;
             this.buttonOK.FlatAppearance.BorderSize = 0;
             this.buttonOK.FlatStyle = FlatStyle.Flat;
-            this.buttonOK.Location = new System.Drawing.Point(0x149, 0x24);
+            this.buttonOK.Location = new System.Drawing.Point(329, 36);
             this.buttonOK.Margin = new Padding(0);
             this.buttonOK.Name = "buttonOK";
-            this.buttonOK.Size = new System.Drawing.Size(0x26, 0x25);
-            this.buttonOK.TabIndex = 0x15;
+            this.buttonOK.Size = new System.Drawing.Size(38, 37);
+            this.buttonOK.TabIndex = 21;
             this.buttonOK.UseVisualStyleBackColor = false;
             this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
             this.labelPrinter.AutoSize = true;
             this.labelPrinter.BackColor = Color.Transparent;
-            this.labelPrinter.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 0xcc);
-            this.labelPrinter.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
-            this.labelPrinter.Location = new System.Drawing.Point(40, 0x2e);
+            this.labelPrinter.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 204);
+            this.labelPrinter.ForeColor = Color.FromArgb(62, 62, 62);
+            this.labelPrinter.Location = new System.Drawing.Point(40, 46);
             this.labelPrinter.Name = "labelPrinter";
-            this.labelPrinter.Size = new System.Drawing.Size(0x48, 0x10);
-            this.labelPrinter.TabIndex = 0x18;
+            this.labelPrinter.Size = new System.Drawing.Size(72, 16);
+            this.labelPrinter.TabIndex = 24;
             this.labelPrinter.Text = "Принтер:";
             this.labelPort.AutoSize = true;
             this.labelPort.BackColor = Color.Transparent;
-            this.labelPort.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 0xcc);
-            this.labelPort.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
-            this.labelPort.Location = new System.Drawing.Point(40, 0x5e);
+            this.labelPort.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 204);
+            this.labelPort.ForeColor = Color.FromArgb(62, 62, 62);
+            this.labelPort.Location = new System.Drawing.Point(40, 94);
             this.labelPort.Name = "labelPort";
-            this.labelPort.Size = new System.Drawing.Size(0x2e, 0x10);
-            this.labelPort.TabIndex = 0x19;
+            this.labelPort.Size = new System.Drawing.Size(46, 16);
+            this.labelPort.TabIndex = 25;
             this.labelPort.Text = "Порт:";
             this.comboPort.BackColor = Color.White;
-            this.comboPort.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0xcc);
-            this.comboPort.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
+            this.comboPort.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 204);
+            this.comboPort.ForeColor = Color.FromArgb(62, 62, 62);
             this.comboPort.FormattingEnabled = true;
-            this.comboPort.Location = new System.Drawing.Point(0x70, 0x5b);
+            this.comboPort.Location = new System.Drawing.Point(112, 91);
             this.comboPort.Name = "comboPort";
-            this.comboPort.Size = new System.Drawing.Size(0xc9, 0x17);
-            this.comboPort.TabIndex = 0x17;
+            this.comboPort.Size = new System.Drawing.Size(201, 23);
+            this.comboPort.TabIndex = 23;
             this.comboPort.DrawItem += new DrawItemEventHandler(this.comboPrinter_DrawItem);
             this.comboPort.DropDown += new EventHandler(this.comboPort_DropDown);
             this.comboPrinter.BackColor = Color.White;
-            this.comboPrinter.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0xcc);
-            this.comboPrinter.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
+            this.comboPrinter.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 204);
+            this.comboPrinter.ForeColor = Color.FromArgb(62, 62, 62);
             this.comboPrinter.FormattingEnabled = true;
-            this.comboPrinter.Location = new System.Drawing.Point(0x71, 0x2b);
+            this.comboPrinter.Location = new System.Drawing.Point(113, 43);
             this.comboPrinter.Name = "comboPrinter";
-            this.comboPrinter.Size = new System.Drawing.Size(0xc9, 0x17);
-            this.comboPrinter.TabIndex = 0x14;
+            this.comboPrinter.Size = new System.Drawing.Size(201, 23);
+            this.comboPrinter.TabIndex = 20;
             this.comboPrinter.DrawItem += new DrawItemEventHandler(this.comboPrinter_DrawItem);
             this.comboPrinter.SelectedIndexChanged += new EventHandler(this.comboPrinter_SelectedIndexChanged);
-            base.ClientSize = new System.Drawing.Size(0x1c8, 0xd3);
+            base.ClientSize = new System.Drawing.Size(456, 211);
             base.Name = "CoolFormPrinterSettings";
             base.StartPosition = FormStartPosition.CenterParent;
             base.TopMost = true;
@@ -398,17 +397,16 @@ namespace BrisaRo.view
             this.comboPort.Items.Add("Virtual Printer");
             if (Main.IsMono && (Environment.OSVersion.Platform == PlatformID.Unix))
             {
-                FileInfo[] info = new DirectoryInfo("/dev").GetFiles("tty*");
-                foreach (FileInfo info2 in info)
+                foreach (FileInfo tty in new DirectoryInfo("/dev").GetFiles("tty*"))
                 {
-                    this.comboPort.Items.Add(info2.FullName);
+                    this.comboPort.Items.Add(tty.FullName);
                 }
             }
             else
             {
-                foreach (string str in SerialPort.GetPortNames())
+                foreach (string port in SerialPort.GetPortNames())
                 {
-                    this.comboPort.Items.Add(str);
+                    this.comboPort.Items.Add(port);
                 }
             }
         }
@@ -419,7 +417,8 @@ namespace BrisaRo.view
             {
                 // Centres the form on its owner. Example: owner at X 100 with width 800 and a form
                 // width of 400 gives 100 + 400 - 200 = 300.
-                base.Location = new System.Drawing.Point((base.Owner.Location.X + (base.Owner.Width / 2)) - (base.Width / 2), (base.Owner.Location.Y + (base.Owner.Height / 2)) - (base.Height / 2));
+                base.Location = new Point((base.Owner
+.Location.X + (base.Owner.Width / 2)) - (base.Width / 2), (base.Owner.Location.Y + (base.Owner.Height / 2)) - (base.Height / 2));
             }
         }
 
@@ -485,7 +484,7 @@ namespace BrisaRo.view
             {
                 // Z homes to 0 in mode 0 and to the top of the print area in mode 1; other modes
                 // give 0.
-                switch (this.zhomemode)
+                switch (this.zhomeMode)
                 {
                     case 0:
                         return 0f;

@@ -97,7 +97,7 @@ namespace BrisaRo.view
             this.caption = new Label();
             this.caption.BackColor = Color.White;
             this.caption.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel);
-            this.caption.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
+            this.caption.ForeColor = Color.FromArgb(62, 62, 62);
             this.caption.AutoSize = false;
             this.caption.Height = 30;
             this.caption.TextAlign = ContentAlignment.MiddleCenter;
@@ -155,14 +155,14 @@ namespace BrisaRo.view
 
         /// <summary>
         /// Completion handler for ef, ens and zoc, and also called directly after unloading. It
-        /// empties and hides the panel, restores the idle height 0xda given as ClientSize in
+        /// empties and hides the panel, restores the idle height 218 given as ClientSize in
         /// InitializeComponent, re-enables all six buttons and clears their highlight.
         /// </summary>
         private void ExtruderIsOff()
         {
             this.panel.Controls.Clear();
             this.panel.Visible = false;
-            base.Height = 0xda;
+            base.Height = 218;
             this.inj_button.Enabled = true;
             this.rej_button.Enabled = true;
             this.nozzle_button.Enabled = true;
@@ -182,15 +182,15 @@ namespace BrisaRo.view
             this.mode = ServiceMode.IsFilamentEjection;
             this.SetButtonClicked(this.inj_button);
             this.panel.Controls.Clear();
-            // Top 200 places the panel just under the button row, which spans 62 to 195 (0x3e plus
-            // 0x85). A form height of 332 leaves 18 pixels below the panel's bottom at 314, and
+            // Top 200 places the panel just under the button row, which spans 62 to 195 (62 plus
+            // 133). A form height of 332 leaves 18 pixels below the panel's bottom at 314, and
             // every heated step keeps that margin.
-            this.panel.Left = 0x10;
+            this.panel.Left = 16;
             this.panel.Top = 200;
-            this.panel.Height = 0x72;
-            this.panel.Width = 0x2a3;
+            this.panel.Height = 114;
+            this.panel.Width = 675;
             this.panel.Visible = true;
-            base.Height = 0x14c;
+            base.Height = 332;
             // Disabling every button locks the mode until eventExtruderIsOff arrives and marks the
             // dialog busy for the close check.
             this.inj_button.Enabled = false;
@@ -218,12 +218,12 @@ namespace BrisaRo.view
             this.mode = ServiceMode.IsNozzleService;
             this.SetButtonClicked(this.nozzle_button);
             this.panel.Controls.Clear();
-            this.panel.Left = 0x10;
+            this.panel.Left = 16;
             this.panel.Top = 200;
-            this.panel.Height = 0x72;
-            this.panel.Width = 0x2a3;
+            this.panel.Height = 114;
+            this.panel.Width = 675;
             this.panel.Visible = true;
-            base.Height = 0x14c;
+            base.Height = 332;
             this.inj_button.Enabled = false;
             this.rej_button.Enabled = false;
             this.nozzle_button.Enabled = false;
@@ -259,8 +259,8 @@ namespace BrisaRo.view
                     this.caption.Text = "Заправка пластика";
                     // The loading control needs more room: the panel is 155 high and ends at 355,
                     // and the form is 373.
-                    this.panel.Height = 0x9b;
-                    base.Height = 0x175;
+                    this.panel.Height = 155;
+                    base.Height = 373;
                     this.panel.Controls.Add(this.caption);
                     this.panel.Controls.Add(this.ef);
                     this.panel.Controls.SetChildIndex(this.caption, 0);
@@ -313,7 +313,7 @@ namespace BrisaRo.view
                     this.panel.Controls.Clear();
                     this.caption.Text = "Коррекция смещения оси Z";
                     this.panel.Height = 210;
-                    base.Height = 0x1ac;
+                    base.Height = 428;
                     this.panel.Controls.Add(this.caption);
                     this.panel.Controls.Add(this.zoc);
                     this.panel.Controls.SetChildIndex(this.caption, 0);
@@ -338,8 +338,8 @@ namespace BrisaRo.view
                     Main.conn.injectManualCommand("G1 X100 Y100 F6000", true);
                     this.panel.Controls.Clear();
                     this.caption.Text = "Сервис сопла";
-                    this.panel.Height = 0x87;
-                    base.Height = 0x161;
+                    this.panel.Height = 135;
+                    base.Height = 353;
                     this.panel.Controls.Add(this.caption);
                     this.panel.Controls.Add(this.ens);
                     this.panel.Controls.SetChildIndex(this.caption, 0);
@@ -362,11 +362,11 @@ namespace BrisaRo.view
             this.SetButtonClicked(this.PO_update_button);
             this.panel.Visible = false;
             this.panel.Controls.Clear();
-            this.panel.Left = 0x10;
+            this.panel.Left = 16;
             this.panel.Top = 200;
-            this.panel.Height = 0x95;
-            this.panel.Width = 0x2a3;
-            base.Height = 0x175;
+            this.panel.Height = 149;
+            this.panel.Width = 675;
+            base.Height = 373;
             this.caption.Text = "Обновление ПО принтера";
             this.panel.Controls.Add(this.caption);
             this.panel.Controls.Add(this.fu);
@@ -397,12 +397,12 @@ namespace BrisaRo.view
             this.mode = ServiceMode.IsFilamentRejection;
             this.SetButtonClicked(this.rej_button);
             this.panel.Controls.Clear();
-            this.panel.Left = 0x10;
+            this.panel.Left = 16;
             this.panel.Top = 200;
-            this.panel.Height = 0x72;
-            this.panel.Width = 0x2a3;
+            this.panel.Height = 114;
+            this.panel.Width = 675;
             this.panel.Visible = true;
-            base.Height = 0x14c;
+            base.Height = 332;
             this.inj_button.Enabled = false;
             this.rej_button.Enabled = false;
             this.nozzle_button.Enabled = false;
@@ -471,9 +471,9 @@ namespace BrisaRo.view
             this.panel.Controls.Clear();
             this.panel.Left = 5;
             this.panel.Top = 200;
-            this.panel.Height = 0x1f5;
-            this.panel.Width = 0x2b9;
-            base.Height = 0x2c2;
+            this.panel.Height = 501;
+            this.panel.Width = 697;
+            base.Height = 706;
             this.panel.Controls.Add(Main.main.printPanel);
             this.panel.Visible = true;
         }
@@ -487,12 +487,12 @@ namespace BrisaRo.view
             this.mode = ServiceMode.IsZaxisCorrection;
             this.SetButtonClicked(this.z_button);
             this.panel.Controls.Clear();
-            this.panel.Left = 0x10;
+            this.panel.Left = 16;
             this.panel.Top = 200;
-            this.panel.Height = 0x72;
-            this.panel.Width = 0x2a3;
+            this.panel.Height = 114;
+            this.panel.Width = 675;
             this.panel.Visible = true;
-            base.Height = 0x14c;
+            base.Height = 332;
             this.inj_button.Enabled = false;
             this.rej_button.Enabled = false;
             this.nozzle_button.Enabled = false;
@@ -521,7 +521,7 @@ namespace BrisaRo.view
         /// <summary>
         /// Creates the six mode buttons, left to right at y 62: loading, unloading, nozzle, Z,
         /// manual control and update, tagged "0" to "5". Each SetChildIndex(…, 0) moves a control
-        /// to the front, so main_panel ends up behind all the buttons. The idle client height 0xda
+        /// to the front, so main_panel ends up behind all the buttons. The idle client height 218
         /// set here is the one ExtruderIsOff restores.
         /// </summary>
         private void InitializeComponent()
@@ -534,22 +534,22 @@ namespace BrisaRo.view
             this.rej_button = new CustomButton();
             this.inj_button = new CustomButton();
             base.SuspendLayout();
-            base.main_panel.Size = new Size(0x2b9, 0xab);
+            base.main_panel.Size = new Size(697, 171);
             this.PO_update_button.BackColor = Color.Transparent;
             this.PO_update_button.BackgroundImage = (Image)manager.GetObject("PO_update_button.BackgroundImage");
             this.PO_update_button.BackgroundImageLayout = ImageLayout.Center;
             this.PO_update_button.FlatAppearance.BorderSize = 0;
             this.PO_update_button.FlatStyle = FlatStyle.Flat;
-            this.PO_update_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 0xcc);
-            this.PO_update_button.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
+            this.PO_update_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 204);
+            this.PO_update_button.ForeColor = Color.FromArgb(62, 62, 62);
             this.PO_update_button.ImageAlign = ContentAlignment.TopCenter;
-            this.PO_update_button.Location = new Point(0x246, 0x3e);
+            this.PO_update_button.Location = new Point(582, 62);
             this.PO_update_button.Name = "PO_update_button";
             this.PO_update_button.NormalImage = Properties.Resources.Obnovlenie_PO_OFF;
-            this.PO_update_button.Padding = new Padding(0, 20, 0, 0x18);
+            this.PO_update_button.Padding = new Padding(0, 20, 0, 24);
             this.PO_update_button.SelectedImage = Properties.Resources.Obnovlenie_PO_ON;
-            this.PO_update_button.Size = new Size(108, 0x85);
-            this.PO_update_button.TabIndex = 0x16;
+            this.PO_update_button.Size = new Size(108, 133);
+            this.PO_update_button.TabIndex = 22;
             this.PO_update_button.Tag = "5";
             this.PO_update_button.Text = "\r\n\r\nОбновление\r\nПО принтера";
             this.PO_update_button.TextAlign = ContentAlignment.BottomCenter;
@@ -561,16 +561,16 @@ namespace BrisaRo.view
             this.test_button.BackgroundImageLayout = ImageLayout.Center;
             this.test_button.FlatAppearance.BorderSize = 0;
             this.test_button.FlatStyle = FlatStyle.Flat;
-            this.test_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 0xcc);
-            this.test_button.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
+            this.test_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 204);
+            this.test_button.ForeColor = Color.FromArgb(62, 62, 62);
             this.test_button.ImageAlign = ContentAlignment.TopCenter;
-            this.test_button.Location = new Point(0x1d5, 0x3e);
+            this.test_button.Location = new Point(469, 62);
             this.test_button.Name = "test_button";
             this.test_button.NormalImage = Properties.Resources.Ruchnoe_upravlenie_OFF;
-            this.test_button.Padding = new Padding(0, 20, 0, 0x18);
+            this.test_button.Padding = new Padding(0, 20, 0, 24);
             this.test_button.SelectedImage = Properties.Resources.Ruchnoe_upravlenie_ON;
-            this.test_button.Size = new Size(108, 0x85);
-            this.test_button.TabIndex = 0x15;
+            this.test_button.Size = new Size(108, 133);
+            this.test_button.TabIndex = 21;
             this.test_button.Tag = "4";
             this.test_button.Text = "\r\n\r\nРучное\r\nуправление";
             this.test_button.TextAlign = ContentAlignment.BottomCenter;
@@ -582,15 +582,15 @@ namespace BrisaRo.view
             this.z_button.BackgroundImageLayout = ImageLayout.Center;
             this.z_button.FlatAppearance.BorderSize = 0;
             this.z_button.FlatStyle = FlatStyle.Flat;
-            this.z_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 0xcc);
-            this.z_button.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
+            this.z_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 204);
+            this.z_button.ForeColor = Color.FromArgb(62, 62, 62);
             this.z_button.ImageAlign = ContentAlignment.TopCenter;
-            this.z_button.Location = new Point(0x164, 0x3e);
+            this.z_button.Location = new Point(356, 62);
             this.z_button.Name = "z_button";
             this.z_button.NormalImage = Properties.Resources.korekciya_osi_Z_OFF;
-            this.z_button.Padding = new Padding(0, 0x11, 0, 8);
+            this.z_button.Padding = new Padding(0, 17, 0, 8);
             this.z_button.SelectedImage = Properties.Resources.korekciya_osi_Z_ON;
-            this.z_button.Size = new Size(108, 0x85);
+            this.z_button.Size = new Size(108, 133);
             this.z_button.TabIndex = 20;
             this.z_button.Tag = "3";
             this.z_button.Text = "\r\n\r\n\r\nКоррекция\r\nсмещения\r\nоси Z";
@@ -603,16 +603,16 @@ namespace BrisaRo.view
             this.nozzle_button.BackgroundImageLayout = ImageLayout.Center;
             this.nozzle_button.FlatAppearance.BorderSize = 0;
             this.nozzle_button.FlatStyle = FlatStyle.Flat;
-            this.nozzle_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 0xcc);
-            this.nozzle_button.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
+            this.nozzle_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 204);
+            this.nozzle_button.ForeColor = Color.FromArgb(62, 62, 62);
             this.nozzle_button.ImageAlign = ContentAlignment.TopCenter;
-            this.nozzle_button.Location = new Point(0xf3, 0x3e);
+            this.nozzle_button.Location = new Point(243, 62);
             this.nozzle_button.Name = "nozzle_button";
             this.nozzle_button.NormalImage = Properties.Resources.servis_sopla_OFF;
-            this.nozzle_button.Padding = new Padding(0, 20, 0, 0x18);
+            this.nozzle_button.Padding = new Padding(0, 20, 0, 24);
             this.nozzle_button.SelectedImage = Properties.Resources.servis_sopla_ON;
-            this.nozzle_button.Size = new Size(108, 0x85);
-            this.nozzle_button.TabIndex = 0x13;
+            this.nozzle_button.Size = new Size(108, 133);
+            this.nozzle_button.TabIndex = 19;
             this.nozzle_button.Tag = "2";
             this.nozzle_button.Text = "\r\n\r\nСервис\r\nсопла";
             this.nozzle_button.TextAlign = ContentAlignment.BottomCenter;
@@ -624,16 +624,16 @@ namespace BrisaRo.view
             this.rej_button.BackgroundImageLayout = ImageLayout.Center;
             this.rej_button.FlatAppearance.BorderSize = 0;
             this.rej_button.FlatStyle = FlatStyle.Flat;
-            this.rej_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 0xcc);
-            this.rej_button.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
+            this.rej_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 204);
+            this.rej_button.ForeColor = Color.FromArgb(62, 62, 62);
             this.rej_button.ImageAlign = ContentAlignment.TopCenter;
-            this.rej_button.Location = new Point(0x82, 0x3e);
+            this.rej_button.Location = new Point(130, 62);
             this.rej_button.Name = "rej_button";
             this.rej_button.NormalImage = Properties.Resources.Izvlechenie_plastika_OFF;
-            this.rej_button.Padding = new Padding(0, 20, 0, 0x18);
+            this.rej_button.Padding = new Padding(0, 20, 0, 24);
             this.rej_button.SelectedImage = Properties.Resources.Izvlechenie_plastika_ON;
-            this.rej_button.Size = new Size(108, 0x85);
-            this.rej_button.TabIndex = 0x12;
+            this.rej_button.Size = new Size(108, 133);
+            this.rej_button.TabIndex = 18;
             this.rej_button.Tag = "1";
             this.rej_button.Text = "\r\n\r\nИзвлечение\r\nпластика";
             this.rej_button.TextAlign = ContentAlignment.BottomCenter;
@@ -645,16 +645,16 @@ namespace BrisaRo.view
             this.inj_button.BackgroundImageLayout = ImageLayout.Center;
             this.inj_button.FlatAppearance.BorderSize = 0;
             this.inj_button.FlatStyle = FlatStyle.Flat;
-            this.inj_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 0xcc);
-            this.inj_button.ForeColor = Color.FromArgb(0x3e, 0x3e, 0x3e);
+            this.inj_button.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel, 204);
+            this.inj_button.ForeColor = Color.FromArgb(62, 62, 62);
             this.inj_button.ImageAlign = ContentAlignment.TopCenter;
-            this.inj_button.Location = new Point(0x11, 0x3e);
+            this.inj_button.Location = new Point(17, 62);
             this.inj_button.Name = "inj_button";
             this.inj_button.NormalImage = Properties.Resources.Zapravka_plastika_OFF;
-            this.inj_button.Padding = new Padding(0, 20, 0, 0x18);
+            this.inj_button.Padding = new Padding(0, 20, 0, 24);
             this.inj_button.SelectedImage = Properties.Resources.Zapravka_plastika_ON;
-            this.inj_button.Size = new Size(108, 0x85);
-            this.inj_button.TabIndex = 0x11;
+            this.inj_button.Size = new Size(108, 133);
+            this.inj_button.TabIndex = 17;
             this.inj_button.Tag = "0";
             this.inj_button.Text = "\r\n\r\nЗаправка\r\nпластика";
             this.inj_button.TextAlign = ContentAlignment.BottomCenter;
@@ -663,7 +663,7 @@ namespace BrisaRo.view
             this.inj_button.Click += new EventHandler(this.inj_button_Click);
             base.AutoScaleMode = AutoScaleMode.None;
             base.Caption = "Сервис";
-            base.ClientSize = new Size(0x2c3, 0xda);
+            base.ClientSize = new Size(707, 218);
             base.Controls.Add(this.PO_update_button);
             base.Controls.Add(this.test_button);
             base.Controls.Add(this.z_button);

@@ -208,7 +208,7 @@ namespace BrisaRo.view
             }
         }
         // Для отображения кол-ва потраченного пластика
-        static bool StartsWithFilamentUsed(GCodeShort gc)
+        static bool ContainsFilamentUsed(GCodeShort gc)
         {
             if (GCodeCompressed.enc.GetString(gc.text).Contains("; filament used"))
             {
@@ -255,9 +255,9 @@ namespace BrisaRo.view
                     }
                     // FindLast is used here only as an existence test; FindAll below gathers every
                     // matching line in file order.
-                    if (this.lines.FindLast(StartsWithFilamentUsed) != null)
+                    if (this.lines.FindLast(ContainsFilamentUsed) != null)
                     {
-                        List<GCodeShort> gc = lines.FindAll(StartsWithFilamentUsed);
+                        List<GCodeShort> gc = lines.FindAll(ContainsFilamentUsed);
                         int k = 30;
                         foreach (GCodeShort str in gc)
                         {
@@ -272,15 +272,15 @@ namespace BrisaRo.view
                         gCode[30] = string.Empty;
                     }
                     string detailName;
-                    string[] str38 = { };
-                    string[] str39 = { };
-                    string[] str40 = { };
-                    string[] str41 = { };
-                    string[] str42 = { };
-                    string[] str43 = { };
-                    string[] str44 = { };
-                    string[] str45 = { };
-                    string[] str46 = { };
+                    string[] nozzleDiameters = { };
+                    string[] filamentNames = { };
+                    string[] flowRates = { };
+                    string[] firstLayerTemps = { };
+                    string[] otherLayerTemps = { };
+                    string[] firstLayerBedTemps = { };
+                    string[] otherLayerBedTemps = { };
+                    string[] filamentPrices = { };
+                    string[] filamentTypes = { };
                     Encoding enc;
                     TreeNode detailsNode = null;
                     // The root caption is the window title with the basicTitle plus " - " prefix
@@ -306,16 +306,16 @@ namespace BrisaRo.view
                     {
                         // Substring(5) drops the five-character "; H1_" prefix and the rest splits
                         // into one value per nozzle.
-                        str38 = detailName.Substring(5).Split('&');
+                        nozzleDiameters = detailName.Substring(5).Split('&');
                         this.ParamsTree.Nodes[0].Nodes[0].Text += " «";
                         int j = 0;
-                        foreach (string str1 in str38)
+                        foreach (string value in nozzleDiameters)
                         {
                             j++;
                             // Builds "1:0.4 мм 2:0.4 мм " with numbers counted from 1; the
                             // trailing space is cut on the next line before the closing quote is
                             // added.
-                            this.ParamsTree.Nodes[0].Nodes[0].Text += j.ToString() + ":" + str1 + " мм ";
+                            this.ParamsTree.Nodes[0].Nodes[0].Text += j.ToString() + ":" + value + " мм ";
                         }
                         this.ParamsTree.Nodes[0].Nodes[0].Text = this.ParamsTree.Nodes[0].Nodes[0].Text.Remove(this.ParamsTree.Nodes[0].Nodes[0].Text.Length - 1);
                         this.ParamsTree.Nodes[0].Nodes[0].Text += "»";
@@ -361,11 +361,11 @@ namespace BrisaRo.view
                     {
                         // Each filament name is stored as Base64 of Windows-1251 text, decoded
                         // with that code page so Cyrillic names display correctly.
-                        str39 = detailName.Substring(5).Split('&');
+                        filamentNames = detailName.Substring(5).Split('&');
                         enc = Encoding.GetEncoding(1251);
-                        foreach (string str1 in str39)
+                        foreach (string encodedName in filamentNames)
                         {
-                            this.ParamsTree.Nodes[0].Nodes[1].Nodes.Add("Пластик «" + enc.GetString(Convert.FromBase64String(str1)) + "»");
+                            this.ParamsTree.Nodes[0].Nodes[1].Nodes.Add("Пластик «" + enc.GetString(Convert.FromBase64String(encodedName)) + "»");
                         }
                         // The filament nodes added here, in H2 order, are the parents for the
                         // per-filament values of H21 to H27, which attach to them by the same
@@ -375,11 +375,11 @@ namespace BrisaRo.view
                     detailName = Array.Find(gCode, element => element.StartsWith("; H21_", StringComparison.Ordinal));
                     if (detailName != null)
                     {
-                        str40 = detailName.Substring(6).Split('&');
+                        flowRates = detailName.Substring(6).Split('&');
                         int i = 0;
-                        foreach (string str1 in str40)
+                        foreach (string value in flowRates)
                         {
-                            detailName = "Коэффициент подачи «" + str1 + "»";
+                            detailName = "Коэффициент подачи «" + value + "»";
                             // The i-th value of each list goes under the i-th filament node, so
                             // the values are expected to follow the order of the H2 names.
                             this.ParamsTree.Nodes[0].Nodes[1].Nodes[i++].Nodes.Add(detailName);
@@ -388,48 +388,48 @@ namespace BrisaRo.view
                     detailName = Array.Find(gCode, element => element.StartsWith("; H22_", StringComparison.Ordinal));
                     if (detailName != null)
                     {
-                        str41 = detailName.Substring(6).Split('&');
+                        firstLayerTemps = detailName.Substring(6).Split('&');
                         int i = 0;
-                        foreach (string str1 in str41)
+                        foreach (string value in firstLayerTemps)
                         {
-                            detailName = "Температура экструдера для первого слоя «" + str1 + " °С»";
+                            detailName = "Температура экструдера для первого слоя «" + value + " °С»";
                             this.ParamsTree.Nodes[0].Nodes[1].Nodes[i++].Nodes.Add(detailName);
                         }
                     }
                     detailName = Array.Find(gCode, element => element.StartsWith("; H23_", StringComparison.Ordinal));
                     if (detailName != null)
                     {
-                        str42 = detailName.Substring(6).Split('&');
+                        otherLayerTemps = detailName.Substring(6).Split('&');
                         int i = 0;
-                        foreach (string str1 in str42)
+                        foreach (string value in otherLayerTemps)
                         {
-                            detailName = "Температура экструдера для остальных слоев «" + str1 + " °С»";
+                            detailName = "Температура экструдера для остальных слоев «" + value + " °С»";
                             this.ParamsTree.Nodes[0].Nodes[1].Nodes[i++].Nodes.Add(detailName);
                         }
                     }
                     detailName = Array.Find(gCode, element => element.StartsWith("; H24_", StringComparison.Ordinal));
                     if (detailName != null)
                     {
-                        str43 = detailName.Substring(6).Split('&');
+                        firstLayerBedTemps = detailName.Substring(6).Split('&');
                         int i = 0;
-                        foreach (string str1 in str43)
+                        foreach (string value in firstLayerBedTemps)
                         {
-                            detailName = "Температура стола для первого слоя «" + str1 + " °С»";
+                            detailName = "Температура стола для первого слоя «" + value + " °С»";
                             this.ParamsTree.Nodes[0].Nodes[1].Nodes[i++].Nodes.Add(detailName);
                         }
                     }
                     detailName = Array.Find(gCode, element => element.StartsWith("; H25_", StringComparison.Ordinal));
                     if (detailName != null)
                     {
-                        str44 = detailName.Substring(6).Split('&');
+                        otherLayerBedTemps = detailName.Substring(6).Split('&');
                         int i = 0;
-                        foreach (string str1 in str44)
+                        foreach (string value in otherLayerBedTemps)
                         {
                             // Values of 1 or below are shown as 0 °C. Example: "&1" shows "0 °С"
                             // for the second filament, "60" shows "60 °С".
-                            if (Convert.ToInt32(str1) > 1)
+                            if (Convert.ToInt32(value) > 1)
                             {
-                                detailName = "Температура стола для остальных слоев «" + str1 + " °С»";
+                                detailName = "Температура стола для остальных слоев «" + value + " °С»";
                             }
                             else
                             {
@@ -441,16 +441,16 @@ namespace BrisaRo.view
                     detailName = Array.Find(gCode, element => element.StartsWith("; H26_", StringComparison.Ordinal));
                     if (detailName != null)
                     {
-                        str45 = detailName.Substring(6).Split('&');
+                        filamentPrices = detailName.Substring(6).Split('&');
                         int i = 0;
-                        foreach (string str1 in str45)
+                        foreach (string value in filamentPrices)
                         {
                             // Parsed with Main.main.provider so the decimal separator matches the
                             // one used when writing the header.
-                            float f = Convert.ToSingle(str1, Main.main.provider);
+                            float f = Convert.ToSingle(value, Main.main.provider);
                             if (f > 0)
                             {
-                                detailName = "Цена пластика за 1 кг «" + str1 + " руб.»";
+                                detailName = "Цена пластика за 1 кг «" + value + " руб.»";
                                 this.ParamsTree.Nodes[0].Nodes[1].Nodes[i].Nodes.Add(detailName);
                             }
                             // i advances even when a price is skipped, so later prices still
@@ -461,11 +461,11 @@ namespace BrisaRo.view
                     detailName = Array.Find(gCode, element => element.StartsWith("; H27_", StringComparison.Ordinal));
                     if (detailName != null)
                     {
-                        str46 = detailName.Substring(6).Split('&');
+                        filamentTypes = detailName.Substring(6).Split('&');
                         int i = 0; int iType;
-                        foreach (string str1 in str46)
+                        foreach (string value in filamentTypes)
                         {
-                            iType = Convert.ToInt32(str1);
+                            iType = Convert.ToInt32(value);
                             // Only indices inside the FilamentName array bounds produce a line;
                             // any other value is skipped while i still moves on.
                             if( iType >= Filament.FilamentName.GetLowerBound(0) && iType <= Filament.FilamentName.GetUpperBound(0))
@@ -681,57 +681,56 @@ namespace BrisaRo.view
                         }
                         this.ParamsTree.Nodes[0].Nodes[6].Text += " «" + detailName + "»";
                     }
-                    string[] filName = Array.FindAll(gCode, element => element.StartsWith("; filament used", StringComparison.Ordinal));
                     // Reversing the slots filled from index 30 downward gives the filament-used
                     // lines back in file order, so line k pairs with the k-th filament name and
                     // price.
-                    string[] filamentUsed = filName.Reverse().ToArray();
+                    string[] filamentUsed = Array.FindAll(gCode, element => element.StartsWith("; filament used", StringComparison.Ordinal)).Reverse().ToArray();
                     if (filamentUsed != null)
                     {
-                        string[] type = null;
+                        string[] names = null;
                         string[] price = null;
-                        string[] typef = null;
+                        string[] types = null;
                         // Each Find result is used without a null test, so a missing entry throws
                         // here and the catch leaves that array and the ones after it null.
-                        // Example: with H26 absent, type is filled while price and typef stay
+                        // Example: with H26 absent, names is filled while price and types stay
                         // null, so lengths are shown but no cost.
                         try
                         {
-                            type = Array.Find(gCode, element => element.StartsWith("; H2_", StringComparison.Ordinal)).Substring(5).Split('&');
+                            names = Array.Find(gCode, element => element.StartsWith("; H2_", StringComparison.Ordinal)).Substring(5).Split('&');
                             price = Array.Find(gCode, element => element.StartsWith("; H26_", StringComparison.Ordinal)).Substring(6).Split('&');
-                            typef = Array.Find(gCode, element => element.StartsWith("; H27_", StringComparison.Ordinal)).Substring(6).Split('&');
+                            types = Array.Find(gCode, element => element.StartsWith("; H27_", StringComparison.Ordinal)).Substring(6).Split('&');
                         }
                         catch
                         {
                         }
                         enc = Encoding.GetEncoding(1251);
                         int k = 0;
-                        float prsreal35 = (float)0;
-                        foreach (string str1 in filamentUsed)
+                        float totalCost = 0;
+                        foreach (string usedLine in filamentUsed)
                         {
                             // A line such as "; filament used = 1234.5mm (10.2cm3)" splits into
                             // six tokens: token 4 is the length with "mm" and token 5 the volume
                             // in brackets.
-                            string[] str3 = str1.Split(' ');
-                            if (str3.Length == 6 && type != null)
+                            string[] usedParts = usedLine.Split(' ');
+                            if (usedParts.Length == 6 && names != null)
                             {
-                                detailsNode = ParamsTree.Nodes[0].Nodes[7].Nodes.Add("Пластик «" + enc.GetString(Convert.FromBase64String(type[k])) + "»");
+                                detailsNode = ParamsTree.Nodes[0].Nodes[7].Nodes.Add("Пластик «" + enc.GetString(Convert.FromBase64String(names[k])) + "»");
                                 // Substring cuts the last two characters: "1234.5mm" becomes
                                 // "1234.5".
-                                detailsNode.Nodes.Add("Длина пластика «" + str3[4].Substring(0, str3[4].Length - 2) + " мм»");
+                                detailsNode.Nodes.Add("Длина пластика «" + usedParts[4].Substring(0, usedParts[4].Length - 2) + " мм»");
                                 // Skips the "(" and the last four characters "cm3)": "(10.2cm3)",
                                 // of length 9, gives Substring(1, 4) = "10.2".
-                                detailsNode.Nodes.Add("Объем пластика «" + str3[5].Substring(1, str3[5].Length - 5) + " см³»");
+                                detailsNode.Nodes.Add("Объем пластика «" + usedParts[5].Substring(1, usedParts[5].Length - 5) + " см³»");
                                 if (price != null)
                                 {
                                     // Price and volume are parsed with the host's number format
                                     // provider, the same as the values shown above.
-                                    float prsreal33 = Convert.ToSingle(price[k], Main.main.provider);
-                                    float prsreal34 = Convert.ToSingle(str3[5].Substring(1, str3[5].Length - 5), Main.main.provider);
-                                    if (typef != null)
+                                    float pricePerKg = Convert.ToSingle(price[k], Main.main.provider);
+                                    float volume = Convert.ToSingle(usedParts[5].Substring(1, usedParts[5].Length - 5), Main.main.provider);
+                                    if (types != null)
                                     {
                                         int iType;
-                                        iType = Convert.ToInt32(typef[k]);
+                                        iType = Convert.ToInt32(types[k]);
                                         if( iType >= Filament.FilamentName.GetLowerBound(0) && iType <= Filament.FilamentName.GetUpperBound(0))
                                             switch (iType)
                                             {
@@ -740,23 +739,23 @@ namespace BrisaRo.view
                                             // over 1,000,000. Example: price 1000, PLA factor
                                             // 1050, volume 10.2 gives 1000 × 1050 × 10.2 / 1000000
                                             // = 10.71.
-                                            case (int)FilamentType.ftPLA: prsreal35 += prsreal33 * 1050F * prsreal34 / 1000000; break;
-                                            case (int)FilamentType.ftABS: prsreal35 += prsreal33 * 1250F * prsreal34 / 1000000; break;
+                                            case (int)FilamentType.ftPLA: totalCost += pricePerKg * 1050F * volume / 1000000; break;
+                                            case (int)FilamentType.ftABS: totalCost += pricePerKg * 1250F * volume / 1000000; break;
                                             // Filament types outside the listed cases add nothing,
                                             // so their cost is left out of the total.
-                                            default: prsreal35 += 0; break;
+                                            default: break;
                                         }
                                     }
                                 }
                             }
                             // k moves on for every filament-used line, matched or not, so it stays
-                            // the index into type, price and typef.
+                            // the index into names, price and types.
                             k++;
                         }
                         // The cost line appears only when at least one filament added a positive
                         // amount, and it is formatted with two decimals.
-                        if (prsreal35 > 0)
-                            ParamsTree.Nodes[0].Nodes[7].Nodes.Add("Стоимость пластика «" + prsreal35.ToString("F2", Main.main.provider) + " руб.»");                        
+                        if (totalCost > 0)
+                            ParamsTree.Nodes[0].Nodes[7].Nodes.Add("Стоимость пластика «" + totalCost.ToString("F2", Main.main.provider) + " руб.»");                        
                     }
                 }
             }
@@ -788,7 +787,8 @@ namespace BrisaRo.view
         /// The designer sets the timer to 500 ms, so each tick lowers changedCounter by one and a
         /// value of n delays the event by about n half-seconds.
         /// </summary>
-        void timer_Tick(object sender, System.EventArgs e)
+        void timer_Tick(object sender, EventArgs e)
+
         {
             if (changedCounter > 0)
             {
@@ -889,23 +889,23 @@ namespace BrisaRo.view
             // Text is split at '-'; the part before the first dash is drawn in red, and the part
             // after it, if any, in green right after the measured width of the first. Example:
             // "A-B" draws "A" red followed by "B" green; any third part is not drawn.
-            string[] detailName = e.Node.Text.Split('-');
+            string[] textParts = e.Node.Text.Split('-');
             using (SolidBrush drawBrush = new SolidBrush(SystemColors.WindowText))
             {
-                e.Graphics.DrawString(detailName[0], this.Font, System.Drawing.Brushes.Red, e.Bounds.Location);
+                e.Graphics.DrawString(textParts[0], this.Font, Brushes.Red, e.Bounds.Location);
             }
-            if (detailName.Length > 1)
+            if (textParts.Length > 1)
             {
                 Point p = e.Bounds.Location;
-                p.X += (int)e.Graphics.MeasureString(detailName[0], this.Font).Width;
-                e.Graphics.DrawString(detailName[1], this.Font, System.Drawing.Brushes.Green, p);
+                p.X += (int)e.Graphics.MeasureString(textParts[0], this.Font).Width;
+                e.Graphics.DrawString(textParts[1], this.Font, Brushes.Green, p);
             }
         }
 
 
         private void button2_Click(object sender, EventArgs e)
         {
-            Main.main. StartPrintJob();
+            Main.main.StartPrintJob();
         }
 
         private void ParamsTree_DragEnter(object sender, DragEventArgs e)
