@@ -59,7 +59,8 @@ namespace BrisaRo.view
         /// gives M104 S130.
         /// </summary>
         private int[,] filament_rej_temps = new int[,] { { 70, 100 }, { 100, 130 } };
-        private System.ComponentModel.IContainer components;
+        private IContainer components;
+
         private CustomButton PO_update_button;
         private CustomButton test_button;
         private CustomButton z_button;
@@ -97,7 +98,7 @@ namespace BrisaRo.view
             this.caption = new Label();
             this.caption.BackColor = Color.White;
             this.caption.Font = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel);
-            this.caption.ForeColor = Color.FromArgb(62, 62, 62);
+            this.caption.ForeColor = textColor;
             this.caption.AutoSize = false;
             this.caption.Height = 30;
             this.caption.TextAlign = ContentAlignment.MiddleCenter;
@@ -685,7 +686,8 @@ namespace BrisaRo.view
 
         /// <summary>
         /// IsIdle is the value after construction and after each finished step; nozzle_tempIsReady
-        /// and FormClosing are the only readers of the mode.
+        /// is the only reader of the mode.
+
         /// </summary>
         private enum ServiceMode
         {

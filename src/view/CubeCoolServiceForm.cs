@@ -34,7 +34,7 @@ namespace BrisaRo.view
         /// Set by each click handler and read by nozzle_tempIsReady; ExtruderIsOff puts it back to
         /// IsIdle.
         /// </summary>
-        private CubeCoolServiceForm.ServiceMode mode;
+        private ServiceMode mode;
         /// <summary>
         /// Set once manual control was opened: closing then switches its heaters off, whatever
         /// service followed it.
@@ -312,7 +312,7 @@ namespace BrisaRo.view
             caption = new Label();
             caption.BackColor = Color.White;
             caption.Font = new Font("Arial", 14, FontStyle.Bold, GraphicsUnit.Pixel);
-            caption.ForeColor = Color.FromArgb(62, 62, 62);
+            caption.ForeColor = textColor;
             caption.AutoSize = false;
             caption.Height = 30;
             caption.TextAlign = ContentAlignment.MiddleCenter;
@@ -412,7 +412,7 @@ namespace BrisaRo.view
                         for (var i = 0; i > -100 && !IsDisposed; i--)
                         {
                             Main.conn.injectManualCommand("G1 E" + i.ToString() + " F400", true);
-                            while (Main.conn.injectCommands.Count != 0) { System.Windows.Forms.Application.DoEvents(); }
+                            while (Main.conn.injectCommands.Count != 0) { Application.DoEvents(); }
                         }
                         // No tool number is given, so this turns off the heater of the tool
                         // selected earlier.
@@ -745,7 +745,8 @@ namespace BrisaRo.view
         /// </summary>
         private void CoolServiceForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (inj_button.Enabled == false)
+            if (!inj_button.Enabled)
+
             {
                 if (MessageBox.Show("Вы действительно хотите выйти из режима сервиса?", "Выход из режима сервиса", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {

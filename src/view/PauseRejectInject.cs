@@ -26,10 +26,11 @@ namespace BrisaRo.view
             InitializeComponent();
         }
 
-        public void SetText(string str1, string str2)
+        public void SetText(string labelText, string buttonText)
         {
-            this.label1.Text = str1;
-            this.stop_button.Text = str2;
+            this.label1.Text = labelText;
+            this.stop_button.Text = buttonText;
+
         }
 
         public void Execute(bool IsRejection)

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 
 namespace BrisaRo.view.utils
 {
-    public class CommonButton : System.Windows.Forms.Button
+    public class CommonButton : Button
     {
         /// <summary>
         /// Runs once for all buttons to prepare the shared hover attributes and start the shared
@@ -67,7 +67,7 @@ namespace BrisaRo.view.utils
         /// background and content into this button's Graphics, shifted by -Location so the part of
         /// the parent behind the button lands at (0,0). Without a parent, only the clear is done.
         /// </summary>
-        protected void PaintTransparentBackground(System.Drawing.Graphics graphics, Rectangle clipRect)
+        protected void PaintTransparentBackground(Graphics graphics, Rectangle clipRect)
         {
             graphics.Clear(Color.Transparent);
 
@@ -118,7 +118,8 @@ namespace BrisaRo.view.utils
                 if (value != _active)
                 {
                     _active = value;
-                    if (_active == false)
+                    if (!_active)
+
                         frameTimer.Tick -= new EventHandler(frameTimer_Tick);
                     else
                         frameTimer.Tick += new EventHandler(frameTimer_Tick);
@@ -152,7 +153,7 @@ namespace BrisaRo.view.utils
         /// colour row.
         /// </summary>
         int _index = 0;
-        static Timer frameTimer = new System.Windows.Forms.Timer();
+        static Timer frameTimer = new Timer();
         protected override void OnPaint(PaintEventArgs pevent)
         {
             base.OnPaint(pevent);
@@ -200,7 +201,7 @@ namespace BrisaRo.view.utils
                     r = new Rectangle(0, 0, BackgroundImage.Width, BackgroundImage.Height);
                     using (TextureBrush b = new TextureBrush(BackgroundImage, r, attributes))
                     {
-                        b.WrapMode = System.Drawing.Drawing2D.WrapMode.Tile; // вписываем
+                        b.WrapMode = WrapMode.Tile; // вписываем
                         b.TranslateTransform(centerRect.X, centerRect.Y);
                         pevent.Graphics.FillRectangle(b, centerRect);
                     }
@@ -316,8 +317,8 @@ namespace BrisaRo.view.utils
                         PaintTransparentBackground(pevent.Graphics, this.ClientRectangle);
                         using (TextureBrush b = new TextureBrush(this.ClickImage))
                         {
-                            Rectangle r = new Rectangle((int)(this.ClientRectangle.Width - this.ClickImage.Width) / 2,
-                                (int)(this.ClientRectangle.Height - this.ClickImage.Height) / 2,
+                            Rectangle r = new Rectangle((this.ClientRectangle.Width - this.ClickImage.Width) / 2,
+                                (this.ClientRectangle.Height - this.ClickImage.Height) / 2,
                                 this.ClickImage.Width, this.ClickImage.Height);
                             // The texture is shifted by the same offset as r, so the image starts
                             // at the rectangle's corner.

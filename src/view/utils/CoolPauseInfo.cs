@@ -93,10 +93,10 @@ namespace BrisaRo.view.utils
             Main.conn.eventResponse -= new OnResponse(form.analyzeEvent);
             Main.conn.eventResponse += new OnResponse(form.analyzeEvent);
             GCodeAnalyzer analyzer = Main.conn.analyzer;
-            x = (float)(analyzer.x - analyzer.xOffset);
-            y = (float)(analyzer.y - analyzer.yOffset);
-            z = (float)(analyzer.z - analyzer.zOffset);
-            e = (float)(analyzer.activeExtruder.e - analyzer.activeExtruder.eOffset);
+            x = analyzer.x - analyzer.xOffset;
+            y = analyzer.y - analyzer.yOffset;
+            z = analyzer.z - analyzer.zOffset;
+            e = analyzer.activeExtruder.e - analyzer.activeExtruder.eOffset;
             f = analyzer.f;
             relative = analyzer.relative;
             extr_temp = analyzer.activeExtruder.temperature;
@@ -113,8 +113,8 @@ namespace BrisaRo.view.utils
 
         public void translate()
         {
-            Caption               = model.Trans.T("W_PRINT_PAUSED");
-            continue_button.Text  = model.Trans.T("B_CONTINUE_PRINTING");
+            Caption               = Trans.T("W_PRINT_PAUSED");
+            continue_button.Text  = Trans.T("B_CONTINUE_PRINTING");
         }
 
         /// <summary>
@@ -172,7 +172,8 @@ namespace BrisaRo.view.utils
             GCodeAnalyzer analyzer = Main.conn.analyzer;
             PrinterConnection conn = Main.conn;
 
-            if (pause_only == false)
+            if (!pause_only)
+
             {
                 conn.injectManualCommand("M85 S600", true);  //включить бездействие hotend-a
 
@@ -276,7 +277,7 @@ namespace BrisaRo.view.utils
             }
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void nozzle_service_button_Click(object sender, EventArgs e)
         {
             mode = ServiceMode.IsNozzleService;
             pause_only = false;
