@@ -52,7 +52,7 @@ namespace BrisaRo
         public int applIndex = 0;
         public string basicTitle = "BrisaRo";
         public RegistryKey garrotroKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Renvera 3D");
-        private ToolStripMenuItem lohModeItem;
+        private ToolStripMenuItem hintModeItem;
         private ToolStripMenuItem connectItem;
 
         public Main()
@@ -103,9 +103,9 @@ namespace BrisaRo
             ToolStripMenuItem view = new ToolStripMenuItem("Вид");
             view.DropDownItems.Add("Русский", null, (s, e) => SetLanguage("ru"));
             view.DropDownItems.Add("English", null, (s, e) => SetLanguage("en"));
-            lohModeItem = new ToolStripMenuItem("Режим подсказок", null, (s, e) => isLohMode = !isLohMode);
-            lohModeItem.Checked = isLohMode;
-            view.DropDownItems.Add(lohModeItem);
+            hintModeItem = new ToolStripMenuItem("Режим подсказок", null, (s, e) => isHintMode = !isHintMode);
+            hintModeItem.Checked = isHintMode;
+            view.DropDownItems.Add(hintModeItem);
             menu.Items.AddRange(new ToolStripItem[] { file, modelMenu, printer, view });
             MainMenuStrip = menu;
             Controls.Add(menu);
@@ -122,13 +122,13 @@ namespace BrisaRo
         /// <summary>
         /// Hint mode, kept in the registry under the program's key.
         /// </summary>
-        public bool isLohMode
+        public bool isHintMode
         {
             get { return (int)garrotroKey.GetValue("lohMode", 0) != 0; }
             set
             {
                 garrotroKey.SetValue("lohMode", value ? 1 : 0);
-                lohModeItem.Checked = value;
+                hintModeItem.Checked = value;
             }
         }
 

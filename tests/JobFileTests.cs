@@ -1,5 +1,5 @@
 /*
- * J4, J5, J6: a Slic3r job file is loaded through Main into the editor, its layer range reaches the
+ * A Slic3r job file is loaded through Main into the editor, its layer range reaches the
  * job view, and saving writes it back; then the editor's rules: a short file gives no tree, the
  * layer limits clamp, and a dropped job loads but a dropped model does not.
  */

@@ -1,5 +1,5 @@
 /*
- * J1 and J15: the main window starts with its menu, editor and 3D view, and the language switch
+ * The main window starts with its menu, editor and 3D view, and the language switch
  * retitles the windows that listen to it.
  */
 using System.Linq;

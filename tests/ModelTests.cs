@@ -1,5 +1,5 @@
 /*
- * J9 and J10: STL files opened through the main window land side by side on the bed, and
+ * STL files opened through the main window land side by side on the bed, and
  * CoolScaleForm's handlers scale a model and re-place the models. Then the rules they rest on:
  * Land and Center, the mark of a model outside the print area, and the AMF file with every
  * model's triangles and nozzle.

@@ -1,5 +1,5 @@
 /*
- * J2, J3, J7: printer profiles through the settings dialog, connecting through the Принтер menu,
+ * Printer profiles through the settings dialog, connecting through the Принтер menu,
  * and printing a loaded job on the virtual printer; then the rules the connection rests on:
  * temperature and position answers, the manual command queue draining, a start without a printer.
  */

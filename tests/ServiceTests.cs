@@ -1,5 +1,5 @@
 /*
- * J14 and J8 against the virtual printer: each step of the service form reaches the printer in
+ * Against the virtual printer: each step of the service form reaches the printer in
  * order (the heating wait ends when the printer reports the target), and a pause with a filament
  * change resumes with the saved position and temperatures. Then the rules they rest on:
  * CoolPauseInfo.extract, closing a busy form, the Cube form's homing after an unload. Buttons are

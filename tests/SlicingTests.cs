@@ -1,5 +1,5 @@
 /*
- * J11-J13: slicing with one and two nozzles through the dialogs' own OK buttons, Slic3r really run
+ * Slicing with one and two nozzles through the dialogs' own OK buttons, Slic3r really run
  * on a small cube, and the plastics dialog; then the rules the slicing rests on: the command line
  * by nozzle and layer row, support and cooling by plastic, start.ini/end.ini, the two-nozzle roles,
  * the refusals, the settings kept in the registry, and that a stopped run loads nothing. The
@@ -117,7 +117,7 @@ namespace BrisaRo.Tests
         }
 
         [Fact]
-        public void J11_OneNozzleSlicesTheCompositionIntoTheEditor()
+        public void OneNozzleSlicesTheCompositionIntoTheEditor()
         {
             BrisaRo.Main main = TestHost.Main;
             VirtualPrinter printer = PrinterTests.Connect();
@@ -142,7 +142,7 @@ namespace BrisaRo.Tests
         }
 
         [Fact]
-        public void J12_TwoNozzlesSliceTheCompositionIntoTheEditor()
+        public void TwoNozzlesSliceTheCompositionIntoTheEditor()
         {
             BrisaRo.Main main = TestHost.Main;
             Compose(1);
@@ -162,7 +162,7 @@ namespace BrisaRo.Tests
         }
 
         [Fact]
-        public void J13_PlasticsAreAddedEditedAndDeletedAndTheSlicerListFollows()
+        public void PlasticsAreAddedEditedAndDeletedAndTheSlicerListFollows()
         {
             BrisaRo.Main main = TestHost.Main;
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Renvera 3D\Filaments", false);

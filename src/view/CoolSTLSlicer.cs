@@ -139,7 +139,7 @@ namespace BrisaRo.view
             garrotroKey = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Renvera 3D");
             slicerKey = garrotroKey.CreateSubKey("Slicer");
             RegToForm();
-            if (Main.main.isLohMode)
+            if (Main.main.isHintMode)
             {
                 buttonOK.Active = true;
             }

@@ -203,8 +203,8 @@ namespace BrisaRo.view
             // Restores every control from the registry. This must follow InitializeComponent and
             // the list filling above.
             RegToForm();
-            // When Main.main.isLohMode is set, the start button is made active at once.
-            if (Main.main.isLohMode)
+            // When Main.main.isHintMode is set, the start button is made active at once.
+            if (Main.main.isHintMode)
             {
                 buttonOK.Active = true;
             }
