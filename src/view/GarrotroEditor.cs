@@ -890,10 +890,8 @@ namespace BrisaRo.view
             // after it, if any, in green right after the measured width of the first. Example:
             // "A-B" draws "A" red followed by "B" green; any third part is not drawn.
             string[] textParts = e.Node.Text.Split('-');
-            using (SolidBrush drawBrush = new SolidBrush(SystemColors.WindowText))
-            {
-                e.Graphics.DrawString(textParts[0], this.Font, Brushes.Red, e.Bounds.Location);
-            }
+            e.Graphics.DrawString(textParts[0], this.Font, Brushes.Red, e.Bounds.Location);
+
             if (textParts.Length > 1)
             {
                 Point p = e.Bounds.Location;

@@ -21,7 +21,8 @@ namespace BrisaRo.view.utils
         /// Only IsIdle, IsNozzleService, IsFilamentRejection and IsFilamentEjection are set or
         /// tested in this class, and nozzle_tempIsReady chooses its steps by the current value.
         /// </summary>
-        private enum ServiceMode : int { IsIdle = 0, IsNozzleService, IsFilamentRejection, IsFilamentEjection, IsTest, IsZaxisCorrection, IsPrinterHandling, SoftwareUpdate };
+        private enum ServiceMode { IsIdle, IsNozzleService, IsFilamentRejection, IsFilamentEjection, IsTest, IsZaxisCorrection, IsPrinterHandling, SoftwareUpdate }
+
 
         /// <summary>
         /// The single instance is created on the first ShowPause and reused after that, because a
