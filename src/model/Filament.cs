@@ -24,8 +24,7 @@ namespace BrisaRo.model
         public static FilamentType[] Elastic_friends = { FilamentType.ftElastic };
 
         public string Name;
-        public FilamentType FType
- = FilamentType.ftNone;
+        public FilamentType FType = FilamentType.ftNone;
         public int ExtrTemp0, ExtrTemp1, BedTemp0, BedTemp1;
         public float FlowRate = 1, Price, PressureCompensation;
 

@@ -417,8 +417,7 @@ namespace BrisaRo.view
             {
                 // Centres the form on its owner. Example: owner at X 100 with width 800 and a form
                 // width of 400 gives 100 + 400 - 200 = 300.
-                base.Location = new Point((base.Owner
-.Location.X + (base.Owner.Width / 2)) - (base.Width / 2), (base.Owner.Location.Y + (base.Owner.Height / 2)) - (base.Height / 2));
+                base.Location = new Point((base.Owner.Location.X + (base.Owner.Width / 2)) - (base.Width / 2), (base.Owner.Location.Y + (base.Owner.Height / 2)) - (base.Height / 2));
             }
         }
 

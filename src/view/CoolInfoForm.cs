@@ -82,8 +82,7 @@ namespace BrisaRo.view
         }
 
 
-        public CustomCheckBox checkStartBoxAfterSlicing
-;
+        public CustomCheckBox checkStartBoxAfterSlicing;
 
     }
 }

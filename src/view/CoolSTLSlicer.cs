@@ -514,8 +514,7 @@ namespace BrisaRo.view
                 string _exec = "slic3r.exe";
                 this.slicefile = this.filename;
                 // On Unix the script form of the slicer is started from the same folder.
-                if (Environment.OSVersion
-.Platform == PlatformID.Unix)
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
                     _exec = "slic3r.pl";
                 // Deletes any existing result named after the current input before a new one is
                 // produced.

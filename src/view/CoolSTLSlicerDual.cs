@@ -1840,50 +1840,38 @@ namespace BrisaRo.view
                             {
                                 // The checks run in this order, so a type listed in several friend
                                 // groups ends up Elastic before PLA before ABS.
-                                if (Filament.ABS_friends.Contains(
-f1.FType))
+                                if (Filament.ABS_friends.Contains(f1.FType))
                                     filament = FilamentType.ftABS;
-                                if (Filament.PLA_friends.Contains(
-f1.FType))
+                                if (Filament.PLA_friends.Contains(f1.FType))
                                     filament = FilamentType.ftPLA;
-                                if (Filament.Elastic_friends.Contains(
-f1.FType))
+                                if (Filament.Elastic_friends.Contains(f1.FType))
                                     filament = FilamentType.ftElastic;
                             }
                             else // Иначе сопло 2
                             {
-                                if (Filament.ABS_friends.Contains(
-f2.FType))
+                                if (Filament.ABS_friends.Contains(f2.FType))
                                     filament = FilamentType.ftABS;
-                                if (Filament.PLA_friends.Contains(
-f2.FType))
+                                if (Filament.PLA_friends.Contains(f2.FType))
                                     filament = FilamentType.ftPLA;
-                                if (Filament.Elastic_friends.Contains(
-f2.FType))
+                                if (Filament.Elastic_friends.Contains(f2.FType))
                                     filament = FilamentType.ftElastic;
                             }
                         }
                         break;
                     case 1:
-                        if (Filament.ABS_friends.Contains(
-f1.FType))
+                        if (Filament.ABS_friends.Contains(f1.FType))
                             filament = FilamentType.ftABS;
-                        if (Filament.PLA_friends.Contains(
-f1.FType))
+                        if (Filament.PLA_friends.Contains(f1.FType))
                             filament = FilamentType.ftPLA;
-                        if (Filament.Elastic_friends.Contains(
-f1.FType))
+                        if (Filament.Elastic_friends.Contains(f1.FType))
                             filament = FilamentType.ftElastic;
                         break;
                     case 2:
-                        if (Filament.ABS_friends.Contains(
-f2.FType))
+                        if (Filament.ABS_friends.Contains(f2.FType))
                             filament = FilamentType.ftABS;
-                        if (Filament.PLA_friends.Contains(
-f2.FType))
+                        if (Filament.PLA_friends.Contains(f2.FType))
                             filament = FilamentType.ftPLA;
-                        if (Filament.Elastic_friends.Contains(
-f2.FType))
+                        if (Filament.Elastic_friends.Contains(f2.FType))
                             filament = FilamentType.ftElastic;
                         break;
                 }

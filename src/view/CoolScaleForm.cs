@@ -127,7 +127,6 @@ namespace BrisaRo.view
         /// width_val, depth_val and height_val share these focus handlers, so a size box selects the
         /// same axis as its factor box. Of the three, only the X handler skips the change while
         /// proportional is checked.
-
         /// </summary>
         private void x_val_Enter(object sender, EventArgs e)
         {
@@ -211,10 +210,8 @@ namespace BrisaRo.view
                         // New factor = new size × old factor / old size. With an old size of 50 at
                         // factor 1, typing 100 gives 100 × 1 / 50 = 2. XSize must still hold the
                         // old size, so this line must come before the next.
-                        this.XScale = (float)
-width_val.Value * this.XScale / this.XSize;
-                        this.XSize = (float)
-width_val.Value;
+                        this.XScale = (float)width_val.Value * this.XScale / this.XSize;
+                        this.XSize = (float)width_val.Value;
                         this.x_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
                         // Written with its handler detached so this write does not run the update
                         // again with size_change false.
@@ -226,10 +223,8 @@ width_val.Value;
                         // New size = new factor × (old size / old factor), the ratio being the
                         // extent at factor one: 80 mm at factor 2 is 40, so factor 3 gives 120 mm.
                         // XScale must still hold the old factor here.
-                        this.XSize = (float)
-x_val.Value * (this.XSize / this.XScale);
-                        this.XScale = (float)
-x_val.Value;
+                        this.XSize = (float)x_val.Value * (this.XSize / this.XScale);
+                        this.XScale = (float)x_val.Value;
                         this.width_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
                         SetNumber(this.width_val, this.XSize);
                         this.width_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
@@ -272,20 +267,16 @@ x_val.Value;
                 case 1:
                     if (size_change)
                     {
-                        this.YScale = (float)
-depth_val.Value * this.YScale / this.YSize;
-                        this.YSize = (float)
-depth_val.Value;
+                        this.YScale = (float)depth_val.Value * this.YScale / this.YSize;
+                        this.YSize = (float)depth_val.Value;
                         this.y_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
                         SetNumber(this.y_val, this.YScale);
                         this.y_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                     }
                     else
                     {
-                        this.YSize = (float)
-y_val.Value * (this.YSize / this.YScale);
-                        this.YScale = (float)
-y_val.Value;
+                        this.YSize = (float)y_val.Value * (this.YSize / this.YScale);
+                        this.YScale = (float)y_val.Value;
                         this.depth_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
                         SetNumber(this.depth_val, this.YSize);
                         this.depth_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);
@@ -321,20 +312,16 @@ y_val.Value;
                 case 2:
                     if (size_change)
                     {
-                        this.ZScale = (float)
-height_val.Value * this.ZScale / this.ZSize;
-                        this.ZSize = (float)
-height_val.Value;
+                        this.ZScale = (float)height_val.Value * this.ZScale / this.ZSize;
+                        this.ZSize = (float)height_val.Value;
                         this.z_val.ValueChanged -= new EventHandler(this.x_val_ValueChanged);
                         SetNumber(this.z_val, this.ZScale);
                         this.z_val.ValueChanged += new EventHandler(this.x_val_ValueChanged);
                     }
                     else
                     {
-                        this.ZSize = (float)
-z_val.Value * (this.ZSize / this.ZScale);
-                        this.ZScale = (float)
-z_val.Value;
+                        this.ZSize = (float)z_val.Value * (this.ZSize / this.ZScale);
+                        this.ZScale = (float)z_val.Value;
                         this.height_val.ValueChanged -= new EventHandler(this.width_val_ValueChanged);
                         SetNumber(this.height_val, this.ZSize);
                         this.height_val.ValueChanged += new EventHandler(this.width_val_ValueChanged);

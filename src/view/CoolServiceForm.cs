@@ -60,7 +60,6 @@ namespace BrisaRo.view
         /// </summary>
         private int[,] filament_rej_temps = new int[,] { { 70, 100 }, { 100, 130 } };
         private IContainer components;
-
         private CustomButton PO_update_button;
         private CustomButton test_button;
         private CustomButton z_button;
@@ -687,7 +686,6 @@ namespace BrisaRo.view
         /// <summary>
         /// IsIdle is the value after construction and after each finished step; nozzle_tempIsReady
         /// is the only reader of the mode.
-
         /// </summary>
         private enum ServiceMode
         {

@@ -746,7 +746,6 @@ namespace BrisaRo.view
         private void CoolServiceForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (!inj_button.Enabled)
-
             {
                 if (MessageBox.Show("Вы действительно хотите выйти из режима сервиса?", "Выход из режима сервиса", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {

@@ -788,7 +788,6 @@ namespace BrisaRo.view
         /// value of n delays the event by about n half-seconds.
         /// </summary>
         void timer_Tick(object sender, EventArgs e)
-
         {
             if (changedCounter > 0)
             {
@@ -891,7 +890,6 @@ namespace BrisaRo.view
             // "A-B" draws "A" red followed by "B" green; any third part is not drawn.
             string[] textParts = e.Node.Text.Split('-');
             e.Graphics.DrawString(textParts[0], this.Font, Brushes.Red, e.Bounds.Location);
-
             if (textParts.Length > 1)
             {
                 Point p = e.Bounds.Location;

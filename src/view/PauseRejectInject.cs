@@ -30,7 +30,6 @@ namespace BrisaRo.view
         {
             this.label1.Text = labelText;
             this.stop_button.Text = buttonText;
-
         }
 
         public void Execute(bool IsRejection)

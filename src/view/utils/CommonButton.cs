@@ -119,7 +119,6 @@ namespace BrisaRo.view.utils
                 {
                     _active = value;
                     if (!_active)
-
                         frameTimer.Tick -= new EventHandler(frameTimer_Tick);
                     else
                         frameTimer.Tick += new EventHandler(frameTimer_Tick);

@@ -23,7 +23,6 @@ namespace BrisaRo.view.utils
         /// </summary>
         private enum ServiceMode { IsIdle, IsNozzleService, IsFilamentRejection, IsFilamentEjection, IsTest, IsZaxisCorrection, IsPrinterHandling, SoftwareUpdate }
 
-
         /// <summary>
         /// The single instance is created on the first ShowPause and reused after that, because a
         /// close by the user only hides it.
@@ -174,7 +173,6 @@ namespace BrisaRo.view.utils
             PrinterConnection conn = Main.conn;
 
             if (!pause_only)
-
             {
                 conn.injectManualCommand("M85 S600", true);  //включить бездействие hotend-a
 
